@@ -1,0 +1,4 @@
+namespace LanroVel.Devices.Usb
+{
+    public delegate void CloseDevice();
+}

@@ -1,0 +1,4 @@
+namespace LanroVel.Forms.FDA.User
+{
+    public delegate void addUserResult(bool value);
+}

@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace LanroVel.Tasks.AutoUpgrade
+{
+    class CCheckNewVersionTask
+    {
+        public event Action<int, ServerUpdate> ECheckNewVersionResult;
+
+        private static string serverVersionFileURL = "http://update.example/Windows/LanroVel/Server.xml";
+
+        private static string tempDir = Path.Combine(Consts.Public.BasePath, "Temp");
+        private static string serverVersionFileSavePath = Path.Combine(tempDir, "Server.xml");
+
+        public void Run()
+        {
+            Thread thread = new Thread(doWork);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        private void doWork()
+        {
+            WebClient w = new WebClient();
+            try
+            {
+                if (!Directory.Exists(serverVersionFileSavePath))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(serverVersionFileSavePath));
+                }
+                w.DownloadFile(new Uri(serverVersionFileURL), serverVersionFileSavePath);
+
+                XmlDocument xd = new XmlDocument();
+                xd.Load(serverVersionFileSavePath);
+
+                string XPath = @"ServerUpdate/ChangeLog/";
+
+                XmlNode chlNode = xd.SelectSingleNode(XPath + T.CurrLang);
+                if (chlNode == null)
+                    chlNode = xd.SelectSingleNode(XPath + T.DefaultLang);
+
+                string chl = chlNode != null ? chlNode.InnerText.ToString() : "";
+
+                ServerUpdate su = new ServerUpdate() { 
+                    AppName = xd.SelectSingleNode(@"ServerUpdate/AppName").InnerText.ToString(),
+                    ReleaseVersion = xd.SelectSingleNode(@"ServerUpdate/ReleaseVersion").InnerText.ToString(),
+                    ReleaseUrl = xd.SelectSingleNode(@"ServerUpdate/ReleaseUrl").InnerText.ToString(),
+                    ChangeLog = chl
+                };
+
+                xd.Load(Path.Combine(Consts.Public.BasePath, "UpgradeFile", "Local.xml"));
+                string localVersion = xd.SelectSingleNode(@"LocalUpdate/LocalVersion").InnerText.ToString();
+                if(String.Compare(su.ReleaseVersion, localVersion) > 0)
+                {
+                    ECheckNewVersionResult(1, su);
+                }
+                else
+                {
+                    ECheckNewVersionResult(0, su);
+                }
+                
+            }
+            catch (Exception ex)
+            {
+                logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
+                ECheckNewVersionResult(-1,null);
+            }
+
+            w.Dispose();
+        }
+    }
+}
