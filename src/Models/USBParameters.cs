@@ -10,7 +10,7 @@ namespace LanroVel.Models
     /// model was assigned last.
     /// </summary>
     [Serializable]
-    public class USBParameters : Parameters
+    public partial class USBParameters : Parameters
     {
 
         /// <summary>
