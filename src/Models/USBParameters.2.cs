@@ -157,7 +157,7 @@ namespace LanroVel.Models
                 case 267:
                     if (!(serial.Length == 12))
                         return false;
-                    if (serial.Substring(0, 3) == "S1")
+                    if (serial.Substring(0, 2) == "S1")
                         return false;
                     // Checks characters 2 through 10 one at a time. Character 11 is covered only
                     // by the tail parse below.
@@ -1569,7 +1569,7 @@ namespace LanroVel.Models
             }
         }
 
-        public bool RepeatedlyStartAvaiable { get; set; }
+        public bool RepeatedlyStartAvaiable { get => RepeatedlyStartAvailable; set => RepeatedlyStartAvailable = value; }
 
         public override string PauseAllowDesc
         {
@@ -1579,7 +1579,7 @@ namespace LanroVel.Models
             }
         }
 
-        public bool PauseAllowAvailable { get; set; }
+        public override bool PauseAllowAvailable { get; set; }
 
         public override List<string> PauseAllowCollection
         {

@@ -150,7 +150,7 @@ namespace LanroVel.Models
                 }
                 catch (Exception ex)
                 {
-                    this.logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
+                    logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
                 }
 
                 {

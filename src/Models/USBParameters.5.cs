@@ -420,6 +420,11 @@ namespace LanroVel.Models
             return false;
         }
 
+        /// <summary>
+        /// Customized loggers are the ones made under the JalnoDor name; their reports carry its website.
+        /// </summary>
+        public bool isJalnoDorProduct() { return IsCustomized(); }
+
         public bool IsCheckDelayTime()
         {
             switch (ModelValue)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LanroVel.Serial;
 using LanroVel.Consts;
 
 namespace LanroVel.Models {

@@ -304,6 +304,7 @@ namespace LanroVel.Monitor
 
                 if (currCmd.Flag)
                 {
+                    LastSetParameters = parameters;
                     //参数设置成功后 断开设备重新发现设备
                     dissConnect();
                     // The device is closed, so this waits up to 10 s for the worker's connect to

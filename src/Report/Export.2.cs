@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using LanroVel.Consts;
 using LanroVel.Models;
-using LanroVel.Models.DL060;
-using LanroVel.Report.EN13485;
 using LanroVel.Utils;
 using Application = System.Windows.Forms.Application;
 
@@ -21,7 +19,7 @@ namespace LanroVel.Report
         /// </summary>
         /// <param name="report">The report.</param>
         /// <returns>报表生成状态：true-成功，false-失败</returns>
-        private bool ExportPdfSingleCom(Report report)
+        internal bool ExportPdfSingleCom(Report report)
         {
             // Only the first parameter set is used; the report covers a single trip.
             Parameters info = report.Parameters[0];
@@ -74,24 +72,24 @@ namespace LanroVel.Report
                 }
 
                 //数据
-                Font font = new Font(baseFont, 10, Font.NORMAL, BaseColor.BLACK);
-                Font title = new Font(baseFont, 8, Font.NORMAL, BaseColor.BLACK);
-                Font light = new Font(baseFont, 8, Font.NORMAL, BaseColor.BLACK);
-                Font lightRed = new Font(baseFont, 8, Font.NORMAL, BaseColor.RED);
-                Font lightBlue = new Font(baseFont, 8, Font.NORMAL, BaseColor.BLUE);
+                Font font = new Font(baseFont, 10, Font.NORMAL, BaseColor.Black);
+                Font title = new Font(baseFont, 8, Font.NORMAL, BaseColor.Black);
+                Font light = new Font(baseFont, 8, Font.NORMAL, BaseColor.Black);
+                Font lightRed = new Font(baseFont, 8, Font.NORMAL, BaseColor.Red);
+                Font lightBlue = new Font(baseFont, 8, Font.NORMAL, BaseColor.Blue);
                 Font lightGreen = new Font(baseFont, 6, Font.NORMAL, new BaseColor(34, 139, 34));
-                Font timeLgith = new Font(baseFont, 5.5f, Font.NORMAL, BaseColor.BLACK);
+                Font timeLgith = new Font(baseFont, 5.5f, Font.NORMAL, BaseColor.Black);
 
                 //若不是中文则用自定义的Arial字体
                 if (!isZh)
                 {
-                    font = FontFactory.GetFont("Arial", 10, Font.BOLD, BaseColor.BLACK);
-                    title = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLACK);
-                    light = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    lightRed = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.RED);
-                    lightBlue = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLUE);
+                    font = FontFactory.GetFont("Arial", 10, Font.BOLD, BaseColor.Black);
+                    title = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
+                    light = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    lightRed = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Red);
+                    lightBlue = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Blue);
                     lightGreen = FontFactory.GetFont("Arial", 6, Font.NORMAL, new BaseColor(34, 139, 34));
-                    timeLgith = FontFactory.GetFont("Arial", 5, Font.NORMAL, BaseColor.BLACK);
+                    timeLgith = FontFactory.GetFont("Arial", 5, Font.NORMAL, BaseColor.Black);
                 }
 
                 #endregion 定义字体

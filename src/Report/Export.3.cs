@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using NGettext;
-using NLog;
 using LanroVel.Consts;
 using LanroVel.Models;
 using System.Linq;
@@ -14,13 +13,13 @@ namespace LanroVel.Report
     /// <summary> 导出PDF </summary>
     public partial class Export
     {
-        private PdfPTable DataTablePDF(Parameters p, Font _fontTime)
+        internal PdfPTable DataTablePDF(Parameters p, Font _fontTime)
         {
-            Font _fontNormal = FontFactory.GetFont("Arial", 5, Font.BOLD, BaseColor.BLACK);  //正常
-            Font _fontUpper = FontFactory.GetFont("Arial", 5, Font.BOLD, BaseColor.RED);     //超上限
-            Font _fontLower = FontFactory.GetFont("Arial", 5, Font.BOLD, BaseColor.BLUE);    //超下限
+            Font _fontNormal = FontFactory.GetFont("Arial", 5, Font.BOLD, BaseColor.Black);  //正常
+            Font _fontUpper = FontFactory.GetFont("Arial", 5, Font.BOLD, BaseColor.Red);     //超上限
+            Font _fontLower = FontFactory.GetFont("Arial", 5, Font.BOLD, BaseColor.Blue);    //超下限
             Font _fontConfirm = FontFactory.GetFont("Arial", 5, Font.BOLD, new BaseColor(0x22, 0x8b, 0x22));    //人工确认
-            Font _fontOther = FontFactory.GetFont("Arial", 5, Font.BOLD, BaseColor.GRAY);     //其他
+            Font _fontOther = FontFactory.GetFont("Arial", 5, Font.BOLD, BaseColor.Gray);     //其他
             Font timeFont = _fontTime;
 
             bool isLight = false;
@@ -107,9 +106,7 @@ namespace LanroVel.Report
                             bool IsPause = (bool)recordRow["Pause"];
 
                             float temperature = Convert.ToSingle(recordRow["Value1"]);//批量点形式：多个显示一个
-                            // Both values are read from the Value1 column, so humidity always
-                            // equals temperature in this method.
-                            float humidity = Convert.ToSingle(recordRow["Value1"]);
+                            float humidity = Convert.ToSingle(recordRow["Value2"]);
                             //是否是黄光模式
                             bool illumination = (recordRow["Illumination"].Equals("1"));
                             #endregion

@@ -8,18 +8,13 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Linq;
-using System.Management;
 using System.Media;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using LumiSoft.Net.Mime;
-using LumiSoft.Net.SMTP.Client;
 using LanroVel.Consts;
 using LanroVel.Models;
-using LanroVel.Properties;
-using LumiSoft.Net.Mail;
 using Font = System.Drawing.Font;
 using Rectangle = System.Drawing.Rectangle;
 using NPOI.HPSF;
@@ -28,7 +23,6 @@ using NPOI.POIFS.FileSystem;
 
 using NPOI.SS.Converter;
 using NPOI.SS.UserModel;
-using PdfRtfDocument = System.Windows.Controls.Image;
 using iTextSharp;
 using iTextSharp.text;
 using Console = System.Console;
@@ -46,11 +40,11 @@ namespace LanroVel.Report
 
         private PdfPTable DataTablePDF(Models.Parameters p, iTextSharp.text.Font _fontTime, int pagingIndex, bool isOnlyAlarmData)
         {
-            iTextSharp.text.Font fontTime1 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, iTextSharp.text.BaseColor.BLACK);
-            iTextSharp.text.Font fontTime2 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, iTextSharp.text.BaseColor.RED);
-            iTextSharp.text.Font fontTime3 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, iTextSharp.text.BaseColor.BLUE);
+            iTextSharp.text.Font fontTime1 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, iTextSharp.text.BaseColor.Black);
+            iTextSharp.text.Font fontTime2 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, iTextSharp.text.BaseColor.Red);
+            iTextSharp.text.Font fontTime3 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, iTextSharp.text.BaseColor.Blue);
             iTextSharp.text.Font fontTime4 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, new iTextSharp.text.BaseColor(34, 139, 34));
-            iTextSharp.text.Font fontTime5 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, iTextSharp.text.BaseColor.GRAY);
+            iTextSharp.text.Font fontTime5 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, iTextSharp.text.BaseColor.Gray);
             iTextSharp.text.Font fontTime6 = _fontTime;
             bool isEn = (T.CurrLang == "zh" || T.CurrLang == "zh-TW") || T.CurrLang == "ja" ? true : false;
             var isIlluminationColumnExist = false;
@@ -643,7 +637,7 @@ namespace LanroVel.Report
                             {
                                 pdfP = new PdfPCell(new Paragraph(string.Empty, fontTime1));
                                 pdfP.BorderWidth = 1.2f;
-                                pdfP.BackgroundColor = l == 0 ? new iTextSharp.text.BaseColor(Convert.ToInt32("E6", 16), Convert.ToInt32("E6", 16), Convert.ToInt32("E6", 16)) : iTextSharp.text.BaseColor.WHITE;
+                                pdfP.BackgroundColor = l == 0 ? new iTextSharp.text.BaseColor(Convert.ToInt32("E6", 16), Convert.ToInt32("E6", 16), Convert.ToInt32("E6", 16)) : iTextSharp.text.BaseColor.White;
                                 pdfP.FixedHeight = FixedHeight;
                                 pdfP.Padding = Padding;
                                 if (j == 0)
@@ -705,7 +699,7 @@ namespace LanroVel.Report
         /// Returns a five-column table that stays empty when the compliance module is off or there
         /// are no signatures. Callers may add it unconditionally.
         /// </summary>
-        private PdfPTable SignTablePdf(BaseFont baseFont, Models.Parameters par)
+        internal PdfPTable SignTablePdf(BaseFont baseFont, Models.Parameters par)
         {
             iTextSharp.text.Font font = new iTextSharp.text.Font(baseFont, 10);
 
@@ -751,7 +745,7 @@ namespace LanroVel.Report
         /// Same pattern as the signature table: a four-column table that is left empty unless the
         /// compliance module is on and logs exist.
         /// </summary>
-        private PdfPTable RecentLogsTablePDF(BaseFont baseFont, Models.Parameters par)
+        internal PdfPTable RecentLogsTablePDF(BaseFont baseFont, Models.Parameters par)
         {
             PdfPTable table = new PdfPTable(4);
             table.SetWidths(new int[] { 25, 15, 15, 45 });

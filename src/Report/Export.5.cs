@@ -1,7 +1,5 @@
 using LanroVel.Consts;
 using LanroVel.Models;
-using evt = LanroVel.Consts.Event;
-using rep = LanroVel.Consts.Report;
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -67,45 +65,45 @@ namespace LanroVel.Report
                     sheet.SetColumnWidth(k, 6400);
                 }
                 HSSFFont font36Green = workbook.CreateFont() as HSSFFont;
-                font36Green.Color = HSSFColor.BRIGHT_GREEN.index;
+                font36Green.Color = HSSFColor.BrightGreen.Index;
                 HSSFFont font36Black = workbook.CreateFont() as HSSFFont;
-                font36Black.Color = HSSFColor.BLACK.index;
+                font36Black.Color = HSSFColor.Black.Index;
                 HSSFFont font36Red = workbook.CreateFont() as HSSFFont;
-                font36Red.Color = HSSFColor.RED.index;
+                font36Red.Color = HSSFColor.Red.Index;
                 HSSFFont font36Blue = workbook.CreateFont() as HSSFFont;
-                font36Blue.Color = HSSFColor.BLUE.index;
+                font36Blue.Color = HSSFColor.Blue.Index;
                 HSSFFont font36Gray = workbook.CreateFont() as HSSFFont;
-                font36Gray.Color = HSSFColor.GREY_50_PERCENT.index;
+                font36Gray.Color = HSSFColor.Grey50Percent.Index;
 
                 HSSFCellStyle titleCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 HSSFFont titleFont = workbook.CreateFont() as HSSFFont;
                 titleFont.FontHeightInPoints = 20;
                 titleFont.Boldweight = 400;
-                titleFont.Color = HSSFColor.BLUE.index;
+                titleFont.Color = HSSFColor.Blue.Index;
                 titleCellStyle.SetFont(titleFont);
-                titleCellStyle.Alignment = HorizontalAlignment.CENTER;
+                titleCellStyle.Alignment = HorizontalAlignment.Center;
 
                 HSSFCellStyle headCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 HSSFFont headFont = workbook.CreateFont() as HSSFFont;
                 headFont.FontHeightInPoints = 15;
                 headFont.Boldweight = 300;
                 headCellStyle.SetFont(headFont);
-                headCellStyle.Alignment = HorizontalAlignment.LEFT;
+                headCellStyle.Alignment = HorizontalAlignment.Left;
 
                 HSSFCellStyle headDateCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 HSSFFont headDateFont = workbook.CreateFont() as HSSFFont;
-                headDateFont.Color = HSSFColor.RED.index;
+                headDateFont.Color = HSSFColor.Red.Index;
                 headDateFont.FontHeightInPoints = 14;
                 headDateFont.Boldweight = 100;
                 headDateCellStyle.SetFont(headDateFont);
-                headDateCellStyle.Alignment = HorizontalAlignment.RIGHT;
+                headDateCellStyle.Alignment = HorizontalAlignment.Right;
 
                 HSSFCellStyle footCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 HSSFFont footFont = workbook.CreateFont() as HSSFFont;
                 footFont.FontHeightInPoints = 14;
                 footFont.Boldweight = 100;
                 footCellStyle.SetFont(footFont);
-                footCellStyle.Alignment = HorizontalAlignment.RIGHT;
+                footCellStyle.Alignment = HorizontalAlignment.Right;
 
                 HSSFCellStyle infoCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 HSSFFont infoFont = workbook.CreateFont() as HSSFFont;
@@ -115,7 +113,7 @@ namespace LanroVel.Report
                 // Every info cell shows one decimal place when given a number. Text values ignore
                 // the format.
                 infoCellStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
-                infoCellStyle.Alignment = HorizontalAlignment.LEFT;
+                infoCellStyle.Alignment = HorizontalAlignment.Left;
 
                 // A single data format table serves all the date styles, so Default.DateTimeFormat
                 // is registered once and then reused.
@@ -126,81 +124,81 @@ namespace LanroVel.Report
                 // stay matched by colour.
                 HSSFCellStyle dateGreenUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 dateGreenUsbCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
-                dateGreenUsbCellStyle.Alignment = HorizontalAlignment.CENTER;
+                dateGreenUsbCellStyle.Alignment = HorizontalAlignment.Center;
                 dateGreenUsbCellStyle.SetFont(font36Green);
 
                 HSSFCellStyle dateHasBlackUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 dateHasBlackUsbCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
-                dateHasBlackUsbCellStyle.Alignment = HorizontalAlignment.CENTER;
+                dateHasBlackUsbCellStyle.Alignment = HorizontalAlignment.Center;
                 dateHasBlackUsbCellStyle.SetFont(font36Gray);
 
                 HSSFCellStyle dateRedUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 dateRedUsbCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
-                dateRedUsbCellStyle.Alignment = HorizontalAlignment.CENTER;
+                dateRedUsbCellStyle.Alignment = HorizontalAlignment.Center;
                 dateRedUsbCellStyle.SetFont(font36Red);
 
                 HSSFCellStyle dateBlueUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 dateBlueUsbCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
-                dateBlueUsbCellStyle.Alignment = HorizontalAlignment.CENTER;
+                dateBlueUsbCellStyle.Alignment = HorizontalAlignment.Center;
                 dateBlueUsbCellStyle.SetFont(font36Blue);
 
                 HSSFCellStyle dateBlackUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 dateBlackUsbCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
-                dateBlackUsbCellStyle.Alignment = HorizontalAlignment.CENTER;
+                dateBlackUsbCellStyle.Alignment = HorizontalAlignment.Center;
                 dateBlackUsbCellStyle.SetFont(font36Black);
 
                 HSSFCellStyle greenUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
-                greenUsbCellStyle.Alignment = HorizontalAlignment.CENTER;
+                greenUsbCellStyle.Alignment = HorizontalAlignment.Center;
                 greenUsbCellStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 greenUsbCellStyle.SetFont(font36Green);
 
                 HSSFCellStyle hasBlackUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
-                hasBlackUsbCellStyle.Alignment = HorizontalAlignment.CENTER;
+                hasBlackUsbCellStyle.Alignment = HorizontalAlignment.Center;
                 hasBlackUsbCellStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 hasBlackUsbCellStyle.SetFont(font36Gray);
 
                 HSSFCellStyle redUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
-                redUsbCellStyle.Alignment = HorizontalAlignment.CENTER;
+                redUsbCellStyle.Alignment = HorizontalAlignment.Center;
                 redUsbCellStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 redUsbCellStyle.SetFont(font36Red);
 
                 HSSFCellStyle blueUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
-                blueUsbCellStyle.Alignment = HorizontalAlignment.CENTER;
+                blueUsbCellStyle.Alignment = HorizontalAlignment.Center;
                 blueUsbCellStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 blueUsbCellStyle.SetFont(font36Blue);
 
                 HSSFCellStyle blackUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
-                blackUsbCellStyle.Alignment = HorizontalAlignment.CENTER;
+                blackUsbCellStyle.Alignment = HorizontalAlignment.Center;
                 blackUsbCellStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 blackUsbCellStyle.SetFont(font36Black);
 
                 HSSFCellStyle blackCellStyleLeft = workbook.CreateCellStyle() as HSSFCellStyle;
-                blackCellStyleLeft.Alignment = HorizontalAlignment.LEFT;
+                blackCellStyleLeft.Alignment = HorizontalAlignment.Left;
                 blackCellStyleLeft.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 blackCellStyleLeft.SetFont(font36Black);
 
                 HSSFCellStyle redCellStyleLeft = workbook.CreateCellStyle() as HSSFCellStyle;
-                redCellStyleLeft.Alignment = HorizontalAlignment.LEFT;
+                redCellStyleLeft.Alignment = HorizontalAlignment.Left;
                 redCellStyleLeft.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 redCellStyleLeft.SetFont(font36Red);
 
                 HSSFCellStyle grayCellStyleLeft = workbook.CreateCellStyle() as HSSFCellStyle;
-                grayCellStyleLeft.Alignment = HorizontalAlignment.LEFT;
+                grayCellStyleLeft.Alignment = HorizontalAlignment.Left;
                 grayCellStyleLeft.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 grayCellStyleLeft.SetFont(font36Gray);
 
                 HSSFCellStyle redCellStyleLeftInt = workbook.CreateCellStyle() as HSSFCellStyle;
-                redCellStyleLeftInt.Alignment = HorizontalAlignment.LEFT;
+                redCellStyleLeftInt.Alignment = HorizontalAlignment.Left;
                 redCellStyleLeftInt.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
                 redCellStyleLeftInt.SetFont(font36Red);
 
                 HSSFCellStyle blueCellStyleLeftInt = workbook.CreateCellStyle() as HSSFCellStyle;
-                blueCellStyleLeftInt.Alignment = HorizontalAlignment.LEFT;
+                blueCellStyleLeftInt.Alignment = HorizontalAlignment.Left;
                 blueCellStyleLeftInt.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
                 blueCellStyleLeftInt.SetFont(font36Blue);
 
                 HSSFCellStyle blackCellStyleLeftInt = workbook.CreateCellStyle() as HSSFCellStyle;
-                blackCellStyleLeftInt.Alignment = HorizontalAlignment.LEFT;
+                blackCellStyleLeftInt.Alignment = HorizontalAlignment.Left;
                 blackCellStyleLeftInt.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
                 blackCellStyleLeftInt.SetFont(font36Black);
 
@@ -304,7 +302,7 @@ namespace LanroVel.Report
                 foreach (var item in report_alarms)
                 {
                     var carStyle = workbook.CreateCellStyle() as HSSFCellStyle;
-                    carStyle.Alignment = HorizontalAlignment.LEFT;
+                    carStyle.Alignment = HorizontalAlignment.Left;
                     carStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                     carStyle.SetFont(item.Font);
                     // The five values are written in the same order as the five header cells
@@ -362,7 +360,7 @@ namespace LanroVel.Report
                 titleRowFont.FontHeightInPoints = 10;
                 titleRowFont.Boldweight = 700;
                 titleRowStyle.SetFont(titleRowFont);
-                titleRowStyle.Alignment = HorizontalAlignment.CENTER;
+                titleRowStyle.Alignment = HorizontalAlignment.Center;
                 dataTitleRow.CreateCell(0).SetCellValue(T._("序号"));
                 dataTitleRow.GetCell(0).CellStyle = titleRowStyle;
                 dataTitleRow.CreateCell(1).SetCellValue(T._("时间"));
@@ -398,10 +396,10 @@ namespace LanroVel.Report
                     // sheet2 is null here.
                     if (sheet.LastRowNum >= 65535) //超过65535行数据的切换到第二个excel中
                     {
-                        // The switch happens only when index has run to exactly 65535. Index then
-                        // restarts at 0 on sheet2, where a copy of the title row is written before
-                        // the data continues.
-                        if (index == 65535)
+                        // The switch happens once index has run past the first sheet's last row
+                        // (65535). Index then restarts at 0 on sheet2, where a copy of the title
+                        // row is written before the data continues.
+                        if (index > 65535)
                         {
                             index = 0;
 
@@ -411,7 +409,7 @@ namespace LanroVel.Report
                             titleRowFont1.FontHeightInPoints = 10;
                             titleRowFont1.Boldweight = 700;
                             titleRowStyle1.SetFont(titleRowFont1);
-                            titleRowStyle1.Alignment = HorizontalAlignment.CENTER;
+                            titleRowStyle1.Alignment = HorizontalAlignment.Center;
                             dataTitleRow1.CreateCell(0).SetCellValue(T._("序号"));
                             dataTitleRow1.GetCell(0).CellStyle = titleRowStyle1;
                             dataTitleRow1.CreateCell(1).SetCellValue(T._("时间"));
@@ -502,12 +500,6 @@ namespace LanroVel.Report
                     workbook.Write(ms);
                     ms.Flush();
                     ms.Position = 0;
-
-                    sheet.Dispose();
-                    if (sheet2 != null)
-                    {
-                        sheet2.Dispose();
-                    }
 
                     // FileMode.Create replaces an existing file with the same name.
                     using (FileStream fs = new FileStream(report.FileName, FileMode.Create, FileAccess.Write))

@@ -48,28 +48,28 @@ namespace LanroVel.Report
             // 颜色
             // 签注数据绿色
             var FONT_G = hssfworkbook.CreateFont() as HSSFFont;
-            FONT_G.Color = HSSFColor.BRIGHT_GREEN.index;
+            FONT_G.Color = HSSFColor.BrightGreen.Index;
 
             // 温度正常时间黑色
             var FONT_N = hssfworkbook.CreateFont() as HSSFFont;
-            FONT_N.Color = HSSFColor.BLACK.index;
+            FONT_N.Color = HSSFColor.Black.Index;
 
             // 温度上警红色
             var FONT_R = hssfworkbook.CreateFont() as HSSFFont;
-            FONT_R.Color = HSSFColor.RED.index;
+            FONT_R.Color = HSSFColor.Red.Index;
 
             // 温度下警蓝色
             var FONT_B = hssfworkbook.CreateFont() as HSSFFont;
-            FONT_B.Color = HSSFColor.BLUE.index;
+            FONT_B.Color = HSSFColor.Blue.Index;
 
             // 未连接时灰色
             var FONT_C = hssfworkbook.CreateFont() as HSSFFont;
-            FONT_C.Color = HSSFColor.GREY_50_PERCENT.index;
+            FONT_C.Color = HSSFColor.Grey50Percent.Index;
 
             // 表格上行的标题
             var FONT_W_B = hssfworkbook.CreateFont() as HSSFFont;
             FONT_W_B.FontHeightInPoints = 10;
-            FONT_W_B.Boldweight = (short)FontBoldWeight.BOLD;
+            FONT_W_B.Boldweight = (short)FontBoldWeight.Bold;
 
             // -------------------------
 
@@ -77,7 +77,7 @@ namespace LanroVel.Report
             var CELL_T = hssfworkbook.CreateCellStyle() as HSSFCellStyle;
             var FONT_T = hssfworkbook.CreateFont() as HSSFFont;
             FONT_T.FontHeightInPoints = 20;
-            FONT_T.Boldweight = (short)FontBoldWeight.NORMAL;
+            FONT_T.Boldweight = (short)FontBoldWeight.Normal;
             CELL_T.SetFont(FONT_T);
             CELL_T.Alignment = HorizontalAlignment.Center;
 
@@ -97,7 +97,7 @@ namespace LanroVel.Report
             var CELL_FONT_RC = hssfworkbook.CreateCellStyle() as HSSFCellStyle;
 
             var FONT_RCC = hssfworkbook.CreateFont() as HSSFFont;
-            FONT_RCC.Color = HSSFColor.RED.index;
+            FONT_RCC.Color = HSSFColor.Red.Index;
             FONT_RCC.FontHeightInPoints = 14;
             FONT_RCC.Boldweight = 100;
             CELL_FONT_RC.SetFont(FONT_RCC);
@@ -131,7 +131,7 @@ namespace LanroVel.Report
             // 灰色10号正常体居左
             var CELL_T_FONT = hssfworkbook.CreateCellStyle() as HSSFCellStyle;
             var FONT_W_B_B = hssfworkbook.CreateFont() as HSSFFont;
-            FONT_W_B_B.Color = HSSFColor.GREY_50_PERCENT.index;
+            FONT_W_B_B.Color = HSSFColor.Grey50Percent.Index;
             FONT_W_B_B.FontHeightInPoints = 10;
             FONT_W_B_B.Boldweight = 200;
             CELL_T_FONT.SetFont(FONT_W_B_B);
@@ -410,9 +410,7 @@ namespace LanroVel.Report
                 Helper.AppendCellValue(sheet, string.Empty, CELL_FONT_COST, cellnum, ref rowIndex, ref cellIndex);
 
                 Helper.AppendCellValue(sheet, T._("报警时间") + "(" + LanroVel.Consts.Public.Sensor2Name + ")", CELL_FONT_COST, cellnum, ref rowIndex, ref cellIndex);
-                // The condition here is always true inside this block, so the alarm time shown for
-                // sensor 2 is always FirstTiggeredTempDSC.
-                Helper.AppendCellValue(sheet, parameters.Sensor2AlarmAviable ? parameters.FirstTiggeredTempDSC : LanroVel.Consts.Default.NotApplicable, CELL_FONT_COST, cellnum, ref rowIndex, ref cellIndex);
+                Helper.AppendCellValue(sheet, parameters.Sensor2AlarmAviable ? parameters.FirstTiggeredHumiDSC : LanroVel.Consts.Default.NotApplicable, CELL_FONT_COST, cellnum, ref rowIndex, ref cellIndex);
 
             }
 
@@ -676,7 +674,6 @@ namespace LanroVel.Report
                 hssfworkbook.Write(ms);
                 ms.Flush();
                 ms.Position = 0;
-                sheet.Dispose();
                 // FileMode.Create truncates an existing file, so a re-export replaces the previous
                 // report.
                 using (FileStream fs = new FileStream(report.FileName, FileMode.Create, FileAccess.Write))

@@ -11,12 +11,7 @@ using NPOI.SS;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using LanroVel.Consts;
-using LanroVel.Model;
 using LanroVel.Models;
-using LanroVel.SMS;
-using LanroVel.Tools;
-using System.Windows.Threading;
-using LanroVel.SubWindow;
 
 namespace LanroVel.Report
 {
@@ -82,30 +77,30 @@ namespace LanroVel.Report
                 // them inside the per-row loops could exceed that limit on large exports.
                 HSSFFont normalFont = (HSSFFont)hssfworkbook.CreateFont();
                 // This green font marks values in the normal state in the data table.
-                normalFont.Color = HSSFColor.BRIGHT_GREEN.index;
+                normalFont.Color = HSSFColor.BrightGreen.Index;
 
                 HSSFFont normalFontR = (HSSFFont)hssfworkbook.CreateFont();
-                normalFontR.Color = HSSFColor.BLACK.index;
+                normalFontR.Color = HSSFColor.Black.Index;
 
                 HSSFFont abnormalFont = (HSSFFont)hssfworkbook.CreateFont();
-                abnormalFont.Color = HSSFColor.RED.index;
+                abnormalFont.Color = HSSFColor.Red.Index;
 
                 HSSFFont nopowerFont = (HSSFFont)hssfworkbook.CreateFont();
-                nopowerFont.Color = HSSFColor.BLUE.index;
+                nopowerFont.Color = HSSFColor.Blue.Index;
 
                 HSSFFont nobatteryFont = (HSSFFont)hssfworkbook.CreateFont();
                 // The grey font is also used through dateStyleNoPower to grey out every statistics
                 // row whose feature is not available on a device.
-                nobatteryFont.Color = HSSFColor.GREY_50_PERCENT.index;
+                nobatteryFont.Color = HSSFColor.Grey50Percent.Index;
 
                 //标题字体格式----The font format of headlines
                 HSSFFont titleFont = (HSSFFont)hssfworkbook.CreateFont();
                 titleFont.FontHeightInPoints = 20;
-                titleFont.Boldweight = (short)FontBoldWeight.NORMAL;
+                titleFont.Boldweight = (short)FontBoldWeight.Normal;
 
                 HSSFCellStyle titleStyle = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 titleStyle.SetFont(titleFont);
-                titleStyle.Alignment = HorizontalAlignment.CENTER;
+                titleStyle.Alignment = HorizontalAlignment.Center;
 
                 //小标题字体格式----The font format of subtitle
                 HSSFCellStyle subtitleStyle = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
@@ -113,16 +108,16 @@ namespace LanroVel.Report
                 subtitleFont.FontHeightInPoints = 15;
                 subtitleFont.Boldweight = 300;
                 subtitleStyle.SetFont(subtitleFont);
-                subtitleStyle.Alignment = HorizontalAlignment.LEFT;
+                subtitleStyle.Alignment = HorizontalAlignment.Left;
 
                 //数据表超标所的单元格字体格式----The font format in the cell of exceeding the limit in data table
                 HSSFCellStyle redStyle = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 HSSFFont redFont = (HSSFFont)hssfworkbook.CreateFont();
-                redFont.Color = HSSFColor.RED.index;
+                redFont.Color = HSSFColor.Red.Index;
                 redFont.FontHeightInPoints = 14;
                 redFont.Boldweight = 100;
                 redStyle.SetFont(redFont);
-                redStyle.Alignment = HorizontalAlignment.RIGHT;
+                redStyle.Alignment = HorizontalAlignment.Right;
 
                 //数据表单元格字体格式----The font format in the cell in data table
                 HSSFCellStyle blackStyle = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
@@ -130,7 +125,7 @@ namespace LanroVel.Report
                 blackFont.FontHeightInPoints = 14;
                 blackFont.Boldweight = 100;
                 blackStyle.SetFont(blackFont);
-                blackStyle.Alignment = HorizontalAlignment.CENTER;
+                blackStyle.Alignment = HorizontalAlignment.Center;
 
                 //图表里面所用字体格式----The font format in chart
                 HSSFCellStyle fontStyle = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
@@ -141,7 +136,7 @@ namespace LanroVel.Report
                 // The built-in format "0.0" shows numeric cells with one decimal place, for
                 // example 23.456 shows as 23.5. Text cells are not affected.
                 fontStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
-                fontStyle.Alignment = HorizontalAlignment.LEFT;
+                fontStyle.Alignment = HorizontalAlignment.Left;
 
                 //数据格式----The format of data
                 HSSFCellStyle dateStyle = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
@@ -150,7 +145,7 @@ namespace LanroVel.Report
                 // Default.DateTimeFormat to the same format index, and the workbook holds only one
                 // copy of the format string.
                 dateStyle.DataFormat = ddFormat.GetFormat(Default.DateTimeFormat);
-                dateStyle.Alignment = HorizontalAlignment.LEFT;
+                dateStyle.Alignment = HorizontalAlignment.Left;
                 dateStyle.SetFont(normalFont);
 
                 // The date and number styles come in matching pairs per state: no power, red,
@@ -158,64 +153,64 @@ namespace LanroVel.Report
                 // a pair must keep the same font for its date cell and its value cell.
                 HSSFCellStyle dateStyleNoPower = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 dateStyleNoPower.DataFormat = ddFormat.GetFormat(Default.DateTimeFormat);
-                dateStyleNoPower.Alignment = HorizontalAlignment.LEFT;
+                dateStyleNoPower.Alignment = HorizontalAlignment.Left;
                 dateStyleNoPower.SetFont(nobatteryFont);
 
                 HSSFCellStyle dateStyleRed = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 dateStyleRed.DataFormat = ddFormat.GetFormat(Default.DateTimeFormat);
-                dateStyleRed.Alignment = HorizontalAlignment.LEFT;
+                dateStyleRed.Alignment = HorizontalAlignment.Left;
                 dateStyleRed.SetFont(abnormalFont);
 
                 HSSFCellStyle dateStyleNoBattery = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 dateStyleNoBattery.DataFormat = ddFormat.GetFormat(Default.DateTimeFormat);
-                dateStyleNoBattery.Alignment = HorizontalAlignment.LEFT;
+                dateStyleNoBattery.Alignment = HorizontalAlignment.Left;
                 dateStyleNoBattery.SetFont(nopowerFont);
 
                 HSSFCellStyle dateStyleBlack = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 dateStyleBlack.DataFormat = ddFormat.GetFormat(Default.DateTimeFormat);
-                dateStyleBlack.Alignment = HorizontalAlignment.LEFT;
+                dateStyleBlack.Alignment = HorizontalAlignment.Left;
                 dateStyleBlack.SetFont(normalFontR);
 
                 HSSFCellStyle styleData = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
-                styleData.Alignment = HorizontalAlignment.LEFT;
+                styleData.Alignment = HorizontalAlignment.Left;
                 styleData.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 styleData.SetFont(normalFont);
 
                 HSSFCellStyle styleDataNoPower = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
-                styleDataNoPower.Alignment = HorizontalAlignment.LEFT;
+                styleDataNoPower.Alignment = HorizontalAlignment.Left;
                 styleDataNoPower.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 styleDataNoPower.SetFont(nobatteryFont);
 
                 HSSFCellStyle styleDataRed = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
-                styleDataRed.Alignment = HorizontalAlignment.LEFT;
+                styleDataRed.Alignment = HorizontalAlignment.Left;
                 styleDataRed.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 styleDataRed.SetFont(abnormalFont); //红色字体  
 
                 HSSFCellStyle styleDataNoBattery = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
-                styleDataNoBattery.Alignment = HorizontalAlignment.LEFT;
+                styleDataNoBattery.Alignment = HorizontalAlignment.Left;
                 styleDataNoBattery.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 styleDataNoBattery.SetFont(nopowerFont);
 
                 HSSFCellStyle styleDataBlack = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
-                styleDataBlack.Alignment = HorizontalAlignment.LEFT;
+                styleDataBlack.Alignment = HorizontalAlignment.Left;
                 styleDataBlack.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 styleDataBlack.SetFont(normalFontR);
 
                 //数据表带了字体颜色的格式--start
                 HSSFCellStyle styleDataRedLast = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
-                styleDataRedLast.Alignment = HorizontalAlignment.LEFT;
+                styleDataRedLast.Alignment = HorizontalAlignment.Left;
                 // The "Last" styles use the integer format "0", so 12.7 shows as 13. All other
                 // font and alignment settings match the styles above.
                 styleDataRedLast.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
                 styleDataRedLast.SetFont(abnormalFont); //红色字体  
 
                 HSSFCellStyle styleDataNoBatteryLast = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
-                styleDataNoBatteryLast.Alignment = HorizontalAlignment.LEFT;
+                styleDataNoBatteryLast.Alignment = HorizontalAlignment.Left;
                 styleDataNoBatteryLast.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
                 styleDataNoBatteryLast.SetFont(nopowerFont);
 
                 HSSFCellStyle styleDataBlackLast = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
-                styleDataBlackLast.Alignment = HorizontalAlignment.LEFT;
+                styleDataBlackLast.Alignment = HorizontalAlignment.Left;
                 styleDataBlackLast.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
                 styleDataBlackLast.SetFont(normalFontR);
                 //数据表带了字体颜色的格式--end
@@ -1113,7 +1108,7 @@ namespace LanroVel.Report
                             }
                             else
                             {
-                                RowRepeathigh1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].UpperLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                                RowRepeathigh1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].UpperLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
                             }
                         }
                         RowRepeathigh1.GetCell(i * 2).CellStyle = fontStyle;
@@ -1145,7 +1140,7 @@ namespace LanroVel.Report
                             }
                             else
                             {
-                                RowRepeathigh2.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].LowerLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                                RowRepeathigh2.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].LowerLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
                             }
                         }
                         RowRepeathigh2.GetCell(i * 2).CellStyle = fontStyle;
@@ -2249,9 +2244,9 @@ namespace LanroVel.Report
                 HSSFCellStyle cellstyle3 = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 HSSFFont cellFont3 = (HSSFFont)hssfworkbook.CreateFont();
                 cellFont3.FontHeightInPoints = 10;
-                cellFont3.Boldweight = (short)FontBoldWeight.BOLD;
+                cellFont3.Boldweight = (short)FontBoldWeight.Bold;
                 cellstyle3.SetFont(cellFont3);
-                cellstyle3.Alignment = HorizontalAlignment.LEFT;
+                cellstyle3.Alignment = HorizontalAlignment.Left;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
                     bool b = false;
@@ -2376,9 +2371,6 @@ namespace LanroVel.Report
                     hssfworkbook.Write(ms);
                     ms.Flush();
                     ms.Position = 0;
-                    // The sheet is disposed only after Write, because the workbook still needs its
-                    // contents while serializing.
-                    sheet1.Dispose();
                     using (FileStream fs = new FileStream(report.FileName, FileMode.Create, FileAccess.Write))
                     {
                         byte[] data = ms.ToArray();

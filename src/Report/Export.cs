@@ -274,29 +274,29 @@ namespace LanroVel.Report
                 }
 
                 //设置字体
-                iTextSharp.text.Font FontDesc = new iTextSharp.text.Font(baseFont, 10, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);//标题
-                iTextSharp.text.Font CellFont = new iTextSharp.text.Font(baseFont, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);//单元格标题
-                iTextSharp.text.Font CellValue = new iTextSharp.text.Font(baseFont, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);//单元格值
-                iTextSharp.text.Font CellRedValue = new iTextSharp.text.Font(baseFont, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.RED);//单元格值
-                iTextSharp.text.Font CellBlueValue = new iTextSharp.text.Font(baseFont, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLUE);//单元格值
-                iTextSharp.text.Font ValueFont = new iTextSharp.text.Font(baseFont, 5.5F, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);//一般文字
+                iTextSharp.text.Font FontDesc = new iTextSharp.text.Font(baseFont, 10, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);//标题
+                iTextSharp.text.Font CellFont = new iTextSharp.text.Font(baseFont, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);//单元格标题
+                iTextSharp.text.Font CellValue = new iTextSharp.text.Font(baseFont, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);//单元格值
+                iTextSharp.text.Font CellRedValue = new iTextSharp.text.Font(baseFont, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Red);//单元格值
+                iTextSharp.text.Font CellBlueValue = new iTextSharp.text.Font(baseFont, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Blue);//单元格值
+                iTextSharp.text.Font ValueFont = new iTextSharp.text.Font(baseFont, 5.5F, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);//一般文字
 
                 #region 签名字体
                 iTextSharp.text.Font SignFontSmallBlueBold = iTextSharp.text.FontFactory.GetFont(@"Arial", 7F, iTextSharp.text.Font.BOLD, new iTextSharp.text.BaseColor(0, 184, 46));
-                iTextSharp.text.Font SignFontNormalBlack = iTextSharp.text.FontFactory.GetFont(@"Arial", 8F, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.Font SignFontNormalBlack = iTextSharp.text.FontFactory.GetFont(@"Arial", 8F, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
 
                 // For non-Chinese languages every font is swapped for a FontFactory Arial, and
                 // bold labels replace the baseFont styles.
                 if (!isZh)
                 {
-                    FontDesc = iTextSharp.text.FontFactory.GetFont(@"Arial", 10F, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                    CellFont = iTextSharp.text.FontFactory.GetFont(@"Arial", 8F, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                    CellValue = iTextSharp.text.FontFactory.GetFont(@"Arial", 8F, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-                    CellRedValue = iTextSharp.text.FontFactory.GetFont(@"Arial", 8F, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.RED);
-                    CellBlueValue = iTextSharp.text.FontFactory.GetFont(@"Arial", 8F, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLUE);//单元格值
+                    FontDesc = iTextSharp.text.FontFactory.GetFont(@"Arial", 10F, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                    CellFont = iTextSharp.text.FontFactory.GetFont(@"Arial", 8F, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                    CellValue = iTextSharp.text.FontFactory.GetFont(@"Arial", 8F, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
+                    CellRedValue = iTextSharp.text.FontFactory.GetFont(@"Arial", 8F, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Red);
+                    CellBlueValue = iTextSharp.text.FontFactory.GetFont(@"Arial", 8F, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Blue);//单元格值
 
                     SignFontSmallBlueBold = iTextSharp.text.FontFactory.GetFont(@"Arial", 6F, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(34, 139, 34));
-                    ValueFont = iTextSharp.text.FontFactory.GetFont(@"Arial", 5F, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+                    ValueFont = iTextSharp.text.FontFactory.GetFont(@"Arial", 5F, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
                 }
                 #endregion
 
@@ -400,7 +400,7 @@ namespace LanroVel.Report
 
                 // The mark list is indexed directly from 0 upward, so GetMarkRecordList must
                 // return at least two entries.
-                List<string> markdatas = Helper.GetMarkRecordList(param, 10);
+                List<string> markdatas = Helper.GetMarkRecordList(param, 12);
 
                 iTextSharp.text.pdf.PdfPTable pdfTable2 = new iTextSharp.text.pdf.PdfPTable(4);
                 pdfTable2.SetWidths(new int[] { 20, 30, 25, 25 });

@@ -791,21 +791,21 @@ namespace LanroVel.Report
         /// <returns></returns>
         public static List<PdfReportAlarmItem> GetPdfReportAlarms(Parameters p, int type, BaseFont baseFont)
         {
-            Font bSimhei = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-            Font bSimheiRed = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.RED);
-            Font bSimheiBlue = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLUE);
-            Font SimHei = new Font(baseFont, 8, Font.NORMAL, BaseColor.BLACK);
-            Font SimHeiRed = new Font(baseFont, 8, Font.NORMAL, BaseColor.RED);
-            Font SimHeiBlue = new Font(baseFont, 8, Font.NORMAL, BaseColor.BLUE);
+            Font bSimhei = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+            Font bSimheiRed = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Red);
+            Font bSimheiBlue = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Blue);
+            Font SimHei = new Font(baseFont, 8, Font.NORMAL, BaseColor.Black);
+            Font SimHeiRed = new Font(baseFont, 8, Font.NORMAL, BaseColor.Red);
+            Font SimHeiBlue = new Font(baseFont, 8, Font.NORMAL, BaseColor.Blue);
 
             Font curFont = bSimhei;
             Font curFonteNormal = SimHei;
-            Font curFontTitle = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLACK);
-            Font curFontRedTitle = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.RED);
-            Font curFontBlueTitle = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLUE);
-            Font curFontTitlee = new Font(baseFont, 8, Font.BOLD, BaseColor.BLACK);
-            Font curFontRedTitlee = new Font(baseFont, 8, Font.BOLD, BaseColor.RED);
-            Font curFontBluelTitlee = new Font(baseFont, 8, Font.BOLD, BaseColor.BLUE);
+            Font curFontTitle = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
+            Font curFontRedTitle = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Red);
+            Font curFontBlueTitle = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Blue);
+            Font curFontTitlee = new Font(baseFont, 8, Font.BOLD, BaseColor.Black);
+            Font curFontRedTitlee = new Font(baseFont, 8, Font.BOLD, BaseColor.Red);
+            Font curFontBluelTitlee = new Font(baseFont, 8, Font.BOLD, BaseColor.Blue);
 
             Font curFontNormalTitle = curFontTitle;
             Font curFonteNormalTitle = curFontTitlee;
@@ -1836,16 +1836,14 @@ namespace LanroVel.Report
         }
 
         /// <summary>
-        /// Scales a row index into a progress value. The division runs first, in integer
-        /// arithmetic, so the ratio is cut to a whole number before it is multiplied. For example,
-        /// num = 10, total = 250, max = 100 gives 10 * (250 / 100) = 10 * 2 = 20, not 25.
+        /// Scales a row index into a progress value. It multiplies before it divides, so for
+        /// example num = 10, total = 250, max = 100 gives 10 * 250 / 100 = 25.
         /// maxRowCount must be non-zero, or the division throws DivideByZeroException.
         /// </summary>
         public static int MultipleRecordProgress(int num, int maxRowCount, int totalRowCount)
         {
-            // The long casts only widen the operands. The quotient is still whole, so any total
-            // smaller than maxRowCount gives 0 whatever num is.
-            int progress = Convert.ToInt32(num * ((long)totalRowCount / (long)maxRowCount));
+            // The long cast keeps the product from overflowing.
+            int progress = Convert.ToInt32((long)num * totalRowCount / maxRowCount);
             return progress;
         }
     }

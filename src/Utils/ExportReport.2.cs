@@ -9,12 +9,10 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.IO;
 using System.Windows.Forms;
-using RC;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.UserModel;
 
 using NGettext;
-using NLog;
 
 namespace LanroVel.Utils
 {
@@ -110,9 +108,9 @@ namespace LanroVel.Utils
                 iTextSharp.text.Font fontChineseSubTitle1 = new iTextSharp.text.Font(bfChinese, 15);
                 iTextSharp.text.Font fontChineseTraceNumber = new iTextSharp.text.Font(bfChinese, 24, 0, new BaseColor(0, 0, 255));
                 iTextSharp.text.Font fontConfigInfoItem = new iTextSharp.text.Font(bfChinese, 8, 0, new BaseColor(0, 0, 0));
-                iTextSharp.text.Font iTexfontChineseText = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font spinfontChineseOther = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font spinfontChinesetext = new iTextSharp.text.Font(bfChinese, 8, 0, BaseColor.BLACK);
+                iTextSharp.text.Font iTexfontChineseText = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font spinfontChineseOther = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font spinfontChinesetext = new iTextSharp.text.Font(bfChinese, 8, 0, BaseColor.Black);
                 iTextSharp.text.Font spinfontChinese10 = new iTextSharp.text.Font(bfChinese, 10);
                 // This is an alias, not a copy. It is reassigned as a whole below for non-Chinese
                 // locales, so it never mutates spinfontChinese10.
@@ -120,26 +118,26 @@ namespace LanroVel.Utils
                 iTextSharp.text.Font TextFontChinese = new iTextSharp.text.Font(bfChinese, 9);
                 iTextSharp.text.Font UserInterface = new iTextSharp.text.Font(bfChinese, 8);
                 iTextSharp.text.Font FontChinesWText = new iTextSharp.text.Font(bfChinese, 8, iTextSharp.text.Font.BOLD);
-                iTextSharp.text.Font iTexfontRED8 = new iTextSharp.text.Font(bfChinese, 8, 0, BaseColor.RED);
-                iTextSharp.text.Font spinfontChineseReabnable = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font spinfontChineseText = FontFactory.GetFont("Arial", 8, 0, BaseColor.BLACK);
+                iTextSharp.text.Font iTexfontRED8 = new iTextSharp.text.Font(bfChinese, 8, 0, BaseColor.Red);
+                iTextSharp.text.Font spinfontChineseReabnable = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font spinfontChineseText = FontFactory.GetFont("Arial", 8, 0, BaseColor.Black);
                 iTextSharp.text.Font spinfontChineseOtherGrey = FontFactory.GetFont("Arial", 6, iTextSharp.text.Font.BOLD, new BaseColor(0, 184, 46));
-                iTextSharp.text.Font iTexfontChineseText9 = FontFactory.GetFont("Arial", 7, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font iTexfontRED8Bold = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.RED);
+                iTextSharp.text.Font iTexfontChineseText9 = FontFactory.GetFont("Arial", 7, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font iTexfontRED8Bold = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.Red);
                 // For non-Chinese locales, labels become bold Arial and values plain Arial. The
                 // red alarm fonts also become non-bold Arial, so iTexfontRED8Bold is not bold
                 // here.
                 if (!isZh)//非中文环境
                 {
-                    spinfontChineseMore1 = FontFactory.GetFont("Arial", 10, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                    textSmallFontChineseOl = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                    spinfontChineseOther = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                    spinfontChinesetext = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                    TextFontChinese = FontFactory.GetFont("Arial", 9, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                    UserInterface = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                    spinfontChineseReabnable = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                    iTexfontRED8 = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.RED);
-                    iTexfontRED8Bold = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.RED);
+                    spinfontChineseMore1 = FontFactory.GetFont("Arial", 10, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                    textSmallFontChineseOl = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                    spinfontChineseOther = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                    spinfontChinesetext = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                    TextFontChinese = FontFactory.GetFont("Arial", 9, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                    UserInterface = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                    spinfontChineseReabnable = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                    iTexfontRED8 = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Red);
+                    iTexfontRED8Bold = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Red);
                 }
 
                 string spaceStr = " ";
@@ -160,11 +158,11 @@ namespace LanroVel.Utils
                     // The password is converted with ASCII, so any non-ASCII characters in it
                     // become '?' in the key bytes.
                     var userPassword = System.Text.Encoding.ASCII.GetBytes(par.Password);
-                    writer.SetEncryption(userPassword, permPassword, PdfWriter.ALLOW_PRINTING, PdfWriter.ENCRYPTION_AES_256);
+                    writer.SetEncryption(userPassword, Report.Define.PermPassword, PdfWriter.ALLOW_PRINTING, PdfWriter.ENCRYPTION_AES_256);
                 }
                 else
                 {
-                    writer.SetEncryption(null, permPassword, PdfWriter.ALLOW_PRINTING, PdfWriter.ENCRYPTION_AES_256);
+                    writer.SetEncryption(null, Report.Define.PermPassword, PdfWriter.ALLOW_PRINTING, PdfWriter.ENCRYPTION_AES_256);
                 }
                 // Encryption must be set before Open(). iTextSharp rejects SetEncryption once the
                 // document is open.
@@ -207,7 +205,7 @@ namespace LanroVel.Utils
                 spinSubTable1.DefaultCell.Border = 0;
                 // spinSubTable1 never receives cells, so adding it to the document produces no
                 // visible output despite the red background.
-                spinSubTable1.DefaultCell.BackgroundColor = BaseColor.RED;
+                spinSubTable1.DefaultCell.BackgroundColor = BaseColor.Red;
 
                 PdfPTable subTable = new PdfPTable(6);
                 subTable.SetWidths(new int[] { 16, 16, 16, 16, 16, 20 });
@@ -370,7 +368,7 @@ namespace LanroVel.Utils
                     for (int f = 0; f < par.MarkRecord.Count; f++)
                     {
                         //字体
-                        string list = GetMarkRecord(par, par.MarkRecord[f]);
+                        string list = Report.Helper.GetMarkRecord(par, par.MarkRecord[f]);
                         listMakeEvent.Add(new Paragraph(list, spinfontChineseOtherGrey));
                     }
 
@@ -454,13 +452,13 @@ namespace LanroVel.Utils
                 spinTable.AddCell(new Paragraph(T._("记录间隔") + ":", textSmallFontChineseOl));
                 spinTable.DefaultCell.Colspan = 3;
                 // The interval goes through IntervalTimeToString first and is then shortened by
-                // getShortTimeDHMS. The delay uses the DHM variant directly on its text.
-                spinTable.AddCell(new Paragraph(getShortTimeDHMS(Public.IntervalTimeToString(par.IntervalValue)), spinfontChineseOther));    //记录间隔
+                // GetShortTimeDHMS. The delay uses the DHM variant directly on its text.
+                spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(Public.IntervalTimeToString(par.IntervalValue)), spinfontChineseOther));    //记录间隔
 
                 spinTable.DefaultCell.Colspan = 2;
                 spinTable.AddCell(new Paragraph(T._("开启延时") + ":", textSmallFontChineseOl));
                 spinTable.DefaultCell.Colspan = 3;
-                spinTable.AddCell(new Paragraph(getShortTimeDHM(par.DelayTimeDSC), spinfontChineseOther));    //记录延时
+                spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHM(par.DelayTimeDSC), spinfontChineseOther));    //记录延时
 
                 spinTable.DefaultCell.Colspan = 2;
                 spinTable.AddCell(new Paragraph(T._("循环记录") + ":", textSmallFontChineseOl));
@@ -487,7 +485,7 @@ namespace LanroVel.Utils
 
                 //subTable 报警阈值 报警延迟
                 spinTable.DefaultCell.Colspan = 2;
-                spinTable.DefaultCell.BackgroundColor = BaseColor.WHITE;
+                spinTable.DefaultCell.BackgroundColor = BaseColor.White;
                 // Only the header row gets a 1.5-point bottom rule. Border is reset to 0 before
                 // the data rows.
                 spinTable.DefaultCell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
@@ -573,10 +571,10 @@ namespace LanroVel.Utils
                         spinPara.Add(new Chunk(par.UpperLimitTempValue[2].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit, spinfontChineseBak));
                         spinTable.AddCell(spinPara); //高于高温报警  报警阈值
 
-                        spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.AlarmDelayUpperTempDesc[2]), spinfontChineseBak));   //报警延迟
+                        spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.AlarmDelayUpperTempDesc[2]), spinfontChineseBak));   //报警延迟
 
-                        spinTable.AddCell(new Paragraph(alarmDescFormate(par.AlarmTypeUpperTempDesc[2]), fontChinese));
-                        spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.TotalTimeUpTempDesc[2]), spinfontChineseBak)); //超限时长
+                        spinTable.AddCell(new Paragraph(Report.Helper.AlarmDescFormate(par.AlarmTypeUpperTempDesc[2]), fontChinese));
+                        spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.TotalTimeUpTempDesc[2]), spinfontChineseBak)); //超限时长
                         // The last two columns switch to colspan 1 to complete the 2,2,2,2,1,1
                         // row. The next row sets colspan back to 2 before its first cell.
                         spinTable.DefaultCell.Colspan = 1;
@@ -621,10 +619,10 @@ namespace LanroVel.Utils
                         spinPara.Add(new Chunk(par.UpperLimitTempValue[1].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit, spinfontChineseBak));
                         spinTable.AddCell(spinPara); //高于高温报警  报警阈值
 
-                        spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.AlarmDelayUpperTempDesc[1]), spinfontChineseBak));   //报警延迟
+                        spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.AlarmDelayUpperTempDesc[1]), spinfontChineseBak));   //报警延迟
 
-                        spinTable.AddCell(new Paragraph(alarmDescFormate(par.AlarmTypeUpperTempDesc[1]), fontChinese));
-                        spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.TotalTimeUpTempDesc[1]), spinfontChineseBak)); //超限时长
+                        spinTable.AddCell(new Paragraph(Report.Helper.AlarmDescFormate(par.AlarmTypeUpperTempDesc[1]), fontChinese));
+                        spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.TotalTimeUpTempDesc[1]), spinfontChineseBak)); //超限时长
                         spinTable.DefaultCell.Colspan = 1;
                         spinTable.AddCell(new Paragraph(par.AlarmEventUpTemp[1].ToString(), spinfontChineseBak));        //超限次数
                         spinTable.AddCell(new Paragraph(par.AlarmStatusUpTempDesc[1] == T._("正常") ? strOk : strAlarm, spinfontChineseBak));  //报警状态
@@ -655,10 +653,10 @@ namespace LanroVel.Utils
                     spinPara.Add(new Chunk(par.UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit, spinfontChineseBak));
                     spinTable.AddCell(spinPara); //高于高温报警  报警阈值
 
-                    spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.AlarmDelayUpperTempDesc[0]), spinfontChineseBak));   //报警延迟
+                    spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.AlarmDelayUpperTempDesc[0]), spinfontChineseBak));   //报警延迟
 
-                    spinTable.AddCell(new Paragraph(alarmDescFormate(par.AlarmTypeUpperTempDesc[0]), fontChinese));
-                    spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.TotalTimeUpTempDesc[0]), spinfontChineseBak)); //超限时长
+                    spinTable.AddCell(new Paragraph(Report.Helper.AlarmDescFormate(par.AlarmTypeUpperTempDesc[0]), fontChinese));
+                    spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.TotalTimeUpTempDesc[0]), spinfontChineseBak)); //超限时长
                     spinTable.DefaultCell.Colspan = 1;
                     spinTable.AddCell(new Paragraph(par.AlarmEventUpTemp[0].ToString(), spinfontChineseBak));        //超限次数
                     spinTable.AddCell(new Paragraph(par.AlarmStatusUpTempDesc[0] == T._("正常") ? strOk : strAlarm, spinfontChineseBak));  //报警状态
@@ -668,7 +666,7 @@ namespace LanroVel.Utils
 
 
                     // The ideal-zone row sits between the upper and lower limits and is always
-                    // drawn in the normal fonts. Its duration comes from getReasonableTime on the
+                    // drawn in the normal fonts. Its duration comes from GetReasonableTime on the
                     // temperature value.
                     fontChinese = UserInterface;
                     spinfontChineseBak = spinfontChineseReabnable;
@@ -678,7 +676,7 @@ namespace LanroVel.Utils
                     spinTable.AddCell(new Paragraph(T._("理想区域") + ":", fontChinese));
                     spinTable.AddCell(new Paragraph(T._("不限"), fontChinese));   //报警延迟
                     spinTable.AddCell(new Paragraph("", spinfontChineseBak));
-                    spinTable.AddCell(new Paragraph(getShortTimeDHMS(getReasonableTime(par.ReasonableTimeTempDSC)), spinfontChineseBak)); //超限时长
+                    spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(Report.Helper.GetReasonableTime(par.ReasonableTimeTempDSC)), spinfontChineseBak)); //超限时长
 
 
                     // This fifth cell is 2 columns wide, not two 1-column cells, so the ideal row
@@ -708,10 +706,10 @@ namespace LanroVel.Utils
                     spinPara.Add(new Chunk(par.LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit, spinfontChineseBak));
                     spinTable.AddCell(spinPara); //报警阈值
 
-                    spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.AlarmDelayLowerTempDesc[0]), spinfontChineseBak));   //报警延迟
+                    spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.AlarmDelayLowerTempDesc[0]), spinfontChineseBak));   //报警延迟
 
-                    spinTable.AddCell(new Paragraph(alarmDescFormate(par.AlarmTypeLowerTempDesc[0]), fontChinese));
-                    spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.TotalTimeDownTempDesc[0]), spinfontChineseBak)); //超限时长
+                    spinTable.AddCell(new Paragraph(Report.Helper.AlarmDescFormate(par.AlarmTypeLowerTempDesc[0]), fontChinese));
+                    spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.TotalTimeDownTempDesc[0]), spinfontChineseBak)); //超限时长
                     spinTable.DefaultCell.Colspan = 1;
                     spinTable.AddCell(new Paragraph(par.AlarmEventDownTemp[0].ToString(), spinfontChineseBak));        //超限次数
                     spinTable.AddCell(new Paragraph(par.AlarmStatusDownTempDesc[0] == T._("正常") ? strOk : strAlarm, spinfontChineseBak));  //报警状态
@@ -752,10 +750,10 @@ namespace LanroVel.Utils
                         spinPara.Add(new Chunk(par.LowerLimitTempValue[1].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit, spinfontChineseBak));
                         spinTable.AddCell(spinPara); //报警阈值
 
-                        spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.AlarmDelayLowerTempDesc[1]), spinfontChineseBak));   //报警延迟
+                        spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.AlarmDelayLowerTempDesc[1]), spinfontChineseBak));   //报警延迟
 
-                        spinTable.AddCell(new Paragraph(alarmDescFormate(par.AlarmTypeLowerTempDesc[1]), fontChinese));
-                        spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.TotalTimeDownTempDesc[1]), spinfontChineseBak)); //超限时长
+                        spinTable.AddCell(new Paragraph(Report.Helper.AlarmDescFormate(par.AlarmTypeLowerTempDesc[1]), fontChinese));
+                        spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.TotalTimeDownTempDesc[1]), spinfontChineseBak)); //超限时长
                         spinTable.DefaultCell.Colspan = 1;
                         spinTable.AddCell(new Paragraph(par.AlarmEventDownTemp[1].ToString(), spinfontChineseBak));        //超限次数
                         spinTable.AddCell(new Paragraph(par.AlarmStatusDownTempDesc[1] == T._("正常") ? strOk : strAlarm, spinfontChineseBak));  //报警状态
@@ -804,10 +802,10 @@ namespace LanroVel.Utils
                                 spinPara.Add(new Chunk(par.UpperLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit, spinfontChineseBak));
                                 spinTable.AddCell(spinPara); //报警阈值
 
-                                spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.AlarmDelayUpperHumiDesc[0]), spinfontChineseBak));   //报警延迟
+                                spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.AlarmDelayUpperHumiDesc[0]), spinfontChineseBak));   //报警延迟
 
-                                spinTable.AddCell(new Paragraph(alarmDescFormate(par.AlarmTypeUpperHumiDesc[0]), fontChinese));
-                                spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.TotalTimeUpHumiDesc[0]), spinfontChineseBak)); //超限时长
+                                spinTable.AddCell(new Paragraph(Report.Helper.AlarmDescFormate(par.AlarmTypeUpperHumiDesc[0]), fontChinese));
+                                spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.TotalTimeUpHumiDesc[0]), spinfontChineseBak)); //超限时长
                                 spinTable.DefaultCell.Colspan = 1;
                                 spinTable.AddCell(new Paragraph(par.AlarmEventUpHumi[0].ToString(), spinfontChineseBak));        //超限次数
                                 spinTable.AddCell(new Paragraph(par.AlarmStatusUpHumiDesc[0] == T._("正常") ? strOk : strAlarm, spinfontChineseBak));  //报警状态
@@ -836,7 +834,7 @@ namespace LanroVel.Utils
                                 spinTable.AddCell(new Paragraph(T._("理想区域") + ":", fontChinese));
                                 spinTable.AddCell(new Paragraph(T._("不限"), fontChinese));   //报警延迟
                                 spinTable.AddCell(new Paragraph("", spinfontChineseBak));
-                                spinTable.AddCell(new Paragraph(getShortTimeDHMS(getReasonableTime(par.ReasonableTimeHumiDSC)), spinfontChineseBak)); //超限时长
+                                spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(Report.Helper.GetReasonableTime(par.ReasonableTimeHumiDSC)), spinfontChineseBak)); //超限时长
                                 spinTable.AddCell(new Paragraph("", spinfontChineseBak));        //超限次数
                             }
                             if (par.LowerLimitHumiValue[0] == Public.UnsedLowerSensor2(par))
@@ -874,10 +872,10 @@ namespace LanroVel.Utils
                                 spinPara.Add(new Chunk(par.LowerLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit, spinfontChineseBak));
                                 spinTable.AddCell(spinPara); //报警阈值
 
-                                spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.AlarmDelayLowerHumiDesc[0]), spinfontChineseBak));   //报警延迟
+                                spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.AlarmDelayLowerHumiDesc[0]), spinfontChineseBak));   //报警延迟
 
-                                spinTable.AddCell(new Paragraph(alarmDescFormate(par.AlarmTypeLowerHumiDesc[0]), fontChinese));
-                                spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.TotalTimeDownHumiDesc[0]), spinfontChineseBak)); //超限时长
+                                spinTable.AddCell(new Paragraph(Report.Helper.AlarmDescFormate(par.AlarmTypeLowerHumiDesc[0]), fontChinese));
+                                spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.TotalTimeDownHumiDesc[0]), spinfontChineseBak)); //超限时长
                                 spinTable.DefaultCell.Colspan = 1;
                                 spinTable.AddCell(new Paragraph(par.AlarmEventDwonHumi[0].ToString(), spinfontChineseBak));        //超限次数
                                 spinTable.AddCell(new Paragraph(par.AlarmStatusDownHumiDesc[0] == T._("正常") ? strOk : strAlarm, spinfontChineseBak));  //报警状态
@@ -1081,7 +1079,7 @@ namespace LanroVel.Utils
                 spinTable.DefaultCell.Colspan = 2;
                 spinTable.AddCell(new Paragraph(T._("记录时长") + ":", textSmallFontChineseOl));
                 spinTable.DefaultCell.Colspan = 3;
-                spinTable.AddCell(new Paragraph(getShortTimeDHMS(par.ElapsedTimeDesc), spinfontChineseBak));
+                spinTable.AddCell(new Paragraph(Report.Helper.GetShortTimeDHMS(par.ElapsedTimeDesc), spinfontChineseBak));
 
                 spinTable.DefaultCell.Colspan = 2;
                 spinTable.AddCell(new Paragraph("MKT:", textSmallFontChineseOl));
@@ -1149,7 +1147,7 @@ namespace LanroVel.Utils
                 if (!isConfigurationReport)
                 {
                     #region 把表格添加到文档
-                    PdfPTable spinTable1 = DataTablePDF4Post(spinfontChinese, spinfontChineseOl, fontChineseHighPar, spinfontChineseLowPar, titleFont, fontWet, par);
+                    PdfPTable spinTable1 = new Report.Export(parameterID).DataTablePDF(par, fontTime);
 
                     document.NewPage();
                     document.Add(spinTable1);
@@ -1160,14 +1158,14 @@ namespace LanroVel.Utils
                     if (Public.EnableFDAModule && hasParameterID)
                     {
                         #region 签名table添加到文档
-                        PdfPTable spinTable2 = signTablePdf(bfChinese, par);
+                        PdfPTable spinTable2 = new Report.Export(parameterID).SignTablePdf(bfChinese, par);
                         #endregion
                         document.NewPage();
                         document.Add(spinTable2);
                         #region 添加最近日志
                         if (!par.EltType)
                         {
-                            var logs = recentLogsTablePDF(bfChinese, par);
+                            var logs = new Report.Export(parameterID).RecentLogsTablePDF(bfChinese, par);
                             document.NewPage();
                             document.Add(logs);
                         }

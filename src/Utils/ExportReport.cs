@@ -2,7 +2,6 @@ using LanroVel.Models;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using NGettext;
-using NLog;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using System;
@@ -10,9 +9,6 @@ using System.Collections.Generic;
 using System.Windows;
 using iTextSharp.text.xml;
 using System.Windows.Forms;
-using CRC_32;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 namespace LanroVel.Utils
 {
@@ -85,7 +81,7 @@ namespace LanroVel.Utils
             // go the Post route.
             if (itemPar != null && itemPar.IsConvertCOMToUSB())
             {
-                return ExportPdfSingleUsb4Com(ListPar, pdfFile, fontPath, fontSize, time, picPath);
+                return new Report.Export(parameterID).ExportPdfSingleCom(new Report.Report(Report.EReportType.PDF) { Parameters = ListPar, FileName = pdfFile, PicPath = picPath });
             }
             else
             {

@@ -89,6 +89,28 @@ namespace LanroVel.Forms.Misc
             }
         }
 
+        /// <summary>
+        /// Starts one export with its own progress window: Run shows it, EProgressChanged moves
+        /// it, EResult ends it, and its cancel button cancels the worker. Run comes from the
+        /// worker thread, so the window's handle is made here, on the UI thread, for its Invoke.
+        /// </summary>
+        private void DoExport(Report.Report report)
+        {
+            ReportProgress progress = new ReportProgress();
+            IntPtr handle = progress.Handle;
+            export.Run += progress.Run;
+            export.EProgressChanged += progress.Progress;
+            export.EResult += progress.ExportWorkerCompleted;
+            progress.EExportCancel += export.CancelWork;
+            progress.FormClosed += delegate
+            {
+                export.Run -= progress.Run;
+                export.EProgressChanged -= progress.Progress;
+                export.EResult -= progress.ExportWorkerCompleted;
+            };
+            export.DoWork(report);
+        }
+
         private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -203,7 +225,7 @@ namespace LanroVel.Forms.Misc
                     report.IsOnlyAlarmDataList = rbtnAlarmDataList.Checked;
                     // The cursor is restored right after DoWork returns, so it is only a wait
                     // cursor while DoWork runs on this thread.
-                    export.DoWork(report);
+                    DoExport(report);
 
                     this.Cursor = Cursors.Default;
                 }
@@ -270,12 +292,13 @@ namespace LanroVel.Forms.Misc
 
                     this.Cursor = Cursors.WaitCursor;
 
+                    drawCurveAndSave(listPar);
                     Report.Report report = new Report.Report(EReportType.Excel);
                     report.SetParameters(listPar);
                     report.FileName = f.FileName;
                     report.PicPath = Report.Define.GraphFileName;
                     report.IsOnlyAlarmDataList = rbtnAlarmDataList.Checked;
-                    export.DoWork(report);
+                    DoExport(report);
 
                     this.Cursor = Cursors.Default;
                 }
@@ -431,7 +454,7 @@ namespace LanroVel.Forms.Misc
                         export.FileName = dialog.FileName;
                         export.PicPath = Report.Define.GraphFileName;
                         export.IsOnlyAlarmDataList = rbtnAlarmDataList.Checked;
-                        this.export.DoWork(export);
+                        DoExport(export);
 
                         this.Cursor = Cursors.Default;
                     }

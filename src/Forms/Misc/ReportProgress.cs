@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using LanroVel.Consts;
 using LanroVel.Report;
-using MarkControl;
 
 #endregion
 namespace LanroVel.Forms.Misc
@@ -102,13 +101,13 @@ namespace LanroVel.Forms.Misc
             {
 
                 ExportWorkerStatus(true);
-                logger.Info(Actions.IMPORT_DATA, text);
+                logger.Info(Actions.EXPORT_DATA, text);
             }
             else
             {
                 LanroVel.Utils.Message.ShowError(text);
 
-                logger.Info(Actions.IMPORT_DATA, text);
+                logger.Info(Actions.EXPORT_DATA, text);
                 FormWindowState(false);
             }
         }

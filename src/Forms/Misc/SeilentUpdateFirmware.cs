@@ -9,7 +9,6 @@ using LanroVel.Models;
 
 using LanroVel;
 using LanroVel.Consts;
-using LanroVel.Services;
 
 #endregion
 

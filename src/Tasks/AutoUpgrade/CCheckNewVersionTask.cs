@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Threading;
@@ -11,7 +12,7 @@ namespace LanroVel.Tasks.AutoUpgrade
     {
         public event Action<int, ServerUpdate> ECheckNewVersionResult;
 
-        private static string serverVersionFileURL = "http://update.example/Windows/LanroVel/Server.xml";
+        internal static string serverVersionFileURL = (ConfigurationManager.AppSettings["UpdateServerUrl"] ?? "http://update.example/Windows/LanroVel/") + "Server.xml";
 
         private static string tempDir = Path.Combine(Consts.Public.BasePath, "Temp");
         private static string serverVersionFileSavePath = Path.Combine(tempDir, "Server.xml");
@@ -54,7 +55,7 @@ namespace LanroVel.Tasks.AutoUpgrade
 
                 xd.Load(Path.Combine(Consts.Public.BasePath, "UpgradeFile", "Local.xml"));
                 string localVersion = xd.SelectSingleNode(@"LocalUpdate/LocalVersion").InnerText.ToString();
-                if(String.Compare(su.ReleaseVersion, localVersion) > 0)
+                if(new Version(su.ReleaseVersion) > new Version(localVersion))
                 {
                     ECheckNewVersionResult(1, su);
                 }

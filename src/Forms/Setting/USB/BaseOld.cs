@@ -4,12 +4,196 @@ namespace LanroVel.Forms.Setting.USB
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using LanroVel.Consts;
+    using LanroVel.Controls;
     using LanroVel.Models;
+    using LanroVel.Monitor;
     using LanroVel.Utils;
     using Message = LanroVel.Utils.Message;
 
+    /// <summary>
+    /// 报警方式，与 AlarmModeTempValue 相同：0 无报警；1 单一报警；2 多重报警
+    /// </summary>
+    public enum AlarmMode
+    {
+        None = 0,
+        Singl = 1,
+        Multiple = 2
+    }
+
+    /// <summary>
+    /// 启动方式在 lcbxStartMode 中的位置（StartModelCollection：0 立即启动，1 按键启动，2 定时启动）
+    /// </summary>
+    public enum AlarmStartMode
+    {
+        Delay = 1,
+        Timer = 2
+    }
+
     public partial class BaseOld : Form
     {
+        #region Field
+
+        /// <summary>
+        /// 记录周期对应的记录间隔（10 秒为单位）和记录容量，由 recordCycle 计算
+        /// </summary>
+        private int provisionalInterval;
+        private int provisionalCapacity;
+
+        /// <summary>
+        /// 要设置的记录仪参数
+        /// </summary>
+        public USBParameters Parameters { get; set; }
+
+        /// <summary>
+        /// 已连接的记录仪数量
+        /// </summary>
+        public event Func<int> EValidateDeviceCount;
+
+        /// <summary>
+        /// 序列号是否为已连接的记录仪的序列号
+        /// </summary>
+        public event Func<string, bool> EValidateSerialNumber;
+
+        #endregion
+
+        public BaseOld(USBParameters parameters)
+        {
+            InitializeComponent();
+            Parameters = parameters;
+        }
+
+        /// <summary>
+        /// 下拉框取记录仪的选项，各控件取记录仪的当前值
+        /// </summary>
+        private void BaseOld_Load(object sender, EventArgs e)
+        {
+            string[] allow = { T._("禁止"), T._("允许") };
+            lcbxTempUnit.Items.AddRange(new object[] { "°C", "°F" });
+            lcbxTimeZone.Items.AddRange(Parameters.TimeZoneCollection.ToArray());
+            lcbxStartMode.Items.AddRange(Parameters.StartModelCollection.ToArray());
+            lcbxAllowCycle.Items.AddRange(Parameters.AllowCycleCollection.ToArray());
+            lcbxRepeatedly.Items.AddRange(Parameters.RepeatedlyStartCollection.ToArray());
+            lcbxPauseAllow.Items.AddRange(Parameters.PauseAllowCollection.ToArray());
+            lcbxIllumination.Items.AddRange(allow);
+            lcbxTemporaryPdf.Items.AddRange(Parameters.TemporaryPdfCollection.ToArray());
+            lcbxProbeMode.Items.AddRange(Parameters.SensorTypeTempCollection.ToArray());
+            lcbxLanguage.Items.AddRange(Parameters.PdfLanguageCollection.ToArray());
+            lcbxDisplayTime.Items.AddRange(Parameters.DisplayTimeCollection.ToArray());
+            lcbxLight.Items.AddRange(allow);
+            lcbxKeyTone.Items.AddRange(allow);
+            lcbxMarkFuncSw.Items.AddRange(allow);
+            lcbxAlarmTone.Items.AddRange(Parameters.AlarmToneAllowCollection.ToArray());
+            lcbxAlarmToneInterval.Items.AddRange(Parameters.AlarmToneInervalCollection.ToArray());
+            lcbxShortended.Items.AddRange(new object[] { T._("禁止"), "1M", "2M", "3M", "4M", "5M" });
+            lcbxLEDFlashing.Items.AddRange(allow);
+            foreach (ComboBox cbx in new ComboBox[] { cbxTempAlarmH3, cbxTempAlarmH2, cbxTempAlarmH1, cbxTempAlarmL1, cbxTempAlarmL2, cbxHumiAlarmH1, cbxHumiAlarmL1 })
+            {
+                cbx.Items.AddRange(Parameters.AlarmTypeDescCollection.ToArray());
+            }
+            // Same order as the cases of recordCycle.
+            foreach (int days in new int[] { 6, 15, 30, 60, 90, 120, 150, 180 })
+            {
+                cbxCycle.Items.Add(days + T._("天"));
+            }
+
+            lboxSerialId.Value = Parameters.SerialNum;
+            lboxTravelId.Value = Parameters.TravelNum;
+            txtDeviceName.Text = Parameters.DeviceName;
+            txtDeviceName.Enabled = Parameters.DeviceNameSetAvailable;
+            txtTravelDesc.Text = Parameters.TravelDesc;
+            lcbxTempUnit.Text = Parameters.Sensor1TempUnitDesc;
+            lcbxTimeZone.Text = Parameters.UTC(Parameters.TimeZoneHour, Parameters.TimeZoneMintue);
+            lcbxStartMode.Text = Parameters.StartModelDesc;
+            if (Parameters.TimingStart > dtpTimingStart.MinDate)
+            {
+                dtpTimingStart.Value = Parameters.TimingStart;
+            }
+            dtpStartDelay.Value = DateTime.Today.AddSeconds(Parameters.DelayTimeValue * 10);
+            lcbxAllowCycle.Text = Parameters.AllowCycleDesc;
+            lcbxAllowCycle.Enabled = Parameters.AllowCycleAvailable;
+            lcbxRepeatedly.Text = Parameters.RepeatedlyStartDesc;
+            lcbxRepeatedly.Enabled = Parameters.RepeatedlyStartAvaiable;
+            lcbxPauseAllow.Text = Parameters.PauseAllowDesc;
+            lcbxPauseAllow.Enabled = Parameters.PauseAllowAvailable;
+            chkStopByButton.Checked = Parameters.StopModeSetByButtonValue == 1;
+            chkStopBySoftware.Checked = Parameters.StopModeSetBySoftwareValue == 1;
+            chkPassword.Checked = Parameters.PasswordAllowValue == 1;
+            chkPassword.Enabled = Parameters.PasswordAllowAvailable;
+            txtPassword.Text = Parameters.Password;
+            lcbxIllumination.Text = Parameters.IlluminationDesc;
+            lcbxIllumination.Enabled = Parameters.IlluminationAviable;
+            lcbxTemporaryPdf.Text = Parameters.TemporaryPdfDesc;
+            lcbxProbeMode.Text = Parameters.SensorTypeTempDesc;
+            lcbxLanguage.Text = Parameters.PdfLanguageDesc;
+            lcbxLanguage.Enabled = Parameters.PdfLanguageAvailable;
+            lcbxDisplayTime.Text = Parameters.DisplayTimeDesc;
+            lcbxDisplayTime.Enabled = Parameters.DispalyTimeAvailable;
+            lcbxLight.Text = Parameters.LightDesc;
+            lcbxLight.Enabled = Parameters.LightAvailable;
+            lcbxKeyTone.Text = Parameters.KeyToneAllowDesc;
+            lcbxKeyTone.Enabled = Parameters.KeyToneAllowAvailable;
+            lcbxMarkFuncSw.Text = Parameters.MarkFuncDesc;
+            lcbxMarkFuncSw.Enabled = Parameters.MarkFuncAvailable;
+            lcbxAlarmTone.Text = Parameters.AlarmToneAllowDesc;
+            lcbxAlarmTone.Enabled = Parameters.AlarmToneAllowAvailable;
+            lcbxAlarmToneInterval.Text = Parameters.AlarmToneInervalDesc;
+            lcbxAlarmToneInterval.Enabled = Parameters.AlarmToneInervalAvailable;
+            lcbxShortended.Text = Parameters.IntervalShortenedDesc;
+            lcbxShortended.Enabled = Parameters.IntervalShortenedAvailable;
+            lcbxLEDFlashing.SelectedIndex = Parameters.LEDFlashingValue;
+            lcbxLEDFlashing.Enabled = Parameters.LEDFlashingAvailable;
+            ludRegulateSensor1.Value = (decimal)Parameters.RegulateTValue;
+            ludRegulateSensor2.Value = (decimal)Parameters.RegulateHValue;
+            ludRegulateSensor2.Enabled = Parameters.RegulateHAvailable;
+
+            // The period is selected before the interval is set, because selecting it runs
+            // recordCycle, which overwrites the interval. Only a period sets a capacity below the
+            // full one (0 is a logger that never reported one), and switching to period mode runs
+            // recordCycle again.
+            cbxCycle.Text = GetDaysByInterval(Parameters) + T._("天");
+            intervalHMS1.Value = Parameters.IntervalValue;
+            rbtnPeriod.Checked = Parameters.DeviceCapacityActual > 0 && Parameters.DeviceCapacityActual < Parameters.DevicerCapacityMax;
+
+            // The mode is set before the limits, because single mode checks H1 and L1 and clears
+            // the other slots. A slot is checked when its limit is not an unused marker.
+            chkHumiAlarmH1.Enabled = Parameters.Sensor2AlarmAviable;
+            chkHumiAlarmL1.Enabled = Parameters.Sensor2AlarmAviable;
+            rdbSinglAlarm.Enabled = Parameters.AlarmModeTempCollection.Contains((int)AlarmMode.Singl);
+            rdbMultipleAlarm.Enabled = Parameters.AlarmModeTempCollection.Contains((int)AlarmMode.Multiple);
+            rdbNoAlarm.Checked = Parameters.AlarmModeTempValue == (int)AlarmMode.None;
+            rdbSinglAlarm.Checked = Parameters.AlarmModeTempValue == (int)AlarmMode.Singl;
+            rdbMultipleAlarm.Checked = Parameters.AlarmModeTempValue == (int)AlarmMode.Multiple;
+            loadAlarm(chkTempAlarmH1, txtTempAlarmValueH1, cbxTempAlarmH1, adbTempAlarmDelayH1, Parameters.UpperLimitTempDSC[0], Parameters.AlarmTypeUpperTempDesc[0], Parameters.AlarmDelayUpperTempValue[0]);
+            loadAlarm(chkTempAlarmH2, txtTempAlarmValueH2, cbxTempAlarmH2, adbTempAlarmDelayH2, Parameters.UpperLimitTempDSC[1], Parameters.AlarmTypeUpperTempDesc[1], Parameters.AlarmDelayUpperTempValue[1]);
+            loadAlarm(chkTempAlarmH3, txtTempAlarmValueH3, cbxTempAlarmH3, adbTempAlarmDelayH3, Parameters.UpperLimitTempDSC[2], Parameters.AlarmTypeUpperTempDesc[2], Parameters.AlarmDelayUpperTempValue[2]);
+            loadAlarm(chkTempAlarmL1, txtTempAlarmValueL1, cbxTempAlarmL1, adbTempAlarmDelayL1, Parameters.LowerLimitTempDSC[0], Parameters.AlarmTypeLowerTempDesc[0], Parameters.AlarmDelayLowerTempValue[0]);
+            loadAlarm(chkTempAlarmL2, txtTempAlarmValueL2, cbxTempAlarmL2, adbTempAlarmDelayL2, Parameters.LowerLimitTempDSC[1], Parameters.AlarmTypeLowerTempDesc[1], Parameters.AlarmDelayLowerTempValue[1]);
+            loadAlarm(chkHumiAlarmH1, txtHumiAlarmValueH1, cbxHumiAlarmH1, adbHumiAlarmDelayH1, Parameters.UpperLimitHumiDSC[0], Parameters.AlarmTypeUpperHumiDesc[0], Parameters.AlarmDelayUpperHumiValue[0]);
+            loadAlarm(chkHumiAlarmL1, txtHumiAlarmValueL1, cbxHumiAlarmL1, adbHumiAlarmDelayL1, Parameters.LowerLimitHumiDSC[0], Parameters.AlarmTypeLowerHumiDesc[0], Parameters.AlarmDelayLowerHumiValue[0]);
+        }
+
+        private void loadAlarm(CheckBox chk, TextBox txt, ComboBox cbx, AlarmDelayBox adb, string limit, string type, int delay)
+        {
+            chk.Checked = limit != Default.NotApplicable;
+            if (chk.Checked)
+            {
+                txt.Text = limit;
+                cbx.Text = type;
+                adb.Value = delay;
+            }
+        }
+
+        /// <summary>
+        /// 保存：检验通过后交给 CUSB 写入记录仪，结果由 CUSB.ENotify 通知
+        /// </summary>
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            if (ValidateParameters())
+            {
+                CUSB.GetInstance().SetParameters(Parameters, 0);
+                this.DialogResult = DialogResult.OK;
+            }
+        }
 
         #region Method
 
@@ -912,11 +1096,10 @@ namespace LanroVel.Forms.Setting.USB
             if (this.chkTempAlarmH1.Checked)
             {
                 this.EnableTempAlarmH1();
-                // The extra upper slots are offered only in multiple-alarm mode.
+                // H2 is offered only in multiple-alarm mode; H3 follows H2.
                 if (this.rdbMultipleAlarm.Checked)
                 {
                     this.chkTempAlarmH2.Enabled = true;
-                    this.chkTempAlarmH3.Enabled = true;
                 }
                 this.chkTempAlarmL1.Enabled = true;
                 // Temperature high and low limits are coupled: checking either one checks the

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using LanroVel.Consts;
+using LanroVel.Models;
+using LanroVel.Report;
+using LanroVel.Utils;
+using Xunit;
+
+namespace LanroVel.Tests
+{
+    [Collection("GraphFile")]
+    public class ExportReportTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "lanrovel-exportreport-" + Guid.NewGuid().ToString("N"));
+
+        public ExportReportTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        private class ComLogger : USBParameters
+        {
+            public override bool IsConvertCOMToUSB() { return true; }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ExportPdfSingleUsb_WritesTheLoggersSerialAndReadings_ComConvertedInTheComLayout(bool convertedFromCom)
+        {
+            List<Parameters> list = new List<Parameters> { CurveTests.Logger(convertedFromCom ? new ComLogger() : new USBParameters(), "SN0201", 10f, 1.5f) };
+            Assert.True(Public.drawCurveAndSave(list));
+            string pdf = Path.Combine(dir, "r.pdf");
+            Assert.True(new ExportReport(0).ExportPdfSingleUsb(list, pdf, "", 8f, "", Define.GraphFileName));
+
+            ProcessStartInfo info = new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false };
+            string text;
+            using (Process p = Process.Start(info))
+            {
+                text = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+            }
+            File.WriteAllText("/tmp/h8probe/pdf-" + convertedFromCom + ".txt", text);
+            Assert.Contains("SN0201", text);
+            Assert.Matches(@"10:11:00\s+26\.5\s+50\.0", text);
+            // Only the COM layout has this label.
+            Assert.Equal(convertedFromCom, text.Contains(T._("首条记录时间")));
+        }
+    }
+}

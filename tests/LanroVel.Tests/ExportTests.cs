@@ -1,0 +1,251 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
+using System.Windows.Forms;
+using LanroVel.Consts;
+using LanroVel.Forms.Misc;
+using LanroVel.Models;
+using LanroVel.Report;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace LanroVel.Tests
+{
+    /// <summary>
+    /// Each report kind through Export.DoWork on loggers the model computed, read back from the
+    /// file; the export dialog's refusals. One class, so the shared chart file is written by one
+    /// test at a time.
+    /// </summary>
+    public class ExportTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "lanrovel-export-" + Guid.NewGuid().ToString("N"));
+        private readonly List<string> messages = new List<string>();
+
+        /// <summary>
+        /// The reports load their art and font from beside the exe, which under the test runner
+        /// is the test host's folder; the build put them beside the tests.
+        /// </summary>
+        static ExportTests()
+        {
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*", SearchOption.AllDirectories))
+            {
+                string name = file.Substring(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/').Length + 1);
+                string target = Path.Combine(Application.StartupPath, name);
+                if ((name.StartsWith("Resource/") || name.StartsWith("Images/")) && !File.Exists(target))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(file, target);
+                }
+            }
+        }
+
+        public ExportTests()
+        {
+            Directory.CreateDirectory(dir);
+            Utils.Message.Show = (text, caption, buttons, icon) => { lock (messages) messages.Add(text); return DialogResult.OK; };
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>A USB logger converted from a COM one, which the reports lay out as COM.</summary>
+        private class ComLogger : USBParameters
+        {
+            public override bool IsConvertCOMToUSB() { return true; }
+        }
+
+        /// <summary>Readings 20.0, 21.5, 23.0 ... °C and 50, 51 ... % a minute apart across midnight; limits 10..25 °C, 30..70 %.</summary>
+        private static USBParameters Logger(USBParameters p, string serial, int count, int model = 0x133)
+        {
+            p.ModelValue = model;
+            p.FixSensorType();
+            p.SerialNum = serial;
+            p.TravelNum = "T1";
+            p.IntervalValue = 60;
+            p.AlarmModeTempValue = 2;
+            p.UpperLimitTempValue[0] = 25f;
+            p.LowerLimitTempValue[0] = 10f;
+            p.UpperLimitHumiValue[0] = 70f;
+            p.LowerLimitHumiValue[0] = 30f;
+            DateTime t = new DateTime(2024, 3, 5, 23, 58, 0);
+            for (int i = 0; i < count; i++)
+                p.RecordDT.Rows.Add(i + 1, t.AddMinutes(i), 20f + 1.5f * i, 50f + i, false, false, false, "0", "0");
+            p.RecordsNumberRead = count;
+            p.CalculateParameters();
+            return p;
+        }
+
+        private string Run(EReportType type, string ext, bool alarmOnly, params Parameters[] loggers)
+        {
+            Report.Report report = new Report.Report(type);
+            report.SetParameters(loggers.ToList());
+            report.FileName = Path.Combine(dir, "report." + ext);
+            report.PicPath = Define.GraphFileName;
+            report.IsOnlyAlarmDataList = alarmOnly;
+            if (type == EReportType.Excel)
+            {
+                // The dialog draws the chart before an Excel export; here any JPEG will do.
+                report.PicPath = Path.Combine(dir, "graph.jpg");
+                using (Bitmap b = new Bitmap(40, 20))
+                    b.Save(report.PicPath, ImageFormat.Jpeg);
+            }
+            Export export = new Export(0);
+            bool? result = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            export.EResult += (t, r) => { result = r; done.Set(); };
+            export.DoWork(report);
+            Assert.True(done.WaitOne(TimeSpan.FromMinutes(3)));
+            Assert.True(result);
+            return report.FileName;
+        }
+
+        private static string PdfText(string file)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { RedirectStandardOutput = true, UseShellExecute = false };
+            using (Process p = Process.Start(info))
+            {
+                string text = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return text;
+            }
+        }
+
+        private static List<string> Cells(ISheet sheet)
+        {
+            List<string> cells = new List<string>();
+            for (int r = 0; r <= sheet.LastRowNum; r++)
+                if (sheet.GetRow(r) != null)
+                    foreach (ICell c in sheet.GetRow(r).Cells)
+                        cells.Add(c.CellType == CellType.Numeric && !DateUtil.IsCellDateFormatted(c) ? c.NumericCellValue.ToString("0.0") : c.ToString());
+            return cells;
+        }
+
+        private static HSSFWorkbook Workbook(string file)
+        {
+            using (FileStream fs = File.OpenRead(file))
+                return new HSSFWorkbook(fs);
+        }
+
+        [Fact]
+        public void Pdf_UsbLayout_HoldsTheLoggersValuesAndPageCount()
+        {
+            string text = PdfText(Run(EReportType.PDF, "pdf", false, Logger(new USBParameters(), "SN0001", 6)));
+            Assert.Contains("SN0001", text);
+            Assert.Contains("27.5", text);
+            Assert.Contains("55.0", text);
+            Assert.Contains("第 2 页，共 2 页", text);
+        }
+
+        [Fact]
+        public void Pdf_ComLayout_HoldsTheLoggersValues()
+        {
+            string text = PdfText(Run(EReportType.PDF, "pdf", false, Logger(new ComLogger(), "SN0002", 6)));
+            Assert.Contains("SN0002", text);
+            Assert.Contains("27.5", text);
+        }
+
+        [Fact]
+        public void Excel_OneUsbLogger_ReadingsAreNumbersColouredByLimit()
+        {
+            ISheet sheet = Workbook(Run(EReportType.Excel, "xls", false, Logger(new USBParameters(), "SN0003", 6))).GetSheet(T._("数据表"));
+            IRow last = sheet.GetRow(sheet.LastRowNum);
+            Assert.Equal("6", last.GetCell(0).StringCellValue);
+            Assert.Equal(new DateTime(2024, 3, 6, 0, 3, 0), last.GetCell(1).DateCellValue);
+            Assert.Equal(27.5, last.GetCell(2).NumericCellValue);
+            Assert.Equal(55.0, last.GetCell(3).NumericCellValue);
+            Assert.Equal(NPOI.HSSF.Util.HSSFColor.Red.Index, last.GetCell(2).CellStyle.GetFont(sheet.Workbook).Color);
+            Assert.Equal(NPOI.HSSF.Util.HSSFColor.Black.Index, sheet.GetRow(sheet.LastRowNum - 5).GetCell(2).CellStyle.GetFont(sheet.Workbook).Color);
+        }
+
+        [Fact]
+        public void Excel_UsbLoggerOver65535Readings_GoesOnOnASecondSheet()
+        {
+            HSSFWorkbook book = Workbook(Run(EReportType.Excel, "xls", false, Logger(new USBParameters(), "SN0004", 66000)));
+            ISheet second = book.GetSheet(T._("数据表") + "_2");
+            Assert.Equal("66000", second.GetRow(second.LastRowNum).GetCell(0).StringCellValue);
+        }
+
+        [Fact]
+        public void Excel_OneComLogger_HoldsValuesAndEachSensorsAlarmTime()
+        {
+            USBParameters p = Logger(new ComLogger(), "SN0005", 6);
+            p.RecordDT.Rows[2]["Value2"] = 80f;
+            p.CalculateParameters();
+            List<string> cells = Cells(Workbook(Run(EReportType.Excel, "xls", false, p)).GetSheet(T._("数据表")));
+            Assert.Contains("27.5", cells);
+            Assert.Contains("55.0", cells);
+            Assert.Equal(p.FirstTiggeredHumiDSC, cells[cells.IndexOf(T._("报警时间") + "(" + Public.Sensor2Name + ")") + 1]);
+        }
+
+        [Fact]
+        public void Excel_SeveralLoggers_HoldEveryLoggersValuesWithTheirUnits()
+        {
+            HSSFWorkbook book = Workbook(Run(EReportType.Excel, "xls", false, Logger(new USBParameters(), "SN0006", 6), Logger(new USBParameters(), "SN0007", 3)));
+            List<string> data = Cells(book.GetSheet(T._("数据表")));
+            Assert.Contains("27.5", data);
+            Assert.Equal(2, data.Count(c => c == "23.0"));
+            List<string> stats = Cells(book.GetSheet(T._("统计信息")));
+            Assert.Equal("70.0" + Public.Sensor2Unit, stats[stats.IndexOf(T._("高于1:") + "(" + Public.Sensor2Name + ")") + 1]);
+        }
+
+        [Theory]
+        [InlineData(false, 6)]
+        [InlineData(true, 2)]
+        public void Txt_ListsTheReadings_OrOnlyThoseOutsideTheLimits(bool alarmOnly, int lines)
+        {
+            string[] text = File.ReadAllLines(Run(EReportType.TXT, "txt", alarmOnly, Logger(new USBParameters(), "SN0008", 6)));
+            Assert.Contains(text, l => l.Contains("SN0008"));
+            string[] data = text.SkipWhile(l => !l.StartsWith(T._("序号"))).Skip(1).ToArray();
+            Assert.Equal(lines, data.Length);
+            Assert.Contains("\t27.5\t", data.Last());
+            if (!alarmOnly)
+                Assert.Equal(new[] { "1\t2024-03-05 23:58:00\t20.0\t50.0", "2\t23:59:00\t21.5\t51.0", "3\t2024-03-06 00:00:00\t23.0\t52.0" }, data.Take(3));
+        }
+
+        [Fact]
+        public void Elt_ArchiveIsTheLoggerSerialised()
+        {
+            USBParameters p = Logger(new USBParameters(), "SN0009", 6);
+            BinaryFormatter formatter = new BinaryFormatter();
+            using (MemoryStream ms = new MemoryStream())
+            {
+                formatter.Serialize(ms, p);
+                ms.Position = 0;
+                Parameters back = (Parameters)formatter.Deserialize(ms);
+                Assert.Equal("SN0009", back.SerialNum);
+                Assert.Equal(27.5f, (float)back.RecordDT.Rows[5]["Value1"]);
+            }
+        }
+
+        [Theory]
+        [InlineData("picExportPDF_Click", 0, "没有数据")]
+        [InlineData("picExportPDF_Click", 2, "只允许一台设备数据导出 PDF")]
+        [InlineData("picExportPDF_Click", -1, "没有数据")]
+        [InlineData("picExportElt_Click", 2, "只允许一台设备数据导出 ELT")]
+        public void ExportFormat_RefusesWithoutDataOrWithSeveralLoggers(string handler, int loggers, string message)
+        {
+            List<Parameters> list = new List<Parameters>();
+            for (int i = 0; i < Math.Abs(loggers); i++)
+                list.Add(loggers < 0 ? new USBParameters() : Logger(new USBParameters(), "SN1", 2));
+            using (ExportFormat f = new ExportFormat(list, 0))
+                typeof(ExportFormat).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+            Assert.Equal(new[] { T._(message) }, messages);
+        }
+
+        [Fact]
+        public void SeveralLoggersProgress_MultipliesBeforeItDivides()
+        {
+            Assert.Equal(25, Helper.MultipleRecordProgress(10, 100, 250));
+        }
+    }
+}
