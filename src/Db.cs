@@ -80,7 +80,7 @@ namespace LanroVel
         {
             var signs = new List<SignInfo>();
             using (var conn = Open())
-            using (var cmd = new SqliteCommand("SELECT username, fullname, meaning, created_at FROM signs WHERE parameter_id >= @parameter_id ORDER BY id", conn))
+            using (var cmd = new SqliteCommand("SELECT username, fullname, meaning, created_at FROM signs WHERE parameter_id = @parameter_id ORDER BY id", conn))
             {
                 cmd.Parameters.AddWithValue("@parameter_id", parameterID);
                 using (var reader = cmd.ExecuteReader())
@@ -141,7 +141,7 @@ namespace LanroVel
         /// </summary>
         public static void Audit(Actions action, string details)
         {
-            if (false)
+            if (Public.EnableFDAModule)
             {
                 GetDb().AddUserLog(Public.LoginUser.Username, action, details);
             }

@@ -58,15 +58,13 @@ namespace LanroVel.Tests
             Directory.Delete(dir, true);
         }
 
-        /// <summary>A USB logger converted from a COM one, which the reports lay out as COM.</summary>
-        private class ComLogger : USBParameters
+        /// <summary>
+        /// Readings 20.0, 21.5, 23.0 ... °C and 50, 51 ... % a minute apart across midnight;
+        /// limits 10..25 °C, 30..70 %. Model 0x133 is a USB logger, 0x41 one converted from COM.
+        /// </summary>
+        private static USBParameters Logger(string serial, int count, int model = 0x133)
         {
-            public override bool IsConvertCOMToUSB() { return true; }
-        }
-
-        /// <summary>Readings 20.0, 21.5, 23.0 ... °C and 50, 51 ... % a minute apart across midnight; limits 10..25 °C, 30..70 %.</summary>
-        private static USBParameters Logger(USBParameters p, string serial, int count, int model = 0x133)
-        {
+            USBParameters p = new USBParameters();
             p.ModelValue = model;
             p.FixSensorType();
             p.SerialNum = serial;
@@ -139,7 +137,7 @@ namespace LanroVel.Tests
         [Fact]
         public void Pdf_UsbLayout_HoldsTheLoggersValuesAndPageCount()
         {
-            string text = PdfText(Run(EReportType.PDF, "pdf", false, Logger(new USBParameters(), "SN0001", 6)));
+            string text = PdfText(Run(EReportType.PDF, "pdf", false, Logger("SN0001", 6)));
             Assert.Contains("SN0001", text);
             Assert.Contains("27.5", text);
             Assert.Contains("55.0", text);
@@ -149,7 +147,7 @@ namespace LanroVel.Tests
         [Fact]
         public void Pdf_ComLayout_HoldsTheLoggersValues()
         {
-            string text = PdfText(Run(EReportType.PDF, "pdf", false, Logger(new ComLogger(), "SN0002", 6)));
+            string text = PdfText(Run(EReportType.PDF, "pdf", false, Logger("SN0002", 6, 0x41)));
             Assert.Contains("SN0002", text);
             Assert.Contains("27.5", text);
         }
@@ -157,7 +155,7 @@ namespace LanroVel.Tests
         [Fact]
         public void Excel_OneUsbLogger_ReadingsAreNumbersColouredByLimit()
         {
-            ISheet sheet = Workbook(Run(EReportType.Excel, "xls", false, Logger(new USBParameters(), "SN0003", 6))).GetSheet(T._("数据表"));
+            ISheet sheet = Workbook(Run(EReportType.Excel, "xls", false, Logger("SN0003", 6))).GetSheet(T._("数据表"));
             IRow last = sheet.GetRow(sheet.LastRowNum);
             Assert.Equal("6", last.GetCell(0).StringCellValue);
             Assert.Equal(new DateTime(2024, 3, 6, 0, 3, 0), last.GetCell(1).DateCellValue);
@@ -170,7 +168,7 @@ namespace LanroVel.Tests
         [Fact]
         public void Excel_UsbLoggerOver65535Readings_GoesOnOnASecondSheet()
         {
-            HSSFWorkbook book = Workbook(Run(EReportType.Excel, "xls", false, Logger(new USBParameters(), "SN0004", 66000)));
+            HSSFWorkbook book = Workbook(Run(EReportType.Excel, "xls", false, Logger("SN0004", 66000)));
             ISheet second = book.GetSheet(T._("数据表") + "_2");
             Assert.Equal("66000", second.GetRow(second.LastRowNum).GetCell(0).StringCellValue);
         }
@@ -178,7 +176,7 @@ namespace LanroVel.Tests
         [Fact]
         public void Excel_OneComLogger_HoldsValuesAndEachSensorsAlarmTime()
         {
-            USBParameters p = Logger(new ComLogger(), "SN0005", 6);
+            USBParameters p = Logger("SN0005", 6, 0x41);
             p.RecordDT.Rows[2]["Value2"] = 80f;
             p.CalculateParameters();
             List<string> cells = Cells(Workbook(Run(EReportType.Excel, "xls", false, p)).GetSheet(T._("数据表")));
@@ -190,7 +188,7 @@ namespace LanroVel.Tests
         [Fact]
         public void Excel_SeveralLoggers_HoldEveryLoggersValuesWithTheirUnits()
         {
-            HSSFWorkbook book = Workbook(Run(EReportType.Excel, "xls", false, Logger(new USBParameters(), "SN0006", 6), Logger(new USBParameters(), "SN0007", 3)));
+            HSSFWorkbook book = Workbook(Run(EReportType.Excel, "xls", false, Logger("SN0006", 6), Logger("SN0007", 3)));
             List<string> data = Cells(book.GetSheet(T._("数据表")));
             Assert.Contains("27.5", data);
             Assert.Equal(2, data.Count(c => c == "23.0"));
@@ -203,7 +201,7 @@ namespace LanroVel.Tests
         [InlineData(true, 2)]
         public void Txt_ListsTheReadings_OrOnlyThoseOutsideTheLimits(bool alarmOnly, int lines)
         {
-            string[] text = File.ReadAllLines(Run(EReportType.TXT, "txt", alarmOnly, Logger(new USBParameters(), "SN0008", 6)));
+            string[] text = File.ReadAllLines(Run(EReportType.TXT, "txt", alarmOnly, Logger("SN0008", 6)));
             Assert.Contains(text, l => l.Contains("SN0008"));
             string[] data = text.SkipWhile(l => !l.StartsWith(T._("序号"))).Skip(1).ToArray();
             Assert.Equal(lines, data.Length);
@@ -215,7 +213,7 @@ namespace LanroVel.Tests
         [Fact]
         public void Elt_ArchiveIsTheLoggerSerialised()
         {
-            USBParameters p = Logger(new USBParameters(), "SN0009", 6);
+            USBParameters p = Logger("SN0009", 6);
             BinaryFormatter formatter = new BinaryFormatter();
             using (MemoryStream ms = new MemoryStream())
             {
@@ -236,7 +234,7 @@ namespace LanroVel.Tests
         {
             List<Parameters> list = new List<Parameters>();
             for (int i = 0; i < Math.Abs(loggers); i++)
-                list.Add(loggers < 0 ? new USBParameters() : Logger(new USBParameters(), "SN1", 2));
+                list.Add(loggers < 0 ? new USBParameters() : Logger("SN1", 2));
             using (ExportFormat f = new ExportFormat(list, 0))
                 typeof(ExportFormat).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
             Assert.Equal(new[] { T._(message) }, messages);

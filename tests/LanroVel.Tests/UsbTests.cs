@@ -16,7 +16,7 @@ namespace LanroVel.Tests
     /// </summary>
     public class UsbTests : IDisposable
     {
-        static readonly string Folder = Path.Combine(Path.GetTempPath(), "LanroVelUsbTests");
+        static readonly string Folder = Path.Combine(Path.GetTempPath(), "LanroVelUsbTests-" + Guid.NewGuid().ToString("N"));
         static readonly CUSB cusb = Start();
         volatile USBParameters loaded, completed;
         volatile int loads, disconnects;
@@ -32,7 +32,6 @@ namespace LanroVel.Tests
         static CUSB Start()
         {
             Directory.CreateDirectory(Folder);
-            foreach (string f in Directory.GetFiles(Folder)) File.Delete(f);
             UsbCommand.LoggerFolder = Folder;
             CUSB c = CUSB.GetInstance();
             c.Run();

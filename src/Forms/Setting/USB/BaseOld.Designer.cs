@@ -458,14 +458,14 @@ namespace LanroVel.Forms.Setting.USB
             this.gbAlarmMode.Controls.Add(this.rdbMultipleAlarm);
             this.gbAlarmMode.Location = new System.Drawing.Point(528, 208);
             this.gbAlarmMode.Name = "gbAlarmMode";
-            this.gbAlarmMode.Size = new System.Drawing.Size(250, 50);
+            this.gbAlarmMode.Size = new System.Drawing.Size(250, 96);
             this.gbAlarmMode.TabIndex = 40;
             this.gbAlarmMode.Text = T._("报警方式");
             // 
             // rdbNoAlarm
             // 
             this.rdbNoAlarm.AutoSize = true;
-            this.rdbNoAlarm.Location = new System.Drawing.Point(6, 20);
+            this.rdbNoAlarm.Location = new System.Drawing.Point(10, 20);
             this.rdbNoAlarm.Name = "rdbNoAlarm";
             this.rdbNoAlarm.TabIndex = 0;
             this.rdbNoAlarm.Text = T._("无报警");
@@ -473,7 +473,7 @@ namespace LanroVel.Forms.Setting.USB
             // rdbSinglAlarm
             // 
             this.rdbSinglAlarm.AutoSize = true;
-            this.rdbSinglAlarm.Location = new System.Drawing.Point(86, 20);
+            this.rdbSinglAlarm.Location = new System.Drawing.Point(10, 44);
             this.rdbSinglAlarm.Name = "rdbSinglAlarm";
             this.rdbSinglAlarm.TabIndex = 1;
             this.rdbSinglAlarm.Text = T._("单一报警");
@@ -482,7 +482,7 @@ namespace LanroVel.Forms.Setting.USB
             // rdbMultipleAlarm
             // 
             this.rdbMultipleAlarm.AutoSize = true;
-            this.rdbMultipleAlarm.Location = new System.Drawing.Point(166, 20);
+            this.rdbMultipleAlarm.Location = new System.Drawing.Point(10, 68);
             this.rdbMultipleAlarm.Name = "rdbMultipleAlarm";
             this.rdbMultipleAlarm.TabIndex = 2;
             this.rdbMultipleAlarm.Text = T._("多重报警");
