@@ -214,9 +214,11 @@ namespace LanroVel.Forms
                 CDownloadSetupFileTask.EDownloadReportProgress -= onProgress;
                 CDownloadSetupFileTask.EDownloadReportCompleted -= onCompleted;
                 progress.Close();
+                if (cancelled)
+                    return;
                 if (error != null)
                     LanroVel.Utils.Message.ShowError(T._("下载安装文件失败"));
-                else if (!cancelled)
+                else
                     LanroVel.Utils.Message.ShowInfo(T._("安装文件已保存到") + " " + savePath);
             });
             CDownloadSetupFileTask.EDownloadReportProgress += onProgress;

@@ -8,14 +8,10 @@ using Message = LanroVel.Utils.Message;
 
 namespace LanroVel.Tests
 {
-    [CollectionDefinition("BaseOld", DisableParallelization = true)]
-    public class BaseOldCollection { }
-
     /// <summary>
     /// The settings form: loaded from a logger's parameters, then ValidateParameters writes the
     /// controls back. Message boxes are answered Yes and their texts kept.
     /// </summary>
-    [Collection("BaseOld")]
     public class BaseOldTests
     {
         readonly List<string> messages = new List<string>();

@@ -47,7 +47,6 @@ namespace LanroVel.Tests
                 text = p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
             }
-            File.WriteAllText("/tmp/h8probe/pdf-" + convertedFromCom + ".txt", text);
             Assert.Contains("SN0201", text);
             Assert.Matches(@"10:11:00\s+26\.5\s+50\.0", text);
             // Only the COM layout has this label.

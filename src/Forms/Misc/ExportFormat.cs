@@ -403,8 +403,7 @@ namespace LanroVel.Forms.Misc
         }
 
         /// <summary>
-        /// TXT export, same single-device and non-empty checks as PDF; the designer hides this
-        /// picture box, so it is not reachable through the dialog as laid out.
+        /// TXT export, same single-device and non-empty checks as PDF.
         /// </summary>
         private void pictureBox1_Click(object sender, EventArgs e)
         {
