@@ -9,12 +9,7 @@ using Xunit;
 
 namespace LanroVel.Tests
 {
-    /// <summary>The update tests set Public.BasePath, so they run alone.</summary>
-    [CollectionDefinition("Update", DisableParallelization = true)]
-    public class UpdateCollection { }
-
     /// <summary>Update check and setup download against an HttpListener on 127.0.0.1 that each test starts.</summary>
-    [Collection("Update")]
     public class UpdateTests : IDisposable
     {
         private readonly HttpListener server = new HttpListener();
