@@ -3,7 +3,6 @@ using LoggerStandIn;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -288,7 +287,7 @@ namespace LanroVel.Devices.Usb
         /// </summary>
         private static PropertyInfo property(string name)
         {
-            for (Type t = typeof(USBParameters); ; t = t.BaseType)
+            for (Type t = typeof(USBParameters); t != null; t = t.BaseType)
             {
                 PropertyInfo prop = t.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
                 if (prop != null && prop.CanWrite)
@@ -296,6 +295,7 @@ namespace LanroVel.Devices.Usb
                     return prop;
                 }
             }
+            return null;
         }
 
         private static string text(object value)
