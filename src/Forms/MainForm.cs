@@ -92,6 +92,8 @@ namespace LanroVel.Forms
             cusb.EDownloadProgress += (current, total, msg) => UI(() => lbProgress.Text = T._("下载数据") + ": " + current + "/" + total + " " + msg);
             cusb.EDownloadComplete += p => UI(() =>
             {
+                // Names the sensors the reports print, and cuts a one-sensor model back first.
+                p.FixSensorType();
                 if (p.CalculateParameters())
                 {
                     downloaded = p;

@@ -110,6 +110,8 @@ namespace LanroVel.Tests
             answer.Start();
             using (ExportFormat f = new ExportFormat(new List<Parameters> { Logger(new USBParameters(), "SN0103", 32f, -2f) }, 0))
             {
+                { Control ic = (Control)typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                  File.AppendAllText("/tmp/diag.txt", "thread " + Thread.CurrentThread.ManagedThreadId + " ctx " + SynchronizationContext.Current + " icRequired " + ic.InvokeRequired + "\n"); }
                 typeof(ExportFormat).GetMethod("picExportExcel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
                 for (int i = 0; i < 600 && messages.Count == 0; i++)
                 {
