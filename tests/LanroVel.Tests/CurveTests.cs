@@ -108,16 +108,31 @@ namespace LanroVel.Tests
                 ((Button)typeof(FileDialog).GetField("openSaveButton", bf).GetValue(dialog)).PerformClick();
             };
             answer.Start();
-            using (ExportFormat f = new ExportFormat(new List<Parameters> { Logger(new USBParameters(), "SN0103", 32f, -2f) }, 0))
+            // The export worker's completion is posted through Mono's WindowsFormsSynchronizationContext
+            // to one control, made on the first thread that made any control; xunit runs each test on
+            // a pool thread, so that control is made on this thread, the UI thread pumped below.
+            FieldInfo post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+            object previous = post.GetValue(null);
+            Control ui = new Control();
+            ui.CreateControl();
+            post.SetValue(null, ui);
+            try
             {
-                { Control ic = (Control)typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                  File.AppendAllText("/tmp/diag.txt", "thread " + Thread.CurrentThread.ManagedThreadId + " ctx " + SynchronizationContext.Current + " icRequired " + ic.InvokeRequired + "\n"); }
-                typeof(ExportFormat).GetMethod("picExportExcel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
-                for (int i = 0; i < 600 && messages.Count == 0; i++)
+                using (ExportFormat f = new ExportFormat(new List<Parameters> { Logger(new USBParameters(), "SN0103", 32f, -2f) }, 0))
                 {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
+                    typeof(ExportFormat).GetMethod("picExportExcel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                    for (int i = 0; i < 600 && messages.Count == 0; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
                 }
+            }
+            finally
+            {
+                post.SetValue(null, previous);
+                ui.Dispose();
+                answer.Dispose();
             }
             Assert.Equal(new[] { T._("导出 Excel 文件成功") }, messages);
 
