@@ -15,11 +15,6 @@ using Xunit;
 
 namespace LanroVel.Tests
 {
-    /// <summary>The tests that write the shared chart file (Define.GraphFileName) run alone.</summary>
-    [CollectionDefinition("GraphFile", DisableParallelization = true)]
-    public class GraphFileCollection { }
-
-    [Collection("GraphFile")]
     public class CurveTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "lanrovel-curve-" + Guid.NewGuid().ToString("N"));

@@ -10,7 +10,6 @@ using Xunit;
 
 namespace LanroVel.Tests
 {
-    [Collection("GraphFile")]
     public class ExportReportTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "lanrovel-exportreport-" + Guid.NewGuid().ToString("N"));

@@ -20,15 +20,11 @@ using Xunit;
 
 namespace LanroVel.Tests
 {
-    [CollectionDefinition("Fda", DisableParallelization = true)]
-    public class FdaCollection { }
-
     /// <summary>
     /// The FDA module: signatures and audit entries from the database in the reports and the
     /// .elt archive, the user's permission and password rules. These set the data folder, the
     /// FDA setting and the login user, so they run alone.
     /// </summary>
-    [Collection("Fda")]
     public class FdaTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "lanrovel-fda-" + Guid.NewGuid().ToString("N"));

@@ -12,13 +12,9 @@ using Message = LanroVel.Utils.Message;
 
 namespace LanroVel.Tests
 {
-    [CollectionDefinition("Model", DisableParallelization = true)]
-    public class ModelCollection { }
-
     /// <summary>
     /// The logger model: USBParameters' rules over the Parameters base.
     /// </summary>
-    [Collection("Model")]
     public class ModelTests : IDisposable
     {
         private static readonly DateTime T0 = new DateTime(2024, 3, 1, 8, 0, 0);
