@@ -22,6 +22,7 @@ namespace LanroVel.Tests
 
         public CurveTests()
         {
+            ReportArt.Place();
             Directory.CreateDirectory(dir);
             Utils.Message.Show = (text, caption, buttons, icon) => { lock (messages) messages.Add(text); return DialogResult.OK; };
         }

@@ -16,6 +16,7 @@ namespace LanroVel.Tests
 
         public ExportReportTests()
         {
+            ReportArt.Place();
             Directory.CreateDirectory(dir);
         }
 

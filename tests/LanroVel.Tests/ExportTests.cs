@@ -29,26 +29,9 @@ namespace LanroVel.Tests
         private readonly string dir = Path.Combine(Path.GetTempPath(), "lanrovel-export-" + Guid.NewGuid().ToString("N"));
         private readonly List<string> messages = new List<string>();
 
-        /// <summary>
-        /// The reports load their art and font from beside the exe, which under the test runner
-        /// is the test host's folder; the build put them beside the tests.
-        /// </summary>
-        static ExportTests()
-        {
-            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*", SearchOption.AllDirectories))
-            {
-                string name = file.Substring(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/').Length + 1);
-                string target = Path.Combine(Application.StartupPath, name);
-                if ((name.StartsWith("Resource/") || name.StartsWith("Images/")) && !File.Exists(target))
-                {
-                    Directory.CreateDirectory(Path.GetDirectoryName(target));
-                    File.Copy(file, target);
-                }
-            }
-        }
-
         public ExportTests()
         {
+            ReportArt.Place();
             Directory.CreateDirectory(dir);
             Utils.Message.Show = (text, caption, buttons, icon) => { lock (messages) messages.Add(text); return DialogResult.OK; };
         }

@@ -34,8 +34,7 @@ namespace LanroVel.Tests
 
         public FdaTests()
         {
-            // The report art and font beside the exe, as the export tests place them.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ExportTests).TypeHandle);
+            ReportArt.Place();
             Directory.CreateDirectory(dir);
             Public.BasePath = dir;
             Public.EnableFDAModule = true;

@@ -34,9 +34,9 @@ namespace LanroVel.Tests
 
         public MainFormTests()
         {
-            // UsbTests starts CUSB's worker once; ExportTests puts the reports' art beside the exe.
+            // UsbTests starts CUSB's worker once.
             RuntimeHelpers.RunClassConstructor(typeof(UsbTests).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(ExportTests).TypeHandle);
+            ReportArt.Place();
             cusb = CUSB.GetInstance();
             handlers = events.Select(f => f.GetValue(cusb)).ToArray();
             previousFolder = UsbCommand.LoggerFolder;
