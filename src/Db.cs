@@ -8,7 +8,7 @@ using LanroVel.Models;
 namespace LanroVel
 {
     /// <summary>
-    /// The FDA records (permissions, signatures, audit log) in one SQLite file in the data folder.
+    /// The FDA records (permissions, signatures, audit log) in one SQLite file under Public.BasePath.
     /// Permissions, actions and meanings are stored as their enum numbers.
     /// </summary>
     public class Db
@@ -37,7 +37,7 @@ namespace LanroVel
         }
 
         /// <summary>
-        /// Opens the database in the current data folder, creating its tables on first use.
+        /// Opens the database under Public.BasePath, creating its tables on first use.
         /// </summary>
         internal SqliteConnection Open()
         {

@@ -27,8 +27,6 @@ namespace LanroVel
             var s = ConfigurationManager.AppSettings;
             T.CurrLang = s["Language"] ?? T.DefaultLang;
             Consts.Public.EnableFDAModule = s["EnableFDAModule"] == "true";
-            if (!String.IsNullOrEmpty(s["DataFolder"]))
-                Consts.Public.BasePath = s["DataFolder"];
         }
     }
 }

@@ -5,24 +5,16 @@ namespace LanroVel
 {
     /// <summary>
     /// Debug appends to the diagnostic log Log/yyyy-MM-dd.log under Public.BasePath; Info does
-    /// the same and hands the entry on to Audit, the audit log of the FDA module.
+    /// the same and hands the entry on to Db.Audit, the audit log of the FDA module.
     /// </summary>
     public static class logger
     {
-        /// <summary>
-        /// Records an Info entry in the audit log of the FDA module.
-        /// </summary>
-        public static Action<Actions, string> Audit = Db.Audit;
-
         private static readonly object sync = new object();
 
         public static void Info(Actions action, string message)
         {
             Write("INFO", action, message);
-            if (Audit != null)
-            {
-                Audit(action, message);
-            }
+            Db.Audit(action, message);
         }
 
         public static void Debug(Actions action, string message)

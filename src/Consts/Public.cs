@@ -5,8 +5,8 @@ using LanroVel.Models;
 namespace LanroVel.Consts
 {
     /// <summary>
-    /// Settings and shared helpers. EnableFDAModule and BasePath are set by Program.LoadSettings
-    /// from App.config; the sensor names and units are set by the parameters of the open logger.
+    /// Settings and shared helpers. EnableFDAModule is set by Program.LoadSettings from
+    /// App.config; the sensor names and units are set by the parameters of the open logger.
     /// </summary>
     public static partial class Public
     {

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using LanroVel.Models;
 using LanroVel.Monitor;
@@ -18,8 +20,8 @@ namespace LanroVel.Forms
         private CUSB cusb = CUSB.GetInstance();
         /// <summary>The logger as last read from the device.</summary>
         private USBParameters device;
-        /// <summary>The logger with its downloaded records, for export.</summary>
-        private USBParameters downloaded;
+        /// <summary>The downloaded loggers, one per serial number; the ticked ones are exported.</summary>
+        private CheckedListBox lstDownloaded = new CheckedListBox() { Name = "lstDownloaded", Dock = DockStyle.Right, Width = 200, CheckOnClick = true, DisplayMember = "SerialNum" };
         private Label lbStatus = new Label();
         private Label lbProgress = new Label();
         private FlowLayoutPanel buttons = new FlowLayoutPanel();
@@ -28,6 +30,7 @@ namespace LanroVel.Forms
         {
             Text = Consts.Segment.AppVerName;
             Size = new Size(720, 360);
+            StartPosition = FormStartPosition.CenterScreen;
             lbStatus.Dock = DockStyle.Top;
             lbStatus.Height = 160;
             lbStatus.Text = T._("未连接设备");
@@ -42,6 +45,7 @@ namespace LanroVel.Forms
             AddButton("btnExport", T._("导出报表"), btnExport_Click);
             AddButton("btnUpdate", T._("检查更新"), btnUpdate_Click);
             Controls.Add(buttons);
+            Controls.Add(lstDownloaded);
             Controls.Add(lbProgress);
             Controls.Add(lbStatus);
             JoinDevice();
@@ -96,7 +100,10 @@ namespace LanroVel.Forms
                 p.FixSensorType();
                 if (p.CalculateParameters())
                 {
-                    downloaded = p;
+                    // A new download of a logger in the list replaces its entry; the newest is ticked.
+                    int i = lstDownloaded.Items.Cast<Parameters>().ToList().FindIndex(d => d.SerialNum == p.SerialNum);
+                    if (i < 0) i = lstDownloaded.Items.Add(p); else lstDownloaded.Items[i] = p;
+                    lstDownloaded.SetItemChecked(i, true);
                     lbProgress.Text = T._("下载完成") + ": " + p.RecordsNumberRead;
                 }
                 else
@@ -125,7 +132,16 @@ namespace LanroVel.Forms
             {
                 return;
             }
-            Forms.Setting.USB.BaseOld form = new Forms.Setting.USB.BaseOld(device);
+            // The form writes its values into the logger it gets as it checks them, even for a save
+            // it refuses: it gets a copy, and the main window's logger changes when it is read again.
+            Forms.Setting.USB.BaseOld form;
+            using (MemoryStream ms = new MemoryStream())
+            {
+                BinaryFormatter copier = new BinaryFormatter();
+                copier.Serialize(ms, device);
+                ms.Position = 0;
+                form = new Forms.Setting.USB.BaseOld((USBParameters)copier.Deserialize(ms));
+            }
             form.EValidateDeviceCount += cusb.GetDeviceCount;
             form.EValidateSerialNumber += cusb.ValidateSerialNumber;
             form.ShowDialog(this);
@@ -172,10 +188,8 @@ namespace LanroVel.Forms
 
         private void btnExport_Click(object sender, EventArgs e)
         {
-            // Without a download the list is empty and the dialog answers "no data".
-            List<Parameters> list = new List<Parameters>();
-            if (downloaded != null)
-                list.Add(downloaded);
+            // The ticked loggers, in list order; without one the dialog answers "no data".
+            List<Parameters> list = lstDownloaded.CheckedItems.Cast<Parameters>().ToList();
             using (Misc.ExportFormat f = new Misc.ExportFormat(list, 0))
                 f.ShowDialog(this);
         }

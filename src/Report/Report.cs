@@ -8,7 +8,6 @@ namespace LanroVel.Report
     /// One export job for Export.DoWork: the kind of file, where it goes, the loggers it covers
     /// and the chart image the PDF and Excel layouts embed.
     /// </summary>
-    [Serializable]
     public class Report
     {
         public EReportType Type { get; set; }

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using LanroVel.Consts;
 using LanroVel.Forms.Misc;
@@ -34,9 +32,10 @@ namespace LanroVel.Tests
         }
 
         /// <summary>Temperature and humidity logger: 12 readings a minute apart, sensor 1 from first by step, limits 0..40 °C.</summary>
-        internal static USBParameters Logger(USBParameters p, string serial, float first, float step)
+        internal static USBParameters Logger(string serial, float first, float step, int model = 0x133)
         {
-            p.ModelValue = 0x133;
+            USBParameters p = new USBParameters();
+            p.ModelValue = model;
             p.FixSensorType();
             p.SerialNum = serial;
             p.TravelNum = "T1";
@@ -75,7 +74,7 @@ namespace LanroVel.Tests
         public void PdfChart_IsSavedAtItsSizeWithTheReadingsLine()
         {
             File.Delete(Define.GraphFileName);
-            Assert.True(Public.drawCurveAndSave(new List<Parameters> { Logger(new USBParameters(), "SN0101", 10f, 2f) }));
+            Assert.True(Public.drawCurveAndSave(new List<Parameters> { Logger("SN0101", 10f, 2f) }));
             using (Bitmap b = new Bitmap(Define.GraphFileName))
             {
                 Assert.Equal(new Size(997, 394), b.Size);
@@ -87,49 +86,12 @@ namespace LanroVel.Tests
         public void ExcelExport_AfterAPdfOfAnotherLogger_EmbedsItsOwnChart()
         {
             Report.Report pdf = new Report.Report(EReportType.PDF) { FileName = Path.Combine(dir, "a.pdf"), PicPath = Define.GraphFileName };
-            pdf.SetParameters(new List<Parameters> { Logger(new USBParameters(), "SN0102", 10f, 2f) });
+            pdf.SetParameters(new List<Parameters> { Logger("SN0102", 10f, 2f) });
             Assert.True(new Export().ExportToPdf(0, pdf));
 
             string xls = Path.Combine(dir, "b.xls");
-            // The save dialog is Mono's own form: it is answered with the file name.
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
-            answer.Tick += delegate
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().DeclaringType == typeof(CommonDialog));
-                if (form == null) return;
-                answer.Stop();
-                BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
-                FileDialog dialog = (FileDialog)form.GetType().GetField("owner", bf).GetValue(form);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", bf).GetValue(dialog)).Text = xls;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", bf).GetValue(dialog)).PerformClick();
-            };
-            answer.Start();
-            // The export worker's completion is posted through Mono's WindowsFormsSynchronizationContext
-            // to one control, made on the first thread that made any control; xunit runs each test on
-            // a pool thread, so that control is made on this thread, the UI thread pumped below.
-            FieldInfo post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
-            object previous = post.GetValue(null);
-            Control ui = new Control();
-            ui.CreateControl();
-            post.SetValue(null, ui);
-            try
-            {
-                using (ExportFormat f = new ExportFormat(new List<Parameters> { Logger(new USBParameters(), "SN0103", 32f, -2f) }, 0))
-                {
-                    typeof(ExportFormat).GetMethod("picExportExcel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
-                    for (int i = 0; i < 600 && messages.Count == 0; i++)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(50);
-                    }
-                }
-            }
-            finally
-            {
-                post.SetValue(null, previous);
-                ui.Dispose();
-                answer.Dispose();
-            }
+            using (ExportFormat f = new ExportFormat(new List<Parameters> { Logger("SN0103", 32f, -2f) }, 0))
+                Dialogs.Run(xls, () => Dialogs.Click(f, "picExportExcel_Click"), () => messages.Count > 0);
             Assert.Equal(new[] { T._("导出 Excel 文件成功") }, messages);
 
             HSSFWorkbook book;

@@ -25,17 +25,12 @@ namespace LanroVel.Tests
             Directory.Delete(dir, true);
         }
 
-        private class ComLogger : USBParameters
-        {
-            public override bool IsConvertCOMToUSB() { return true; }
-        }
-
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
         public void ExportPdfSingleUsb_WritesTheLoggersSerialAndReadings_ComConvertedInTheComLayout(bool convertedFromCom)
         {
-            List<Parameters> list = new List<Parameters> { CurveTests.Logger(convertedFromCom ? new ComLogger() : new USBParameters(), "SN0201", 10f, 1.5f) };
+            List<Parameters> list = new List<Parameters> { CurveTests.Logger("SN0201", 10f, 1.5f, convertedFromCom ? 0x41 : 0x133) };
             Assert.True(Public.drawCurveAndSave(list));
             string pdf = Path.Combine(dir, "r.pdf");
             Assert.True(new ExportReport(0).ExportPdfSingleUsb(list, pdf, "", 8f, "", Define.GraphFileName));

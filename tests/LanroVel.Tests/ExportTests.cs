@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using LanroVel.Consts;
@@ -101,7 +100,7 @@ namespace LanroVel.Tests
             }
         }
 
-        private static List<string> Cells(ISheet sheet)
+        internal static List<string> Cells(ISheet sheet)
         {
             List<string> cells = new List<string>();
             for (int r = 0; r <= sheet.LastRowNum; r++)
@@ -193,21 +192,6 @@ namespace LanroVel.Tests
                 Assert.Equal(new[] { "1\t2024-03-05 23:58:00\t20.0\t50.0", "2\t23:59:00\t21.5\t51.0", "3\t2024-03-06 00:00:00\t23.0\t52.0" }, data.Take(3));
         }
 
-        [Fact]
-        public void Elt_ArchiveIsTheLoggerSerialised()
-        {
-            USBParameters p = Logger("SN0009", 6);
-            BinaryFormatter formatter = new BinaryFormatter();
-            using (MemoryStream ms = new MemoryStream())
-            {
-                formatter.Serialize(ms, p);
-                ms.Position = 0;
-                Parameters back = (Parameters)formatter.Deserialize(ms);
-                Assert.Equal("SN0009", back.SerialNum);
-                Assert.Equal(27.5f, (float)back.RecordDT.Rows[5]["Value1"]);
-            }
-        }
-
         [Theory]
         [InlineData("picExportPDF_Click", 0, "没有数据")]
         [InlineData("picExportPDF_Click", 2, "只允许一台设备数据导出 PDF")]
@@ -221,6 +205,22 @@ namespace LanroVel.Tests
             using (ExportFormat f = new ExportFormat(list, 0))
                 typeof(ExportFormat).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
             Assert.Equal(new[] { T._(message) }, messages);
+        }
+
+        [Fact]
+        public void Excel_CancelledInTheProgressWindow_ReportsTheFailureAndLeavesNoWorkbook()
+        {
+            string xls = Path.Combine(dir, "cancelled.xls");
+            // Enough readings that the export still runs when the window's button is pressed.
+            using (ExportFormat f = new ExportFormat(new List<Parameters> { Logger("SN0010", 20000) }, 0))
+                Dialogs.Run(xls, () => Dialogs.Click(f, "picExportExcel_Click"), () => messages.Count > 0, () =>
+                {
+                    ReportProgress progress = Application.OpenForms.OfType<ReportProgress>().FirstOrDefault();
+                    if (progress != null)
+                        ((Button)progress.Controls.Find("btnCancel", false).Single()).PerformClick();
+                });
+            Assert.Equal(new[] { T._("导出 Excel 文件失败") }, messages);
+            Assert.False(File.Exists(xls));
         }
 
         [Fact]

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
@@ -131,20 +130,8 @@ namespace LanroVel.Tests
         /// <summary>Runs the export dialog's ELT handler, answering its save dialog with file.</summary>
         private void ExportElt(Parameters p, string file)
         {
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
-            answer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.AcceptButton != null && f.Controls.OfType<ComboBox>().Any());
-                if (dialog == null)
-                    return;
-                answer.Stop();
-                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                dialog.AcceptButton.PerformClick();
-            };
-            answer.Start();
             using (ExportFormat f = new ExportFormat(new List<Parameters> { p }, 5))
-                typeof(ExportFormat).GetMethod("picExportElt_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
-            answer.Dispose();
+                Dialogs.Run(file, () => Dialogs.Click(f, "picExportElt_Click"), () => true);
         }
 
         [Fact]

@@ -1,25 +1,27 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using System.Threading;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using LanroVel.Devices.Usb;
 using LanroVel.Forms;
+using LanroVel.Forms.Misc;
+using LanroVel.Forms.Setting.USB;
 using LanroVel.Models;
 using LanroVel.Monitor;
-using LanroVel.Report;
 using LanroVel.Tasks.AutoUpgrade;
+using NPOI.HSSF.UserModel;
 using Xunit;
 
 namespace LanroVel.Tests
 {
     /// <summary>
-    /// The main window's joins to CUSB as the program runs them: a plugged logger shown, downloaded
-    /// by its button and exported.
+    /// The main window's joins to CUSB and its dialogs as the program runs them, with the logger
+    /// stand-in in a temporary folder: downloads listed and exported, the settings form, the
+    /// firmware upgrade. Message boxes are answered OK and their texts kept.
     /// </summary>
     public class MainFormTests : IDisposable
     {
@@ -28,9 +30,11 @@ namespace LanroVel.Tests
         readonly string previousFolder;
         readonly Func<string, string, MessageBoxButtons, MessageBoxIcon, DialogResult> previousShow = Utils.Message.Show;
         readonly string previousUrl = CCheckNewVersionTask.serverVersionFileURL;
+        readonly List<string> messages = new List<string>();
         readonly CUSB cusb;
         readonly FieldInfo[] events = typeof(CUSB).GetFields(Bf).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)).ToArray();
         readonly object[] handlers;
+        MainForm form;
 
         public MainFormTests()
         {
@@ -42,7 +46,7 @@ namespace LanroVel.Tests
             previousFolder = UsbCommand.LoggerFolder;
             Directory.CreateDirectory(dir);
             UsbCommand.LoggerFolder = dir;
-            Utils.Message.Show = (text, caption, buttons, icon) => DialogResult.OK;
+            Utils.Message.Show = (text, caption, buttons, icon) => { messages.Add(text); return DialogResult.OK; };
             // Shown, the window checks for updates; the answer must come before it closes: an
             // address that is no URI fails at once, with no request.
             CCheckNewVersionTask.serverVersionFileURL = "Server.xml";
@@ -58,48 +62,129 @@ namespace LanroVel.Tests
             Utils.Message.Show = previousShow;
             CCheckNewVersionTask.serverVersionFileURL = previousUrl;
             foreach (string f in Directory.GetFiles(dir)) File.Delete(f);
-            Until(() => cusb.currCmd == null);
+            Dialogs.Until(() => cusb.currCmd == null);
             cusb.EDeviceDisconnected -= unplugged;
             UsbCommand.LoggerFolder = previousFolder;
             Directory.Delete(dir, true);
         }
 
-        /// <summary>Pumps this thread, which made the window and so runs its handlers of CUSB's events.</summary>
-        private static void Until(Func<bool> done)
+        /// <summary>
+        /// Plugs in the README's sample logger under serial, with the given Key=Value lines in place
+        /// of its own, and waits until the window shows it. Returns the logger's file.
+        /// </summary>
+        private string Plug(string serial, params string[] values)
         {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!done())
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            string text = File.ReadAllText(Path.Combine(root, "stubs/logger/sample/EM5421600042.txt")).Replace("EM5421600042", serial);
+            foreach (string v in values)
+                text = Regex.Replace(text, "^" + v.Split('=')[0] + "=.*$", v, RegexOptions.Multiline);
+            string file = Path.Combine(dir, serial + ".txt");
+            File.WriteAllText(file, text);
+            Label status = (Label)typeof(MainForm).GetField("lbStatus", Bf).GetValue(form);
+            Dialogs.Until(() => status.Text.Contains(serial));
+            return file;
+        }
+
+        /// <summary>Opens the window on the test's thread, which runs its handlers; not modal, as a hidden button takes no click.</summary>
+        private MainForm Open()
+        {
+            form = new MainForm();
+            form.Show();
+            return form;
+        }
+
+        private void Click(string button)
+        {
+            ((Button)form.Controls.Find(button, true).Single()).PerformClick();
+        }
+
+        private USBParameters Device()
+        {
+            return (USBParameters)typeof(MainForm).GetField("device", Bf).GetValue(form);
+        }
+
+        [Fact]
+        public void DownloadedLoggers_AreListedOncePerSerialAndTheTickedOnesExportToOneWorkbook()
+        {
+            using (Open())
             {
-                Assert.True(sw.Elapsed.TotalSeconds < 20, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(50);
+                CheckedListBox list = (CheckedListBox)form.Controls.Find("lstDownloaded", true).Single();
+                Plug("EM5421600042");
+                Click("btnDownload");
+                Dialogs.Until(() => list.Items.Count == 1);
+                File.Delete(Path.Combine(dir, "EM5421600042.txt"));
+                Plug("EM5421600043");
+                Click("btnDownload");
+                Dialogs.Until(() => list.Items.Count == 2);
+                object first = list.Items[1];
+                Click("btnDownload");
+                Dialogs.Until(() => list.Items[1] != first);
+                Assert.Equal(new[] { "EM5421600042", "EM5421600043" }, list.CheckedItems.Cast<Parameters>().Select(p => p.SerialNum));
+
+                messages.Clear();
+                string xls = Path.Combine(dir, "both.xls");
+                bool clicked = false;
+                Dialogs.Run(xls, () => Click("btnExport"), () => messages.Count > 0, () =>
+                {
+                    ExportFormat f = Application.OpenForms.OfType<ExportFormat>().FirstOrDefault();
+                    if (f != null && !clicked)
+                    {
+                        clicked = true;
+                        Dialogs.Click(f, "picExportExcel_Click");
+                    }
+                    else if (f != null && messages.Count > 0)
+                        f.Close();
+                });
+                Assert.Equal(new[] { T._("导出 Excel 文件成功") }, messages);
+                HSSFWorkbook book;
+                using (FileStream fs = File.OpenRead(xls))
+                    book = new HSSFWorkbook(fs);
+                List<string> cells = Enumerable.Range(0, book.NumberOfSheets).SelectMany(i => ExportTests.Cells(book.GetSheetAt(i))).ToList();
+                Assert.Contains(cells, c => c.Contains("EM5421600042"));
+                Assert.Contains(cells, c => c.Contains("EM5421600043"));
+                Assert.Equal(2, ExportTests.Cells(book.GetSheet(T._("数据表"))).Count(c => c == "22.7"));
             }
         }
 
         [Fact]
-        public void PluggedLogger_IsShownDownloadedByItsButtonAndExportsToPdf()
+        public void RefusedSettingsSave_LeavesTheWindowsLoggerAsItWasRead()
         {
-            using (MainForm form = new MainForm())
+            using (Open())
             {
-                // Not modal; a hidden button takes no click.
-                form.Show();
-                string root = AppDomain.CurrentDomain.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-                File.Copy(Path.Combine(root, "stubs/logger/sample/EM5421600042.txt"), Path.Combine(dir, "EM5421600042.txt"));
-                Label status = (Label)typeof(MainForm).GetField("lbStatus", Bf).GetValue(form);
-                Until(() => status.Text.Contains("EM5421600042"));
+                Plug("EM5421600042");
+                Dialogs.Run(null, () => Click("btnSettings"), () => true, () =>
+                {
+                    BaseOld settings = Application.OpenForms.OfType<BaseOld>().FirstOrDefault();
+                    if (settings == null) return;
+                    settings.Controls.Find("txtTempAlarmValueH1", true).Single().Text = "2.0";
+                    settings.Controls.Find("txtTempAlarmValueL1", true).Single().Text = "5.0";
+                    settings.Controls.Find("txtDeviceName", true).Single().Text = "Freezer 1";
+                    ((Button)settings.Controls.Find("btnSave", true).Single()).PerformClick();
+                    ((Button)settings.Controls.Find("btnCancel", true).Single()).PerformClick();
+                });
+                Assert.Equal(T._("报警值H1必须比L1高0.1度"), messages.Last());
+                Assert.Equal("Cold room 2", Device().DeviceName);
+                Assert.Equal(new float[] { 25, 15 }, new[] { Device().UpperLimitTempValue[0], Device().LowerLimitTempValue[0] });
+            }
+        }
 
-                ((Button)form.Controls.Find("btnDownload", true).Single()).PerformClick();
-                FieldInfo downloaded = typeof(MainForm).GetField("downloaded", Bf);
-                Until(() => downloaded.GetValue(form) != null);
-
-                Report.Report pdf = new Report.Report(EReportType.PDF) { FileName = Path.Combine(dir, "report.pdf"), PicPath = Define.GraphFileName };
-                pdf.SetParameters(new List<Parameters> { (Parameters)downloaded.GetValue(form) });
-                Assert.True(new Export().ExportToPdf(0, pdf));
-                string text = (string)typeof(ExportTests).GetMethod("PdfText", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { pdf.FileName });
-                Assert.Contains("EM5421600042", text);
-                Assert.Contains("22.7", text);
-                Assert.Contains("59.9", text);
+        [Fact]
+        public void AfterAFirmwareUpgrade_TheLoggerIsWrittenTheParametersItLastTook()
+        {
+            using (Open())
+            {
+                string file = Plug("CM1001100007", "ModelValue=45216", "FirmwareVersionValue=18");
+                // The logger last took these parameters, on firmware 18.
+                USBParameters last = Device();
+                last.IntervalValue = 120;
+                CUSB.LastSetParameters = last;
+                string image = Path.Combine(dir, "fw.bin");
+                File.WriteAllBytes(image, new byte[] { 20 }.Concat(new byte[299]).ToArray());
+                Dialogs.Run(image, () => Click("btnFirmware"), () => messages.Contains(T._("参数设置成功")));
+                string memory = File.ReadAllText(file);
+                Assert.Contains("FirmwareVersionValue=20", memory);
+                Assert.Contains("IntervalValue=120", memory);
             }
         }
     }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Linq;
 using System.Windows.Forms;
 using LanroVel.Models;
@@ -191,26 +189,6 @@ namespace LanroVel.Tests
             p.RecordDT.Rows[5]["Value1"] = 26f;
             Assert.True(p.CalculateParameters());
             Assert.Equal(status, p.AlarmStatusUpTempValue[0]);
-        }
-
-        [Fact]
-        public void EltArchive_BinaryCopyKeepsTheDownload()
-        {
-            var p = Downloaded();
-            p.CalculateParameters();
-            p.Signs = new List<SignInfo> { new SignInfo { Index = 1, Username = "qa" } };
-            p.Logs = new List<UserLog> { new UserLog { Username = "qa", Action = "EXPORT_DATA" } };
-            p.EltType = true;
-            var stream = new MemoryStream();
-            new BinaryFormatter().Serialize(stream, p);
-            stream.Position = 0;
-            var copy = (Parameters)new BinaryFormatter().Deserialize(stream);
-            Assert.Equal(p.MKTDSC, copy.MKTDSC);
-            Assert.Equal(6, copy.RecordDT.Rows.Count);
-            Assert.Single(copy.MarkRecord);
-            Assert.Equal("qa", copy.Signs[0].Username);
-            Assert.Equal("EXPORT_DATA", copy.Logs[0].Action);
-            Assert.True(copy.EltType);
         }
 
         [Fact]

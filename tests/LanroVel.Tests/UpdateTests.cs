@@ -71,7 +71,7 @@ namespace LanroVel.Tests
         }
 
         [Theory]
-        [InlineData("1.10.0", "1.9.0", 1)] // as text, 1.10.0 came before 1.9.0
+        [InlineData("1.10.0", "1.9.0", 1)]
         [InlineData("1.9.0", "1.9.0", 0)]
         [InlineData("1.9.0", "1.10.0", 0)]
         public void CheckComparesReleaseWithLocalVersion(string release, string local, int expected)
