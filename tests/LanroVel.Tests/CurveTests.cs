@@ -94,9 +94,7 @@ namespace LanroVel.Tests
                 Dialogs.Run(xls, () => Dialogs.Click(f, "picExportExcel_Click"), () => messages.Count > 0);
             Assert.Equal(new[] { T._("导出 Excel 文件成功") }, messages);
 
-            HSSFWorkbook book;
-            using (FileStream fs = File.OpenRead(xls))
-                book = new HSSFWorkbook(fs);
+            HSSFWorkbook book = ExportTests.Workbook(xls);
             HSSFPictureData picture = (HSSFPictureData)book.GetAllPictures().Cast<object>().Single();
             using (Bitmap b = new Bitmap(new MemoryStream(picture.Data)))
                 Assert.True(Rise(b) < -100);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using LanroVel.Consts;
 using LanroVel.Models;
@@ -35,13 +34,7 @@ namespace LanroVel.Tests
             string pdf = Path.Combine(dir, "r.pdf");
             Assert.True(new ExportReport(0).ExportPdfSingleUsb(list, pdf, "", 8f, "", Define.GraphFileName));
 
-            ProcessStartInfo info = new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false };
-            string text;
-            using (Process p = Process.Start(info))
-            {
-                text = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-            }
+            string text = ExportTests.PdfText(pdf);
             Assert.Contains("SN0201", text);
             Assert.Matches(@"10:11:00\s+26\.5\s+50\.0", text);
             // Only the COM layout has this label.

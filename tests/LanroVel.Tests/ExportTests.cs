@@ -65,7 +65,8 @@ namespace LanroVel.Tests
             return p;
         }
 
-        private string Run(EReportType type, string ext, bool alarmOnly, params Parameters[] loggers)
+        /// <summary>Exports the loggers into dir through Export.DoWork with the given parameter set, as the export dialog does.</summary>
+        internal static string Run(string dir, int parameterID, EReportType type, string ext, bool alarmOnly, params Parameters[] loggers)
         {
             Report.Report report = new Report.Report(type);
             report.SetParameters(loggers.ToList());
@@ -79,7 +80,7 @@ namespace LanroVel.Tests
                 using (Bitmap b = new Bitmap(40, 20))
                     b.Save(report.PicPath, ImageFormat.Jpeg);
             }
-            Export export = new Export(0);
+            Export export = new Export(parameterID);
             bool? result = null;
             ManualResetEvent done = new ManualResetEvent(false);
             export.EResult += (t, r) => { result = r; done.Set(); };
@@ -89,7 +90,7 @@ namespace LanroVel.Tests
             return report.FileName;
         }
 
-        private static string PdfText(string file)
+        internal static string PdfText(string file)
         {
             ProcessStartInfo info = new ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { RedirectStandardOutput = true, UseShellExecute = false };
             using (Process p = Process.Start(info))
@@ -110,7 +111,7 @@ namespace LanroVel.Tests
             return cells;
         }
 
-        private static HSSFWorkbook Workbook(string file)
+        internal static HSSFWorkbook Workbook(string file)
         {
             using (FileStream fs = File.OpenRead(file))
                 return new HSSFWorkbook(fs);
@@ -119,7 +120,7 @@ namespace LanroVel.Tests
         [Fact]
         public void Pdf_UsbLayout_HoldsTheLoggersValuesAndPageCount()
         {
-            string text = PdfText(Run(EReportType.PDF, "pdf", false, Logger("SN0001", 6)));
+            string text = PdfText(Run(dir, 0, EReportType.PDF, "pdf", false, Logger("SN0001", 6)));
             Assert.Contains("SN0001", text);
             Assert.Contains("27.5", text);
             Assert.Contains("55.0", text);
@@ -129,7 +130,7 @@ namespace LanroVel.Tests
         [Fact]
         public void Pdf_ComLayout_HoldsTheLoggersValues()
         {
-            string text = PdfText(Run(EReportType.PDF, "pdf", false, Logger("SN0002", 6, 0x41)));
+            string text = PdfText(Run(dir, 0, EReportType.PDF, "pdf", false, Logger("SN0002", 6, 0x41)));
             Assert.Contains("SN0002", text);
             Assert.Contains("27.5", text);
         }
@@ -137,7 +138,7 @@ namespace LanroVel.Tests
         [Fact]
         public void Excel_OneUsbLogger_ReadingsAreNumbersColouredByLimit()
         {
-            ISheet sheet = Workbook(Run(EReportType.Excel, "xls", false, Logger("SN0003", 6))).GetSheet(T._("数据表"));
+            ISheet sheet = Workbook(Run(dir, 0, EReportType.Excel, "xls", false, Logger("SN0003", 6))).GetSheet(T._("数据表"));
             IRow last = sheet.GetRow(sheet.LastRowNum);
             Assert.Equal("6", last.GetCell(0).StringCellValue);
             Assert.Equal(new DateTime(2024, 3, 6, 0, 3, 0), last.GetCell(1).DateCellValue);
@@ -150,7 +151,7 @@ namespace LanroVel.Tests
         [Fact]
         public void Excel_UsbLoggerOver65535Readings_GoesOnOnASecondSheet()
         {
-            HSSFWorkbook book = Workbook(Run(EReportType.Excel, "xls", false, Logger("SN0004", 66000)));
+            HSSFWorkbook book = Workbook(Run(dir, 0, EReportType.Excel, "xls", false, Logger("SN0004", 66000)));
             ISheet second = book.GetSheet(T._("数据表") + "_2");
             Assert.Equal("66000", second.GetRow(second.LastRowNum).GetCell(0).StringCellValue);
         }
@@ -161,21 +162,10 @@ namespace LanroVel.Tests
             USBParameters p = Logger("SN0005", 6, 0x41);
             p.RecordDT.Rows[2]["Value2"] = 80f;
             p.CalculateParameters();
-            List<string> cells = Cells(Workbook(Run(EReportType.Excel, "xls", false, p)).GetSheet(T._("数据表")));
+            List<string> cells = Cells(Workbook(Run(dir, 0, EReportType.Excel, "xls", false, p)).GetSheet(T._("数据表")));
             Assert.Contains("27.5", cells);
             Assert.Contains("55.0", cells);
             Assert.Equal(p.FirstTiggeredHumiDSC, cells[cells.IndexOf(T._("报警时间") + "(" + Public.Sensor2Name + ")") + 1]);
-        }
-
-        [Fact]
-        public void Excel_SeveralLoggers_HoldEveryLoggersValuesWithTheirUnits()
-        {
-            HSSFWorkbook book = Workbook(Run(EReportType.Excel, "xls", false, Logger("SN0006", 6), Logger("SN0007", 3)));
-            List<string> data = Cells(book.GetSheet(T._("数据表")));
-            Assert.Contains("27.5", data);
-            Assert.Equal(2, data.Count(c => c == "23.0"));
-            List<string> stats = Cells(book.GetSheet(T._("统计信息")));
-            Assert.Equal("70.0" + Public.Sensor2Unit, stats[stats.IndexOf(T._("高于1:") + "(" + Public.Sensor2Name + ")") + 1]);
         }
 
         [Theory]
@@ -183,7 +173,7 @@ namespace LanroVel.Tests
         [InlineData(true, 2)]
         public void Txt_ListsTheReadings_OrOnlyThoseOutsideTheLimits(bool alarmOnly, int lines)
         {
-            string[] text = File.ReadAllLines(Run(EReportType.TXT, "txt", alarmOnly, Logger("SN0008", 6)));
+            string[] text = File.ReadAllLines(Run(dir, 0, EReportType.TXT, "txt", alarmOnly, Logger("SN0008", 6)));
             Assert.Contains(text, l => l.Contains("SN0008"));
             string[] data = text.SkipWhile(l => !l.StartsWith(T._("序号"))).Skip(1).ToArray();
             Assert.Equal(lines, data.Length);

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
-using System.Threading;
 using System.Windows.Forms;
 using LanroVel.Consts;
 using LanroVel.Forms.Misc;
@@ -85,32 +81,11 @@ namespace LanroVel.Tests
             return p;
         }
 
-        private string Export(EReportType type, string ext)
-        {
-            Report.Report report = new Report.Report(type);
-            report.SetParameters(new List<Parameters> { Logger() });
-            report.FileName = Path.Combine(dir, "report." + ext);
-            report.PicPath = Path.Combine(dir, "graph.jpg");
-            using (Bitmap b = new Bitmap(40, 20))
-                b.Save(report.PicPath, ImageFormat.Jpeg);
-            Export export = new Export(5);
-            bool? result = null;
-            ManualResetEvent done = new ManualResetEvent(false);
-            export.EResult += (t, r) => { result = r; done.Set(); };
-            export.DoWork(report);
-            Assert.True(done.WaitOne(TimeSpan.FromMinutes(2)));
-            Assert.True(result);
-            return report.FileName;
-        }
-
         [Fact]
         public void PdfAndExcel_CarryTheSignaturesAndTheUsersAuditEntries()
         {
             SignAndLog();
-            ProcessStartInfo info = new ProcessStartInfo("pdftotext", "-layout \"" + Export(EReportType.PDF, "pdf") + "\" -") { RedirectStandardOutput = true, UseShellExecute = false };
-            string pdf;
-            using (Process p = Process.Start(info))
-                pdf = p.StandardOutput.ReadToEnd();
+            string pdf = ExportTests.PdfText(ExportTests.Run(dir, 5, EReportType.PDF, "pdf", false, Logger()));
             Assert.Contains("Carol C", pdf);
             Assert.Contains("Erin E", pdf);
             Assert.Contains(T._("APPROVE"), pdf);
@@ -118,9 +93,7 @@ namespace LanroVel.Tests
             Assert.Contains("downloaded SNF001", pdf);
             Assert.DoesNotContain("bob's download", pdf);
 
-            HSSFWorkbook book;
-            using (FileStream fs = File.OpenRead(Export(EReportType.Excel, "xls")))
-                book = new HSSFWorkbook(fs);
+            HSSFWorkbook book = ExportTests.Workbook(ExportTests.Run(dir, 5, EReportType.Excel, "xls", false, Logger()));
             ISheet signs = book.GetSheet(T._("签注信息"));
             Assert.Equal(new[] { "2", "erin", "Erin E", "APPROVE", "2024-03-06 09:00:00" }, signs.GetRow(2).Cells.Select(c => c.StringCellValue));
             IRow log = book.GetSheet(T._("审计信息")).GetRow(1);

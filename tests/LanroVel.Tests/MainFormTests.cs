@@ -137,13 +137,13 @@ namespace LanroVel.Tests
                         f.Close();
                 });
                 Assert.Equal(new[] { T._("导出 Excel 文件成功") }, messages);
-                HSSFWorkbook book;
-                using (FileStream fs = File.OpenRead(xls))
-                    book = new HSSFWorkbook(fs);
-                List<string> cells = Enumerable.Range(0, book.NumberOfSheets).SelectMany(i => ExportTests.Cells(book.GetSheetAt(i))).ToList();
-                Assert.Contains(cells, c => c.Contains("EM5421600042"));
-                Assert.Contains(cells, c => c.Contains("EM5421600043"));
-                Assert.Equal(2, ExportTests.Cells(book.GetSheet(T._("数据表"))).Count(c => c == "22.7"));
+                HSSFWorkbook book = ExportTests.Workbook(xls);
+                List<string> data = ExportTests.Cells(book.GetSheet(T._("数据表")));
+                Assert.Contains(data, c => c.Contains("EM5421600042"));
+                Assert.Contains(data, c => c.Contains("EM5421600043"));
+                Assert.Equal(2, data.Count(c => c == "22.7"));
+                List<string> stats = ExportTests.Cells(book.GetSheet(T._("统计信息")));
+                Assert.Equal("70.0" + Consts.Public.Sensor2Unit, stats[stats.IndexOf(T._("高于1:") + "(" + Consts.Public.Sensor2Name + ")") + 1]);
             }
         }
 

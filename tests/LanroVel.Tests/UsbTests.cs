@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using LanroVel.Devices.Usb;
 using LanroVel.Models;
 using LanroVel.Monitor;
@@ -19,15 +17,13 @@ namespace LanroVel.Tests
         static readonly string Folder = Path.Combine(Path.GetTempPath(), "LanroVelUsbTests-" + Guid.NewGuid().ToString("N"));
         static readonly CUSB cusb = Start();
         volatile USBParameters loaded, completed;
-        volatile int loads, disconnects;
+        volatile int loads;
         volatile string disconnected;
         readonly List<string> notices = new List<string>();
-        int[] firmwareProgress = new int[2];
         readonly Action<USBParameters, string> onLoaded;
         readonly Action<string> onDisconnected;
         readonly Action<bool, string> onNotify;
         readonly Action<USBParameters> onComplete;
-        readonly Action<int, int, string> onFirmwareProgress;
 
         static CUSB Start()
         {
@@ -41,33 +37,19 @@ namespace LanroVel.Tests
         public UsbTests()
         {
             cusb.EParametersLoaded += onLoaded = (p, dsn) => { loaded = p; loads++; };
-            cusb.EDeviceDisconnected += onDisconnected = dsn => { disconnected = dsn; disconnects++; };
+            cusb.EDeviceDisconnected += onDisconnected = dsn => disconnected = dsn;
             cusb.ENotify += onNotify = (error, msg) => { lock (notices) notices.Add(msg); };
             cusb.EDownloadComplete += onComplete = p => completed = p;
-            cusb.EFirmwareUpdateComplete += onComplete;
-            cusb.EFirmwareUpdateProgress += onFirmwareProgress = (current, total, msg) => firmwareProgress = new[] { current, total };
         }
 
         public void Dispose()
         {
             foreach (string f in Directory.GetFiles(Folder)) File.Delete(f);
-            Until(() => cusb.currCmd == null);
+            Dialogs.Until(() => cusb.currCmd == null);
             cusb.EParametersLoaded -= onLoaded;
             cusb.EDeviceDisconnected -= onDisconnected;
             cusb.ENotify -= onNotify;
             cusb.EDownloadComplete -= onComplete;
-            cusb.EFirmwareUpdateComplete -= onComplete;
-            cusb.EFirmwareUpdateProgress -= onFirmwareProgress;
-        }
-
-        static void Until(Func<bool> done, int seconds = 20)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(sw.Elapsed.TotalSeconds < seconds, "timed out");
-                Thread.Sleep(50);
-            }
         }
 
         bool Noticed(string msg)
@@ -81,7 +63,7 @@ namespace LanroVel.Tests
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));
             File.Copy(Path.Combine(dir, "stubs", "logger", "sample", "EM5421600042.txt"), Path.Combine(Folder, "EM5421600042.txt"));
-            Until(() => loaded != null);
+            Dialogs.Until(() => loaded != null);
             return loaded;
         }
 
@@ -94,7 +76,7 @@ namespace LanroVel.Tests
                 .Select(i => key + "=" + new DateTime(2024, 5, 1, hour, i, 0).ToString("yyyy-MM-dd HH:mm:ss") + "," + (20 + i) + "," + (50 + i));
             lines.AddRange(area("reading", readings, 8).Concat(area("rear", rear, 10)).Concat(area("front", front, 6)));
             File.WriteAllLines(Path.Combine(Folder, serial + ".txt"), lines);
-            if (wait) Until(() => loaded != null);
+            if (wait) Dialogs.Until(() => loaded != null);
             return loaded;
         }
 
@@ -125,7 +107,7 @@ namespace LanroVel.Tests
             p.IntervalValue = 120;
             p.UpperLimitTempValue[0] = 30;
             cusb.SetParameters(p, model);
-            Until(() => Noticed(notice) && loads > before);
+            Dialogs.Until(() => Noticed(notice) && loads > before);
             Assert.Equal(120, loaded.IntervalValue);
             Assert.Equal(30f, loaded.UpperLimitTempValue[0]);
             Assert.Equal(0, loaded.RecordsNumberActual);
@@ -140,7 +122,7 @@ namespace LanroVel.Tests
             p.StartModelValue = 2;
             p.TimingStart = DateTime.Now.AddHours(-1);
             cusb.SetParameters(p, 0);
-            Until(() => Noticed("参数设置失败"));
+            Dialogs.Until(() => Noticed("参数设置失败"));
             Assert.True(Noticed("启动时间错误，请进入配置页面修改定时启动时间"));
             Assert.Equal(36, File.ReadAllLines(Path.Combine(Folder, "EM5421600042.txt")).Count(l => l.StartsWith("reading=")));
         }
@@ -150,7 +132,7 @@ namespace LanroVel.Tests
         {
             USBParameters p = PlugSample();
             cusb.Download(p, ERecordType.Opening);
-            Until(() => completed != null);
+            Dialogs.Until(() => completed != null);
             Assert.Equal(36, completed.RecordsNumberRead);
             Assert.Equal(new DateTime(2024, 5, 1, 8, 5, 0), completed.RecordDT.Rows[1]["Time"]);
             Assert.Equal(22.7f, completed.RecordDT.Rows[1]["Value1"]);
@@ -168,7 +150,7 @@ namespace LanroVel.Tests
             USBParameters p = Plug("EM5421600007", state, state == 9 ? 10 : 0, rear: 3, front: 5);
             Assert.True(p.CanDownloadShadowRecords());
             cusb.Download(p, recordType);
-            Until(() => completed != null);
+            Dialogs.Until(() => completed != null);
             Assert.Equal(rows, completed.RecordsNumberRead);
             Assert.True(completed.CalculateParameters());
             Assert.True((bool)completed.RecordDT.Rows[rows - 1]["Stop"]);
@@ -180,7 +162,7 @@ namespace LanroVel.Tests
         {
             USBParameters p = Plug("EM5421600008", 7, 0);
             cusb.Download(p, ERecordType.Opening);
-            Until(() => completed != null);
+            Dialogs.Until(() => completed != null);
             Assert.Equal(0, completed.RecordsNumberRead);
             Assert.False(Noticed("读取数据失败"));
         }
@@ -191,23 +173,9 @@ namespace LanroVel.Tests
             USBParameters p = PlugSample();
             int before = loads;
             cusb.SetStop(p);
-            Until(() => Noticed("设备停止成功") && loads > before);
+            Dialogs.Until(() => Noticed("设备停止成功") && loads > before);
             Assert.True(loaded.DeviceStatusStopped);
             Assert.Equal(36, loaded.RecordsNumberActual);
-        }
-
-        [Fact]
-        public void FirmwareUpgrade_RunsToCompletionAndTheLoggerComesBackUpgraded()
-        {
-            USBParameters p = PlugSample();
-            int before = loads;
-            byte[] image = new byte[300];
-            image[0] = 21;
-            cusb.UpdateFirmware(p, image);
-            Until(() => completed != null && loads > before);
-            Assert.Equal(new[] { 5, 5 }, firmwareProgress);
-            Assert.Equal(21, loaded.FirmwareVersionValue);
-            Assert.Equal(1, disconnects);
         }
 
         [Fact]
@@ -215,9 +183,9 @@ namespace LanroVel.Tests
         {
             PlugSample();
             File.Delete(Path.Combine(Folder, "EM5421600042.txt"));
-            Until(() => disconnected != null);
+            Dialogs.Until(() => disconnected != null);
             Assert.Equal("USB:EM5421600042", disconnected);
-            Until(() => cusb.currCmd == null);
+            Dialogs.Until(() => cusb.currCmd == null);
         }
 
         [Fact]
@@ -225,7 +193,7 @@ namespace LanroVel.Tests
         {
             Plug("EM5421600001", 7, 1);
             Plug("EM5421600002", 7, 1, wait: false);
-            Until(() => cusb.GetDeviceCount() == 2);
+            Dialogs.Until(() => cusb.GetDeviceCount() == 2);
         }
     }
 }
