@@ -134,7 +134,7 @@ namespace LanroVel.Models
                 case 21:
                     if (!(serial.Length == 12))
                         return false;
-                    if (serial.Substring(0, 3) == "TMM")
+                    if (serial.Substring(0, 3) != "TMM")
                         return false;
                     // Checks characters 3 through 9 one at a time. Characters 10 and 11 are
                     // covered only by the tail parse below.
@@ -157,7 +157,7 @@ namespace LanroVel.Models
                 case 267:
                     if (!(serial.Length == 12))
                         return false;
-                    if (serial.Substring(0, 2) == "S1")
+                    if (serial.Substring(0, 2) != "S1")
                         return false;
                     // Checks characters 2 through 10 one at a time. Character 11 is covered only
                     // by the tail parse below.
@@ -1192,9 +1192,14 @@ namespace LanroVel.Models
             {
                 int nums = 0;
                 // int.TryParse leaves nums at 0 when the text is not a number, so a non-numeric
-                // tail fails the range test below instead of throwing. Surrounding spaces and a
-                // leading sign are accepted, so "+0042" reads as 42 and passes.
-                int.TryParse(serial.Trim().Substring(7, serial.Length - 7), out nums);
+                // tail fails the range test below instead of throwing. A leading sign is
+                // accepted, so "+0042" reads as 42 and passes; a serial with surrounding spaces
+                // is shorter than the family's twelve characters and fails.
+                if (serial.Trim() != serial)
+                {
+                    return false;
+                }
+                int.TryParse(serial.Substring(7, serial.Length - 7), out nums);
                 if (nums < 1 || nums > imax)
                 {
                     return false;

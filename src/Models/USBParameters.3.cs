@@ -1257,9 +1257,16 @@ namespace LanroVel.Models
                     }
                 }
 
-                // Lower limits run downward, so L1 must sit at least 0.1 above L2. A third lower
-                // level is never compared here.
-                if (downNumber == 2)
+                // Lower limits run downward, so L1 must sit at least 0.1 above L2, and L2 above L3.
+                if (downNumber == 3)
+                {
+                    if (LanroVelConvert.ToDecimal(Down[1]) - LanroVelConvert.ToDecimal(Down[2]) < 0.1m)
+                    {
+                        Message.ShowInfo(T._("报警值L2必须比L3高0.1度"));
+                        return false;
+                    }
+                }
+                if (downNumber >= 2)
                 {
                     if (LanroVelConvert.ToDecimal(Down[0]) - LanroVelConvert.ToDecimal(Down[1]) < 0.1m)
                     {

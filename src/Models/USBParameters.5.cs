@@ -16,10 +16,7 @@ namespace LanroVel.Models
     public partial class USBParameters : Parameters
     {
         public override float UnsedUpperSensor2 { get { return base.UnsedUpperSensor2; } set => base.UnsedUpperSensor2 = value; }
-        /// <summary>
-        /// The getter returns the sensor 1 unused-lower value, while the setter writes sensor 2.
-        /// </summary>
-        public override float UnsedLowerSensor2 { get { return base.UnsedLowerSensor1; } set => base.UnsedLowerSensor2 = value; }
+        public override float UnsedLowerSensor2 { get { return base.UnsedLowerSensor2; } set => base.UnsedLowerSensor2 = value; }
         public override string KeyToneAllowDesc { get { return KeyToneAllowValue == 0 ? T._("禁止") : T._("允许"); } }
         public override void SetKeyToneAllow(string str) { KeyToneAllowValue = str == T._("禁止") ? 0 : 1; }
         public override List<string> AlarmToneAllowCollection

@@ -578,6 +578,7 @@ namespace LanroVel.Models
                         tempLists.Add(0);
                         tempLists.Add(2);
                         AlarmModeTempCollection = tempLists;
+                        Sensor2AlarmAviable = false;
                         RegulateHAvailable = false;
                         PdfLanguageAvailable = true;
                         IsCompatible = true;

@@ -104,11 +104,17 @@ namespace LanroVel.Tests
         [InlineData("serial")]
         [InlineData("password")]
         [InlineData("two loggers")]
+        [InlineData("travel description")]
         public void RefusedWithTheCodesMessage(string fault)
         {
             USBParameters p = Logger();
             string expected = T._("序列号格式错误");
             if (fault == "serial") p.SerialNum = "EM0123456789";
+            if (fault == "travel description")
+            {
+                p.TravelDesc = new string('x', 101);
+                expected = T._("行程描述长度不能超过 {0} 位", 100);
+            }
             if (fault == "password")
             {
                 p.Password = "abc12";

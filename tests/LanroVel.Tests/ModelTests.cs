@@ -50,6 +50,8 @@ namespace LanroVel.Tests
         [InlineData(0, 0xD008, 0, 40, "2/100000/True/True/False/True/0,2/400/-400/85/-40/185/-40/0/False/False/True/0")]
         // A model without a case keeps the flags of the one before it, but is not compatible.
         [InlineData(0xD008, 0x7777, 0, 40, "2/100000/True/True/False/True/0,2/400/-400/85/-40/185/-40/0/False/False/False/0")]
+        // A single-sensor model after a two-sensor one offers no second-sensor alarm.
+        [InlineData(0x4208, 0x3006, 0, 0, "1/16000/False/False/False/False/0,2/300/-300/70/-30/158/-22/0/False/False/True/1")]
         public void ModelValue_SetsTheModelsCapabilities(int before, int model, int firmware, int protocol, string expected)
         {
             var p = new USBParameters { FirmwareVersionValue = firmware, ProtocolVersion = protocol };
@@ -62,18 +64,19 @@ namespace LanroVel.Tests
         }
 
         [Theory]
-        [InlineData(21, "TM1234500042", true)]
-        [InlineData(21, "TMM234500042", false)]
-        [InlineData(21, "TM1234500000", false)]
-        [InlineData(21, "TM12345", false)]
-        [InlineData(267, "AB0000001234", true)]
-        [InlineData(267, "S10000001234", false)]
-        [InlineData(267, "AB0000012345", false)]
+        [InlineData(21, "TMM234500042", true)]
+        [InlineData(21, "TM1234500042", false)]
+        [InlineData(21, "TMM234500000", false)]
+        [InlineData(21, "TMM2345", false)]
+        [InlineData(267, "S10000001234", true)]
+        [InlineData(267, "AB0000001234", false)]
+        [InlineData(267, "S10000012345", false)]
         [InlineData(51, "EL0123456789", true)]
         [InlineData(51, "EX0123456789", false)]
         [InlineData(55, "anything", true)]
         [InlineData(4101, "TM000A000042", true)]
         [InlineData(4101, "TM0000000042", false)]
+        [InlineData(4101, "TM000A00004 ", false)]
         [InlineData(45216, "CM1001100007", true)]
         [InlineData(45216, "CM2001100007", false)]
         [InlineData(0x7777, "TM1234500042", false)]
@@ -94,6 +97,7 @@ namespace LanroVel.Tests
         [InlineData(0, new float[] { 25f, 25.05f, 27f }, new float[0], 3, 0, false, "H2")]
         [InlineData(0, new float[] { 25f }, new float[] { 24.95f }, 1, 1, false, "H1")]
         [InlineData(0, new float[0], new float[] { 10f, 9.95f }, 0, 2, false, "L1")]
+        [InlineData(0, new float[0], new float[] { 10f, 5f, 6f }, 0, 3, false, "L2")]
         [InlineData(0, new float[] { 25f }, new float[0], 2, 0, false, null)]
         public void AlarmLegitimacyTemp_ChecksRangeAndOrderOfLimits(int unit, float[] up, float[] down, int upNumber, int downNumber, bool valid, string message)
         {

@@ -261,6 +261,9 @@ namespace LanroVel.Forms.Setting.USB
             Parameters.TravelNum = this.lboxTravelId.Value;
             if(this.txtTravelDesc.Text.Length > 100)
             {
+                Message.ShowInfo(T._("行程描述长度不能超过 {0} 位", 100));
+                this.txtTravelDesc.Focus();
+
                 return false;
             }
             
