@@ -138,8 +138,10 @@ namespace LanroVel.Monitor
 
                     Thread.Sleep(MONITOR_SLEEP_TIME);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
+                    Thread.Sleep(MONITOR_SLEEP_TIME);
                 }
             }
 
@@ -276,16 +278,19 @@ namespace LanroVel.Monitor
                         break;
                     }
                     // Keeps watching for unplug or a count change while waiting, so a removal
-                    // during the 10 s wait still triggers disconnect.
-                    testIsConnectionChanged();
+                    // during the 10 s wait still triggers disconnect and ends the wait as a failure.
+                    if (testIsConnectionChanged())
+                    {
+                        break;
+                    }
                     Thread.Sleep(MONITOR_SLEEP_TIME);
                 }
-                // Failure covers both an explicit Error and the 10 s timeout without Flag.
-                if (currCmd.Error || !currCmd.Flag)
+                // Failure covers a disconnect, an explicit Error and the 10 s timeout without Flag.
+                if (currCmd == null || currCmd.Error || !currCmd.Flag)
                 {
                     // A setParResult of 2 adds a start-time message before the generic failure
                     // message.
-                    if (currCmd.setParResult == 2)
+                    if (currCmd != null && currCmd.setParResult == 2)
                     {
                         ENotify(ERROR, T._("启动时间错误，请进入配置页面修改定时启动时间"));
                     }

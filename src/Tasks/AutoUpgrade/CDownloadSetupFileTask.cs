@@ -55,6 +55,7 @@ namespace LanroVel.Tasks.AutoUpgrade
             catch (Exception ex)
             {
                 logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
+                EDownloadReportCompleted?.Invoke(ex, null, false);
             }
         }
 
