@@ -32,6 +32,7 @@ namespace LanroVel.Report
             // isZh chooses between the CJK-capable base fonts and the Arial fonts further down.
             var isZh = T.CurrLang == "zh" || T.CurrLang == "zh-TW"; //是否是简体中文或繁体中文
             string empty = " ";
+            FileStream pdfStream = null;
             try
             {
                 #region 定义字体
@@ -99,7 +100,7 @@ namespace LanroVel.Report
                 //创建document对象，使用A4纸张大小
                 Document document = new Document(PageSize.A4, 0, 0, 65, 65);
                 //生成器、创建对应的文件
-                PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(report.FileName, FileMode.Create));
+                PdfWriter writer = PdfWriter.GetInstance(document, pdfStream = new FileStream(report.FileName, FileMode.Create));
                 //加密并打开文档
                 writer.SetEncryption(null, Define.PermPassword, PdfWriter.ALLOW_PRINTING | PdfWriter.ALLOW_COPY,
                     PdfWriter.ENCRYPTION_AES_256);
@@ -391,8 +392,9 @@ namespace LanroVel.Report
             catch (Exception e1)
             {
                 // Any failure during building is logged and reported as false instead of being
-                // thrown.
+                // thrown; the half-written file is released, so it is not left locked.
                 logger.Debug(Actions.SYSTEM_EVENT, e1.ToString());
+                pdfStream?.Dispose();
                 return false;
             }
 

@@ -565,7 +565,16 @@ namespace LanroVel.Report
                                 {
                                     if (p.SensorNumberValue == 0 || p.SensorNumberValue == 3)
                                     {
-                                        pdfP = new PdfPCell(new Paragraph(Convert.ToSingle(dr["Value2"]).ToString(Default.OneDecimalPoint), fontTime2Cell));
+                                        // Pause and the special codes read as in the three-column layout.
+                                        float value2 = Convert.ToSingle(dr["Value2"]);
+                                        string text = (bool)dr["Pause"] ? (isEn ? "Pause" : T._("暂停"))
+                                            : value2 == -1003 ? "   --"
+                                            : value2 == -1001 ? "   " + T._("USB")
+                                            : value2 == -1000 ? "   " + T._("NC")
+                                            : value2 == -1002 ? (isEn ? "Low Voltage" : T._("低电压"))
+                                            : value2 == -9999 ? " "
+                                            : value2.ToString(Default.OneDecimalPoint);
+                                        pdfP = new PdfPCell(new Paragraph(text, fontTime2Cell));
                                     }
                                     else
                                     {

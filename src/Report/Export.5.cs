@@ -43,7 +43,8 @@ namespace LanroVel.Report
                 // The test uses RecordDT even when only alarm rows are exported, so a large
                 // RecordDT creates a second sheet that may stay empty. The header block and the
                 // column title row also share the first sheet, so fewer than 65535 readings fit
-                // there.
+                // there; when they push the readings past it, the second sheet is made at the
+                // switch below.
                 if (curParam.RecordDT.Rows.Count >= 65535)
                 {
                     sheetName = T._("数据表") + "_1";
@@ -391,9 +392,7 @@ namespace LanroVel.Report
                 {
                     HSSFRow dataRow = null;
                     // Once the first sheet's last used row reaches 65535, every later reading goes
-                    // to sheet2. This assumes sheet2 was created above. If the header rows alone
-                    // push the first sheet past that point while RecordDT is under 65535 rows,
-                    // sheet2 is null here.
+                    // to sheet2.
                     if (sheet.LastRowNum >= 65535) //超过65535行数据的切换到第二个excel中
                     {
                         // The switch happens once index has run past the first sheet's last row
@@ -402,6 +401,14 @@ namespace LanroVel.Report
                         if (index > 65535)
                         {
                             index = 0;
+                            if (sheet2 == null)
+                            {
+                                sheet2 = workbook.CreateSheet(T._("数据表") + "_2") as HSSFSheet;
+                                for (int k = 0; k < 6; ++k)
+                                {
+                                    sheet2.SetColumnWidth(k, 6400);
+                                }
+                            }
 
                             HSSFRow dataTitleRow1 = sheet2.CreateRow(index) as HSSFRow;
                             HSSFCellStyle titleRowStyle1 = workbook.CreateCellStyle() as HSSFCellStyle;
@@ -511,8 +518,9 @@ namespace LanroVel.Report
                 }
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
                 return false;
             }
         }

@@ -2228,15 +2228,15 @@ namespace LanroVel.Report
                 {
                     // Each device block on the data sheet is listNumber columns wide, where
                     // listNumber is the data column count plus one for the index column, and it
-                    // starts at i*listNumber. For example, with a width of 3 the second device
-                    // starts at column 3 and the third at column 6. The offset uses this device's
-                    // own width.
+                    // starts after the blocks before it. For example, with widths 5 and 4 the
+                    // second device starts at column 5 and the third at column 9.
                     int listNumber = Helper.CalculateDataTableColumn(report.Parameters[i]) + 1;
-                    sheet2_1.CreateCell(i * listNumber).SetCellValue(T._("设备型号") + (i + 1) + ": " + report.Parameters[i].SerialNum + report.Parameters[i].TravelNum);
-                    sheet2_1.GetCell(i * listNumber).CellStyle = subtitleStyle;
-                    // The heading merges the device's whole block, from i*listNumber to
-                    // i*listNumber+listNumber-1.
-                    sheet2.AddMergedRegion(new Region(data_one_row, i * listNumber, data_one_row, i * listNumber + (listNumber - 1)));
+                    int start = Helper.MultipleRecordColumnStart(report.Parameters, i);
+                    sheet2_1.CreateCell(start).SetCellValue(T._("设备型号") + (i + 1) + ": " + report.Parameters[i].SerialNum + report.Parameters[i].TravelNum);
+                    sheet2_1.GetCell(start).CellStyle = subtitleStyle;
+                    // The heading merges the device's whole block, from start to
+                    // start+listNumber-1.
+                    sheet2.AddMergedRegion(new Region(data_one_row, start, data_one_row, start + (listNumber - 1)));
                 }
 
                 HSSFRow sheet2_2 = (HSSFRow)sheet2.CreateRow(++data_one_row); ;
@@ -2251,6 +2251,7 @@ namespace LanroVel.Report
                 {
                     bool b = false;
                     int listNumber = Helper.CalculateDataTableColumn(report.Parameters[i]) + 1;
+                    int start = Helper.MultipleRecordColumnStart(report.Parameters, i);
                     string sensor1 = Public.Sensor1Name;
                     string sensor2 = Public.Sensor2Name;
 
@@ -2269,47 +2270,47 @@ namespace LanroVel.Report
                     // on. Width 2 gets index, time and sensor 1.
                     if (listNumber == 4)
                     {
-                        sheet2_2.CreateCell(i * listNumber).SetCellValue(T._("序号"));
-                        sheet2_2.CreateCell(1 + i * listNumber).SetCellValue(T._("时间"));
-                        sheet2_2.CreateCell(2 + i * listNumber).SetCellValue(sensor1);
-                        sheet2_2.CreateCell(3 + i * listNumber).SetCellValue(sensor2);
-                        sheet2_2.CreateCell(4 + i * listNumber).SetCellValue(string.Empty);
-                        sheet2_2.GetCell(i * listNumber).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(1 + i * listNumber).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(2 + i * listNumber).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(3 + i * listNumber).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(4 + i * listNumber).CellStyle = cellstyle3;
+                        sheet2_2.CreateCell(start).SetCellValue(T._("序号"));
+                        sheet2_2.CreateCell(1 + start).SetCellValue(T._("时间"));
+                        sheet2_2.CreateCell(2 + start).SetCellValue(sensor1);
+                        sheet2_2.CreateCell(3 + start).SetCellValue(sensor2);
+                        sheet2_2.CreateCell(4 + start).SetCellValue(string.Empty);
+                        sheet2_2.GetCell(start).CellStyle = cellstyle3;
+                        sheet2_2.GetCell(1 + start).CellStyle = cellstyle3;
+                        sheet2_2.GetCell(2 + start).CellStyle = cellstyle3;
+                        sheet2_2.GetCell(3 + start).CellStyle = cellstyle3;
+                        sheet2_2.GetCell(4 + start).CellStyle = cellstyle3;
                     }
                     else if (listNumber == 3 && !b)
                     {
-                        sheet2_2.CreateCell(i * listNumber).SetCellValue(T._("序号"));
-                        sheet2_2.CreateCell(1 + i * listNumber).SetCellValue(T._("时间"));
-                        sheet2_2.CreateCell(2 + i * listNumber).SetCellValue(sensor1);
-                        sheet2_2.CreateCell(3 + i * listNumber).SetCellValue(sensor2);
-                        sheet2_2.GetCell(i * listNumber).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(1 + i * listNumber).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(2 + i * listNumber).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(3 + i * listNumber).CellStyle = cellstyle3;
+                        sheet2_2.CreateCell(start).SetCellValue(T._("序号"));
+                        sheet2_2.CreateCell(1 + start).SetCellValue(T._("时间"));
+                        sheet2_2.CreateCell(2 + start).SetCellValue(sensor1);
+                        sheet2_2.CreateCell(3 + start).SetCellValue(sensor2);
+                        sheet2_2.GetCell(start).CellStyle = cellstyle3;
+                        sheet2_2.GetCell(1 + start).CellStyle = cellstyle3;
+                        sheet2_2.GetCell(2 + start).CellStyle = cellstyle3;
+                        sheet2_2.GetCell(3 + start).CellStyle = cellstyle3;
                     }
                     else if (listNumber == 3 && b)
                     {
-                        sheet2_2.CreateCell(i * listNumber).SetCellValue(T._("序号"));
-                        sheet2_2.CreateCell(1 + i * listNumber).SetCellValue(T._("时间"));
-                        sheet2_2.CreateCell(2 + i * listNumber).SetCellValue(sensor1);
-                        sheet2_2.CreateCell(3 + i * listNumber).SetCellValue(string.Empty);
-                        sheet2_2.GetCell(i * 3).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(1 + i * 3).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(2 + i * 3).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(3 + i * 3).CellStyle = cellstyle3;
+                        sheet2_2.CreateCell(start).SetCellValue(T._("序号"));
+                        sheet2_2.CreateCell(1 + start).SetCellValue(T._("时间"));
+                        sheet2_2.CreateCell(2 + start).SetCellValue(sensor1);
+                        sheet2_2.CreateCell(3 + start).SetCellValue(string.Empty);
+                        sheet2_2.GetCell(start).CellStyle = cellstyle3;
+                        sheet2_2.GetCell(1 + start).CellStyle = cellstyle3;
+                        sheet2_2.GetCell(2 + start).CellStyle = cellstyle3;
+                        sheet2_2.GetCell(3 + start).CellStyle = cellstyle3;
                     }
                     else if (listNumber == 2)
                     {
-                        sheet2_2.CreateCell(i * listNumber).SetCellValue(T._("序号"));
-                        sheet2_2.CreateCell(1 + i * listNumber).SetCellValue(T._("时间"));
-                        sheet2_2.CreateCell(2 + i * listNumber).SetCellValue(sensor1);
-                        sheet2_2.GetCell(i * listNumber).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(1 + i * listNumber).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(2 + i * listNumber).CellStyle = cellstyle3;
+                        sheet2_2.CreateCell(start).SetCellValue(T._("序号"));
+                        sheet2_2.CreateCell(1 + start).SetCellValue(T._("时间"));
+                        sheet2_2.CreateCell(2 + start).SetCellValue(sensor1);
+                        sheet2_2.GetCell(start).CellStyle = cellstyle3;
+                        sheet2_2.GetCell(1 + start).CellStyle = cellstyle3;
+                        sheet2_2.GetCell(2 + start).CellStyle = cellstyle3;
                     }
 
                 }
@@ -2343,18 +2344,19 @@ namespace LanroVel.Report
                         for (int i = 0; i < report.Parameters.Count; i++)
                         {
                             int listNumber = Helper.CalculateDataTableColumn(report.Parameters[i]) + 1;
+                            int start = Helper.MultipleRecordColumnStart(report.Parameters, i);
                             // Devices with fewer records than numMax get blank cells in the
                             // remaining rows, so their block stays empty while longer devices
                             // continue.
                             if (report.Parameters[i].RecordDT.Rows.Count > k)
                             {
-                                DataTableRowExcel(report.Parameters[i], sheet1, data_one_row, report.Parameters[i].RecordDT.Rows[k], styleDataNoPower, dateStyleNoPower, styleDataRed, dateStyleRed, styleDataBlack, dateStyleBlack, styleDataNoBattery, dateStyleNoBattery, styleData, dateStyle, ref row38, i * listNumber);
+                                DataTableRowExcel(report.Parameters[i], sheet1, data_one_row, report.Parameters[i].RecordDT.Rows[k], styleDataNoPower, dateStyleNoPower, styleDataRed, dateStyleRed, styleDataBlack, dateStyleBlack, styleDataNoBattery, dateStyleNoBattery, styleData, dateStyle, ref row38, start);
                             }
                             else
                             {
                                 for (int j = 0; j < listNumber; j++)
                                 {
-                                    HSSFCell cell = (HSSFCell)row38.CreateCell(listNumber + i * 3);
+                                    HSSFCell cell = (HSSFCell)row38.CreateCell(start + j);
                                     cell.SetCellValue(string.Empty);
                                     cell.CellStyle = cellRedStyle;
                                 }

@@ -170,18 +170,13 @@ namespace LanroVel.Report
                 }
                 else
                 {
+                    // RunWorkerCompleted reports the failure.
                     ExportResult = false;
-                    // This calls the completion handler directly with null arguments. The
-                    // e.Cancelled access then throws, and the empty catch swallows it, so only the
-                    // EResult notification takes effect. RunWorkerCompleted still fires afterwards
-                    // as well.
-                    ExportWorkerCompleted(null, null);
                 }
             }
             catch (Exception ex)
             {
                 ExportResult = false;
-                ExportWorkerCompleted(null, null);
             }
         }
 
@@ -221,6 +216,7 @@ namespace LanroVel.Report
             }
             catch (Exception ex)
             {
+                logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
                 return false;
             }
         }
@@ -238,6 +234,7 @@ namespace LanroVel.Report
 
             bool isZh = T.CurrLang == "zh" || T.CurrLang == "zh-TW";
             string BlankText = @" ";
+            FileStream pdfStream = null;
             try
             {
                 //声明字体(解决中文不能显示问题)
@@ -304,7 +301,7 @@ namespace LanroVel.Report
                 iTextSharp.text.Document doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 0, 0, 10 + 55, 10 + 55);
 
                 //创建实例，设置输出路径
-                iTextSharp.text.pdf.PdfWriter PDFWriter = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, new FileStream(report.FileName, FileMode.Create));
+                iTextSharp.text.pdf.PdfWriter PDFWriter = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, pdfStream = new FileStream(report.FileName, FileMode.Create));
 
                 if (param.IsPasswordSet())
                 {
@@ -656,6 +653,8 @@ namespace LanroVel.Report
             catch (Exception ex)
             {
                 logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
+                // The half-written file is released, so it is not left locked.
+                pdfStream?.Dispose();
                 return false;
             }
         }

@@ -29,7 +29,7 @@ namespace LanroVel.Report
             pdfP.DefaultCell.Border = 0;
             pdfP.DefaultCell.BackgroundColor = new BaseColor(204, 204, 204);
             pdfP.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            pdfP.DefaultCell.VerticalAlignment = Element.ALIGN_CENTER;
+            pdfP.DefaultCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             pdfP.DefaultCell.UseAscender = true;
             pdfP.DefaultCell.UseDescender = true;
 
@@ -53,7 +53,7 @@ namespace LanroVel.Report
             pdfP.DefaultCell.Border = 0;
             pdfP.DefaultCell.BackgroundColor = new BaseColor(204, 204, 204);
             pdfP.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            pdfP.DefaultCell.VerticalAlignment = Element.ALIGN_CENTER;
+            pdfP.DefaultCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             pdfP.DefaultCell.UseAscender = true;
             pdfP.DefaultCell.UseDescender = true;
 
@@ -81,7 +81,7 @@ namespace LanroVel.Report
             pdfP.DefaultCell.Padding = 2;
             pdfP.DefaultCell.BorderWidth = 1.5f;
             pdfP.DefaultCell.Border = PdfPCell.BOTTOM_BORDER;
-            pdfP.DefaultCell.VerticalAlignment = Element.ALIGN_CENTER;
+            pdfP.DefaultCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             pdfP.DefaultCell.UseAscender = true;
             pdfP.DefaultCell.UseDescender = true;
 
@@ -130,9 +130,8 @@ namespace LanroVel.Report
         {
             HSSFRow row = null;
             // An existing row is reused so earlier cells in it are kept. CreateRow would replace
-            // the row. An empty sheet also reports LastRowNum 0, so row 0 is fetched rather than
-            // created.
-            if (sheet.LastRowNum <= rowNumber - 1)
+            // the row.
+            if (sheet.GetRow(rowNumber) == null)
             {
                 row = (HSSFRow)sheet.CreateRow(rowNumber);
             }
@@ -1798,6 +1797,19 @@ namespace LanroVel.Report
         }
 
         #endregion
+
+        /// <summary>
+        /// 多台记录仪数据表中第 i 台的起始列：之前各台的列宽（数据列数加序号列）之和
+        /// </summary>
+        public static int MultipleRecordColumnStart(List<Parameters> parameters, int i)
+        {
+            int start = 0;
+            for (int k = 0; k < i; k++)
+            {
+                start += CalculateDataTableColumn(parameters[k]) + 1;
+            }
+            return start;
+        }
 
         /// <summary>
         /// 多台记录仪的记录数量的最大值

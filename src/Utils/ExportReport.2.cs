@@ -47,6 +47,7 @@ namespace LanroVel.Utils
             var isZh = T.CurrLang == "zh" || T.CurrLang == "zh-TW";
             #endregion
 
+            FileStream pdfStream = null;
             try
             {
                 // A4 page with no left or right margin and 65-point top and bottom margins. The
@@ -150,7 +151,7 @@ namespace LanroVel.Utils
                 iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance(picPath);
 
                 // FileMode.Create truncates an existing report with the same name.
-                PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(pdfFile, FileMode.Create));
+                PdfWriter writer = PdfWriter.GetInstance(document, pdfStream = new FileStream(pdfFile, FileMode.Create));
                 // Encryption is always applied. With no user password, the file opens without a
                 // prompt, but the owner password still limits permissions to printing only.
                 if (par.IsPasswordSet())
@@ -1179,6 +1180,8 @@ namespace LanroVel.Utils
             }
             catch (System.Exception)
             {
+                // The half-written file is released, so it is not left locked.
+                pdfStream?.Dispose();
                 return false;
             }
         }

@@ -128,6 +128,46 @@ namespace LanroVel.Tests
         }
 
         [Fact]
+        public void Pdf_FourColumnLayout_ShowsPauseAndSensorCodesAsText()
+        {
+            // Model 257: two sensors and the illumination column.
+            USBParameters p = Logger("SN0011", 6, 257);
+            p.RecordDT.Rows[1]["Value2"] = -1000f;
+            p.RecordDT.Rows[4]["Pause"] = true;
+            string text = PdfText(Run(dir, 0, EReportType.PDF, "pdf", false, p));
+            Assert.DoesNotContain("-1000.0", text);
+            Assert.Contains("NC", text);
+            Assert.DoesNotContain("54.0", text);
+        }
+
+        [Theory]
+        [InlineData(0x133)]
+        [InlineData(0x41)]
+        public void Pdf_FailingAfterTheFileIsOpened_LeavesItUnlocked(int model)
+        {
+            Report.Report report = new Report.Report(EReportType.PDF);
+            report.SetParameters(new List<Parameters> { Logger("SN0012", 6, model) });
+            report.FileName = Path.Combine(dir, "failed.pdf");
+            report.PicPath = Path.Combine(dir, "no-chart.jpg");
+            Assert.False(new Export(0).ExportToPdf(0, report));
+            new FileStream(report.FileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        }
+
+        [Fact]
+        public void UnknownReportType_IsReportedOnceAsAFailure()
+        {
+            Report.Report report = new Report.Report(EReportType.ELT);
+            report.SetParameters(new List<Parameters> { Logger("SN0013", 2) });
+            Export export = new Export(0);
+            List<bool> results = new List<bool>();
+            export.EResult += (t, r) => { lock (results) results.Add(r); };
+            export.DoWork(report);
+            Dialogs.Until(() => results.Count > 0);
+            Thread.Sleep(500);
+            Assert.Equal(new[] { false }, results);
+        }
+
+        [Fact]
         public void Pdf_ComLayout_HoldsTheLoggersValues()
         {
             string text = PdfText(Run(dir, 0, EReportType.PDF, "pdf", false, Logger("SN0002", 6, 0x41)));
@@ -148,12 +188,15 @@ namespace LanroVel.Tests
             Assert.Equal(NPOI.HSSF.Util.HSSFColor.Black.Index, sheet.GetRow(sheet.LastRowNum - 5).GetCell(2).CellStyle.GetFont(sheet.Workbook).Color);
         }
 
-        [Fact]
-        public void Excel_UsbLoggerOver65535Readings_GoesOnOnASecondSheet()
+        [Theory]
+        [InlineData(66000)]
+        // Fewer than 65535 readings, which the header rows push past the first sheet.
+        [InlineData(65534)]
+        public void Excel_UsbLoggerOver65535Rows_GoesOnOnASecondSheet(int readings)
         {
-            HSSFWorkbook book = Workbook(Run(dir, 0, EReportType.Excel, "xls", false, Logger("SN0004", 66000)));
+            HSSFWorkbook book = Workbook(Run(dir, 0, EReportType.Excel, "xls", false, Logger("SN0004", readings)));
             ISheet second = book.GetSheet(T._("数据表") + "_2");
-            Assert.Equal("66000", second.GetRow(second.LastRowNum).GetCell(0).StringCellValue);
+            Assert.Equal(readings.ToString(), second.GetRow(second.LastRowNum).GetCell(0).StringCellValue);
         }
 
         [Fact]

@@ -114,7 +114,8 @@ namespace LanroVel.Tests
                 Click("btnDownload");
                 Dialogs.Until(() => list.Items.Count == 1);
                 File.Delete(Path.Combine(dir, "EM5421600042.txt"));
-                Plug("EM5421600043");
+                // A temperature-only logger: its block on the data sheet is narrower.
+                Plug("EM5421600043", "ModelValue=21");
                 Click("btnDownload");
                 Dialogs.Until(() => list.Items.Count == 2);
                 object first = list.Items[1];
@@ -142,6 +143,8 @@ namespace LanroVel.Tests
                 Assert.Contains(data, c => c.Contains("EM5421600042"));
                 Assert.Contains(data, c => c.Contains("EM5421600043"));
                 Assert.Equal(2, data.Count(c => c == "22.7"));
+                // The second logger's block starts after the first one's five columns.
+                Assert.StartsWith(T._("设备型号") + "2", book.GetSheet(T._("数据表")).GetRow(1).GetCell(5).StringCellValue);
                 List<string> stats = ExportTests.Cells(book.GetSheet(T._("统计信息")));
                 Assert.Equal("70.0" + Consts.Public.Sensor2Unit, stats[stats.IndexOf(T._("高于1:") + "(" + Consts.Public.Sensor2Name + ")") + 1]);
             }

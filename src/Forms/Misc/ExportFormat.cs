@@ -365,13 +365,14 @@ namespace LanroVel.Forms.Misc
                         }
                         //单机设备
                         IFormatter formatter = new BinaryFormatter();
-                        System.IO.Stream stream = new FileStream(folderBrowserDialog.FileName, FileMode.Create, FileAccess.Write, FileShare.None);
-                        // The whole Parameters object, including RecordDT and, in compliance mode,
-                        // Signs and Logs, is written as the .elt archive; every type reachable
-                        // from it must be serializable or Serialize throws and the catch reports
-                        // failure.
-                        formatter.Serialize(stream, listPar[0]);
-                        stream.Close();
+                        using (System.IO.Stream stream = new FileStream(folderBrowserDialog.FileName, FileMode.Create, FileAccess.Write, FileShare.None))
+                        {
+                            // The whole Parameters object, including RecordDT and, in compliance
+                            // mode, Signs and Logs, is written as the .elt archive; every type
+                            // reachable from it must be serializable or Serialize throws and the
+                            // catch reports failure.
+                            formatter.Serialize(stream, listPar[0]);
+                        }
 
                         //设置回去，以免后续继续上传
                         listPar[0].EltType = false;
