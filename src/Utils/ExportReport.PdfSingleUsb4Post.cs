@@ -117,7 +117,7 @@ namespace LanroVel.Utils
                 // locales, so it never mutates spinfontChinese10.
                 iTextSharp.text.Font spinfontChineseMore1 = spinfontChinese10;
                 iTextSharp.text.Font TextFontChinese = new iTextSharp.text.Font(bfChinese, 9);
-                iTextSharp.text.Font UserInterface = new iTextSharp.text.Font(bfChinese, 8);
+                iTextSharp.text.Font normalTextFont = new iTextSharp.text.Font(bfChinese, 8);
                 iTextSharp.text.Font FontChinesWText = new iTextSharp.text.Font(bfChinese, 8, iTextSharp.text.Font.BOLD);
                 iTextSharp.text.Font iTexfontRED8 = new iTextSharp.text.Font(bfChinese, 8, 0, BaseColor.Red);
                 iTextSharp.text.Font spinfontChineseReabnable = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.Black);
@@ -135,7 +135,7 @@ namespace LanroVel.Utils
                     spinfontChineseOther = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                     spinfontChinesetext = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                     TextFontChinese = FontFactory.GetFont("Arial", 9, iTextSharp.text.Font.BOLD, BaseColor.Black);
-                    UserInterface = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                    normalTextFont = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                     spinfontChineseReabnable = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                     iTexfontRED8 = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Red);
                     iTexfontRED8Bold = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, BaseColor.Red);
@@ -264,7 +264,7 @@ namespace LanroVel.Utils
                 // For model 53256 with a built-in sensor, only sensor 1 is listed, even when
                 // sensor 2 alarms are available. All other models list both sensors whenever
                 // sensor 2 alarms are available.
-                if (par.ModelValue == 53256)
+                if (par.ModelValue == Number.MODEL_TEMPERATURE)
                 {
                     if (par.SensorTypeTempDesc == T._("内置") || !par.Sensor2AlarmAviable)
                     {
@@ -301,11 +301,9 @@ namespace LanroVel.Utils
                 spinTable.DefaultCell.Colspan = 2;
                 spinTable.AddCell(new Paragraph(T._("配置编码") + ":", textSmallFontChineseOl));
                 spinTable.DefaultCell.Colspan = 3;
-                string spinStrCfgCode;
                 // An empty or null configuration code is shown as the not-applicable text, never
                 // as a blank cell.
-                spinStrCfgCode = (string.IsNullOrEmpty(par.CfgCodeDesc) ? Default.NotApplicable : par.CfgCodeDesc); //配置编码
-                spinTable.AddCell(new Paragraph((spinStrCfgCode), spinfontChineseOther));
+                spinTable.AddCell(new Paragraph((string.IsNullOrEmpty(par.CfgCodeDesc) ? Default.NotApplicable : par.CfgCodeDesc), spinfontChineseOther)); //配置编码
 
                 // Only MT2 devices get three extra pairs: capacity, battery and range. That is an
                 // odd number of pairs, so the row is completed by the following spacer. Non-MT2
@@ -369,8 +367,7 @@ namespace LanroVel.Utils
                     for (int f = 0; f < par.MarkRecord.Count; f++)
                     {
                         //字体
-                        string list = Report.Helper.GetMarkRecord(par, par.MarkRecord[f]);
-                        listMakeEvent.Add(new Paragraph(list, spinfontChineseOtherGrey));
+                        listMakeEvent.Add(new Paragraph(Report.Helper.GetMarkRecord(par, par.MarkRecord[f]), spinfontChineseOtherGrey));
                     }
 
                     // When there are 10 or more marks this loop runs zero times, because the bound
@@ -516,7 +513,7 @@ namespace LanroVel.Utils
                 int spacTem = 4;
                 #endregion
 
-                iTextSharp.text.Font fileMinMaxTemp;
+                iTextSharp.text.Font statusFont;
                 iTextSharp.text.Font spinfontChineseBak;
                 iTextSharp.text.Font fontChinese;
 
@@ -524,7 +521,7 @@ namespace LanroVel.Utils
                 //开启温度报警
                 if (par.AlarmModeTempValue == 2 || par.AlarmModeTempValue == 1)
                 {
-                    fontChinese = UserInterface;
+                    fontChinese = normalTextFont;
                     spinfontChineseBak = spinfontChineseReabnable;
                     #region 设置高温报警
                     // A limit equal to the unused-sensor sentinel means the level is not
@@ -532,7 +529,7 @@ namespace LanroVel.Utils
                     // row count stable.
                     if (par.UpperLimitTempValue[2] == Public.UnsedUpperSensor1(par))
                     {
-                        fontChinese = UserInterface;
+                        fontChinese = normalTextFont;
                         spinfontChineseBak = spinfontChineseReabnable;
 
                         spinTable.DefaultCell.Colspan = 2;
@@ -548,13 +545,13 @@ namespace LanroVel.Utils
                         // arrays must be in the current UI language. Otherwise every row would
                         // show as Alarm in red.
                         if (par.AlarmStatusUpTempDesc[2] == T._("正常"))
-                            fileMinMaxTemp = spinfontChinese;
+                            statusFont = spinfontChinese;
                         else
-                            fileMinMaxTemp = fontChineseHighPar;
+                            statusFont = fontChineseHighPar;
 
                         if (par.AlarmStatusUpTempDesc[2] == T._("正常"))
                         {
-                            fontChinese = UserInterface;
+                            fontChinese = normalTextFont;
                             spinfontChineseBak = spinfontChineseReabnable;
                         }
                         else
@@ -598,13 +595,13 @@ namespace LanroVel.Utils
                     else
                     {
                         if (par.AlarmStatusUpTempDesc[1] == T._("正常"))
-                            fileMinMaxTemp = spinfontChinese;
+                            statusFont = spinfontChinese;
                         else
-                            fileMinMaxTemp = fontChineseHighPar;
+                            statusFont = fontChineseHighPar;
 
                         if (par.AlarmStatusUpTempDesc[1] == T._("正常"))
                         {
-                            fontChinese = UserInterface;
+                            fontChinese = normalTextFont;
                             spinfontChineseBak = spinfontChineseReabnable;
                         }
                         else
@@ -634,11 +631,11 @@ namespace LanroVel.Utils
                     #region 设置低温报警
                     // H1 has no unused check and is always printed, as is L1 below. Only H2, H3
                     // and L2 can be blank rows.
-                    fileMinMaxTemp = par.AlarmStatusUpTempDesc[0] == T._("正常") ? spinfontChinese : fontChineseHighPar;
+                    statusFont = par.AlarmStatusUpTempDesc[0] == T._("正常") ? spinfontChinese : fontChineseHighPar;
 
                     if (par.AlarmStatusUpTempDesc[0] == T._("正常"))
                     {
-                        fontChinese = UserInterface;
+                        fontChinese = normalTextFont;
                         spinfontChineseBak = spinfontChineseReabnable;
                     }
                     else
@@ -669,7 +666,7 @@ namespace LanroVel.Utils
                     // The ideal-zone row sits between the upper and lower limits and is always
                     // drawn in the normal fonts. Its duration comes from GetReasonableTime on the
                     // temperature value.
-                    fontChinese = UserInterface;
+                    fontChinese = normalTextFont;
                     spinfontChineseBak = spinfontChineseReabnable;
 
                     spinTable.DefaultCell.Colspan = 2;
@@ -685,13 +682,13 @@ namespace LanroVel.Utils
                     spinTable.AddCell(new Paragraph("", spinfontChineseBak));        //超限次数
 
                     if (par.AlarmStatusDownTempDesc[0] == T._("正常"))
-                        fileMinMaxTemp = spinfontChinese;
+                        statusFont = spinfontChinese;
                     else
-                        fileMinMaxTemp = spinfontChineseLowPar;
+                        statusFont = spinfontChineseLowPar;
 
                     if (par.AlarmStatusDownTempDesc[0] == T._("正常"))
                     {
-                        fontChinese = UserInterface;
+                        fontChinese = normalTextFont;
                         spinfontChineseBak = spinfontChineseReabnable;
                     }
                     else
@@ -730,12 +727,12 @@ namespace LanroVel.Utils
                     else
                     {
                         if (par.AlarmStatusDownTempDesc[1] == T._("正常"))
-                            fileMinMaxTemp = spinfontChinese;
+                            statusFont = spinfontChinese;
                         else
-                            fileMinMaxTemp = spinfontChineseLowPar;
+                            statusFont = spinfontChineseLowPar;
                         if (par.AlarmStatusDownTempDesc[1] == T._("正常"))
                         {
-                            fontChinese = UserInterface;
+                            fontChinese = normalTextFont;
                             spinfontChineseBak = spinfontChineseReabnable;
                         }
                         else
@@ -766,7 +763,7 @@ namespace LanroVel.Utils
                         // Humidity rows are skipped for model 53256 with a built-in sensor, which
                         // matches the sensor text shown under device information. This check must
                         // stay in step with that text and with the statistics.
-                        if (par.ModelValue != 53256 || par.SensorTypeTempDesc != T._("内置"))
+                        if (par.ModelValue != Number.MODEL_TEMPERATURE || par.SensorTypeTempDesc != T._("内置"))
                         {
                             if (par.UpperLimitHumiValue[0] == Public.UnsedUpperSensor2(par))
                             {
@@ -781,13 +778,13 @@ namespace LanroVel.Utils
                             else
                             {
                                 if (par.AlarmStatusUpHumiDesc[0] == T._("正常"))
-                                    fileMinMaxTemp = spinfontChinese;
+                                    statusFont = spinfontChinese;
                                 else
-                                    fileMinMaxTemp = fontChineseHighPar;
+                                    statusFont = fontChineseHighPar;
 
                                 if (par.AlarmStatusUpHumiDesc[0] == T._("正常"))
                                 {
-                                    fontChinese = UserInterface;
+                                    fontChinese = normalTextFont;
                                     spinfontChineseBak = spinfontChineseReabnable;
                                 }
                                 else
@@ -827,7 +824,7 @@ namespace LanroVel.Utils
                             }
                             else
                             {
-                                fontChinese = UserInterface;
+                                fontChinese = normalTextFont;
                                 spinfontChineseBak = spinfontChineseReabnable;
 
                                 spinTable.DefaultCell.Colspan = 2;
@@ -851,13 +848,13 @@ namespace LanroVel.Utils
                             else
                             {
                                 if (par.AlarmStatusDownHumiDesc[0] == T._("正常"))
-                                    fileMinMaxTemp = spinfontChinese;
+                                    statusFont = spinfontChinese;
                                 else
-                                    fileMinMaxTemp = spinfontChineseLowPar;
+                                    statusFont = spinfontChineseLowPar;
 
                                 if (par.AlarmStatusDownHumiDesc[0] == T._("正常"))
                                 {
-                                    fontChinese = UserInterface;
+                                    fontChinese = normalTextFont;
                                     spinfontChineseBak = spinfontChineseReabnable;
                                 }
                                 else
@@ -907,21 +904,21 @@ namespace LanroVel.Utils
                     // alarm area.
                     if (par.AlarmModeTempValue != 1)
                     {
-                        fileMinMaxTemp = UserInterface;
+                        statusFont = normalTextFont;
                         spinTable.DefaultCell.Colspan = 1;
                         spinTable.DefaultCell.Colspan = 10;
-                        spinTable.AddCell(new Paragraph(T._("无报警"), fileMinMaxTemp));
-                        spinTable.AddCell(new Paragraph(spaceStr, fileMinMaxTemp));
-                        spinTable.AddCell(new Paragraph(spaceStr, fileMinMaxTemp));
-                        spinTable.AddCell(new Paragraph(spaceStr, fileMinMaxTemp));
-                        spinTable.AddCell(new Paragraph(spaceStr, fileMinMaxTemp));
-                        spinTable.AddCell(new Paragraph(spaceStr, fileMinMaxTemp));
-                        spinTable.AddCell(new Paragraph(spaceStr, fileMinMaxTemp));
+                        spinTable.AddCell(new Paragraph(T._("无报警"), statusFont));
+                        spinTable.AddCell(new Paragraph(spaceStr, statusFont));
+                        spinTable.AddCell(new Paragraph(spaceStr, statusFont));
+                        spinTable.AddCell(new Paragraph(spaceStr, statusFont));
+                        spinTable.AddCell(new Paragraph(spaceStr, statusFont));
+                        spinTable.AddCell(new Paragraph(spaceStr, statusFont));
+                        spinTable.AddCell(new Paragraph(spaceStr, statusFont));
                     }
                 }
                 // Fonts are reset after the alarm rows so the statistics never inherit the red
                 // alarm styling.
-                fontChinese = UserInterface;
+                fontChinese = normalTextFont;
                 spinfontChineseBak = spinfontChineseReabnable;
 
                 if (!isZh)
@@ -961,7 +958,7 @@ namespace LanroVel.Utils
                     {
                         // isConfigurationReport is already false inside this block, so only the
                         // model and sensor test decides the outcome.
-                        if (isConfigurationReport || (par.ModelValue != 53256 || par.SensorTypeTempDesc != T._("内置")))
+                        if (isConfigurationReport || (par.ModelValue != Number.MODEL_TEMPERATURE || par.SensorTypeTempDesc != T._("内置")))
                         {
                             // No unit is appended when the humidity text is already the
                             // not-applicable marker. This avoids output such as "N/A%".
@@ -1006,7 +1003,7 @@ namespace LanroVel.Utils
                 {
                     if (par.Sensor2AlarmAviable)
                     {
-                        if (isConfigurationReport || (par.ModelValue != 53256 || par.SensorTypeTempDesc != T._("内置")))
+                        if (isConfigurationReport || (par.ModelValue != Number.MODEL_TEMPERATURE || par.SensorTypeTempDesc != T._("内置")))
                         {
                             tem = tem + " / " + par.MinHumiDSC + (par.MinHumiDSC == Default.NotApplicable ? "" : Public.Sensor2Unit);
                         }
@@ -1057,7 +1054,7 @@ namespace LanroVel.Utils
                 {
                     if (par.Sensor2AlarmAviable)
                     {
-                        if (isConfigurationReport || (par.ModelValue != 53256 || par.SensorTypeTempDesc != T._("内置")))
+                        if (isConfigurationReport || (par.ModelValue != Number.MODEL_TEMPERATURE || par.SensorTypeTempDesc != T._("内置")))
                         {
                             tem = tem + " / " + par.AverageHumiDSC + (par.AverageHumiDSC == Default.NotApplicable ? "" : Public.Sensor2Unit);
                         }
@@ -1148,10 +1145,10 @@ namespace LanroVel.Utils
                 if (!isConfigurationReport)
                 {
                     #region 把表格添加到文档
-                    PdfPTable spinTable1 = new Report.Export(parameterID).DataTablePDF(par, fontTime);
+                    PdfPTable dataTable = new Report.Export(parameterID).DataTablePDF(par, fontTime);
 
                     document.NewPage();
-                    document.Add(spinTable1);
+                    document.Add(dataTable);
                     #endregion
 
                     // The signature page needs both the FDA module and a parameter ID. Recent logs
@@ -1159,10 +1156,10 @@ namespace LanroVel.Utils
                     if (Public.EnableFDAModule && hasParameterID)
                     {
                         #region 签名table添加到文档
-                        PdfPTable spinTable2 = new Report.Export(parameterID).SignTablePdf(bfChinese, par);
+                        PdfPTable signTable = new Report.Export(parameterID).SignTablePdf(bfChinese, par);
                         #endregion
                         document.NewPage();
-                        document.Add(spinTable2);
+                        document.Add(signTable);
                         #region 添加最近日志
                         if (!par.EltType)
                         {

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 namespace LanroVel.Utils
 {
-    //3、导出报表
+    //导出报表
     [Serializable()]
     partial class ExportReport
     {

@@ -226,9 +226,7 @@ namespace LanroVel.Forms.Setting.USB
 
             if (EValidateSerialNumber != null)
             {
-                bool id = EValidateSerialNumber(serialNumber);
-
-                if (!id)
+                if (!EValidateSerialNumber(serialNumber))
                 {
                     Message.ShowError(T._("序列号异常，请重新连接记录仪"));
 
@@ -375,13 +373,12 @@ namespace LanroVel.Forms.Setting.USB
 
             Parameters.SetDisplayTime(this.lcbxDisplayTime.Text);
 
-            iv = 0;
             iv = this.intervalHMS1.Value;
 
             // The interval is in seconds and must reach at least one 10-second unit. For example,
             // 9 s gives 9 / 10 = 0 and is refused, while 25 s gives 2 and passes. The full seconds
             // value, not the quotient, is what gets stored.
-            long lsInterval = (long)(iv / 10);
+            long lsInterval = iv / 10;
             if (!(lsInterval > 0))
             {
                 Message.ShowInfo(T._("记录间隔错误") + lsInterval.ToString() + " * 10s");
@@ -398,8 +395,8 @@ namespace LanroVel.Forms.Setting.USB
             {
                 Parameters.DeviceCapacityActual = provisionalCapacity;
             }
-            Parameters.RegulateTValue = (float)(float)this.ludRegulateSensor1.Value;
-            Parameters.RegulateHValue = (float)(float)this.ludRegulateSensor2.Value;
+            Parameters.RegulateTValue = (float)this.ludRegulateSensor1.Value;
+            Parameters.RegulateHValue = (float)this.ludRegulateSensor2.Value;
 
             // The three radio buttons are exclusive, so at most one of these assignments takes
             // effect.
@@ -501,7 +498,7 @@ namespace LanroVel.Forms.Setting.USB
                 }
 
                 Parameters.SetAlarmType(Parameters.AlarmTypeUpperTempValue, 1, this.cbxTempAlarmH2.Text);
-                Parameters.UpperLimitTempValue[1] = (float)(float)Convert.ToDecimal(this.txtTempAlarmValueH2.Text);
+                Parameters.UpperLimitTempValue[1] = (float)Convert.ToDecimal(this.txtTempAlarmValueH2.Text);
                 Parameters.AlarmDelayUpperTempValue[1] = this.adbTempAlarmDelayH2.Value;
             }
             else
@@ -530,7 +527,7 @@ namespace LanroVel.Forms.Setting.USB
                 }
 
                 Parameters.SetAlarmType(Parameters.AlarmTypeUpperTempValue, 2, this.cbxTempAlarmH3.Text);
-                Parameters.UpperLimitTempValue[2] = (float)(float)Convert.ToDecimal(this.txtTempAlarmValueH3.Text);
+                Parameters.UpperLimitTempValue[2] = (float)Convert.ToDecimal(this.txtTempAlarmValueH3.Text);
                 Parameters.AlarmDelayUpperTempValue[2] = this.adbTempAlarmDelayH3.Value;
             }
             else
@@ -551,7 +548,7 @@ namespace LanroVel.Forms.Setting.USB
                 }
 
                 Parameters.SetAlarmType(Parameters.AlarmTypeLowerTempValue, 0, this.cbxTempAlarmL1.Text);
-                Parameters.LowerLimitTempValue[0] = (float)(float)Convert.ToDecimal(this.txtTempAlarmValueL1.Text);
+                Parameters.LowerLimitTempValue[0] = (float)Convert.ToDecimal(this.txtTempAlarmValueL1.Text);
                 Parameters.AlarmDelayLowerTempValue[0] = this.adbTempAlarmDelayL1.Value;
             }
             else
@@ -580,7 +577,7 @@ namespace LanroVel.Forms.Setting.USB
                 }
 
                 Parameters.SetAlarmType(Parameters.AlarmTypeLowerTempValue, 1, this.cbxTempAlarmL2.Text);
-                Parameters.LowerLimitTempValue[1] = (float)(float)Convert.ToDecimal(this.txtTempAlarmValueL2.Text);
+                Parameters.LowerLimitTempValue[1] = (float)Convert.ToDecimal(this.txtTempAlarmValueL2.Text);
                 Parameters.AlarmDelayLowerTempValue[1] = this.adbTempAlarmDelayL2.Value;
             }
             else
@@ -605,7 +602,7 @@ namespace LanroVel.Forms.Setting.USB
                 }
 
                 Parameters.SetAlarmType(Parameters.AlarmTypeUpperHumiValue, 0, this.cbxHumiAlarmH1.Text);
-                Parameters.UpperLimitHumiValue[0] = (float)(float)Convert.ToDecimal(this.txtHumiAlarmValueH1.Text);
+                Parameters.UpperLimitHumiValue[0] = (float)Convert.ToDecimal(this.txtHumiAlarmValueH1.Text);
                 Parameters.AlarmDelayUpperHumiValue[0] = this.adbHumiAlarmDelayH1.Value;
             }
             else
@@ -626,7 +623,7 @@ namespace LanroVel.Forms.Setting.USB
                 }
 
                 Parameters.SetAlarmType(Parameters.AlarmTypeLowerHumiValue, 0, this.cbxHumiAlarmL1.Text);
-                Parameters.LowerLimitHumiValue[0] = (float)(float)Convert.ToDecimal(this.txtHumiAlarmValueL1.Text);
+                Parameters.LowerLimitHumiValue[0] = (float)Convert.ToDecimal(this.txtHumiAlarmValueL1.Text);
                 Parameters.AlarmDelayLowerHumiValue[0] = this.adbHumiAlarmDelayL1.Value;
             }
             else
@@ -1240,10 +1237,10 @@ namespace LanroVel.Forms.Setting.USB
         /// </summary>
         private void recordCycle()
         {
-            int days = GetIntervalByDays(cbxCycle.Text);
+            int intervalMinutes = GetIntervalByDays(cbxCycle.Text);
             // This first assignment is overwritten at the end of the method, where the interval is
             // set from provisionalInterval.
-            intervalHMS1.Value = days * 60;
+            intervalHMS1.Value = intervalMinutes * 60;
 
             switch (cbxCycle.SelectedIndex)
             {
@@ -1398,7 +1395,7 @@ namespace LanroVel.Forms.Setting.USB
                 {
                     // Model 53256 with the built-in sensor type gets no humidity alarm controls at
                     // all, so both are disabled and cleared.
-                    if(Parameters.ModelValue == 53256 && Parameters.SensorTypeTempDesc == T._("内置"))
+                    if(Parameters.ModelValue == Number.MODEL_TEMPERATURE && Parameters.SensorTypeTempDesc == T._("内置"))
                     {
                         DisableHumiAlarmL1();
                         DisableHumiAlarmH1();
