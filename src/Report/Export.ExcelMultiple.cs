@@ -30,7 +30,7 @@ namespace LanroVel.Report
         {
             try
             {
-                string sTime = string.Empty;
+                string statText = string.Empty;
                 // The sheets are created in the order statistics, data table, chart, and that is
                 // the tab order the user sees. Only sheet1, sheet2 and sheet4 exist; the numbering
                 // is just the variable names.
@@ -85,13 +85,13 @@ namespace LanroVel.Report
                 HSSFFont abnormalFont = (HSSFFont)hssfworkbook.CreateFont();
                 abnormalFont.Color = HSSFColor.Red.Index;
 
-                HSSFFont nopowerFont = (HSSFFont)hssfworkbook.CreateFont();
-                nopowerFont.Color = HSSFColor.Blue.Index;
+                HSSFFont blueFont = (HSSFFont)hssfworkbook.CreateFont();
+                blueFont.Color = HSSFColor.Blue.Index;
 
-                HSSFFont nobatteryFont = (HSSFFont)hssfworkbook.CreateFont();
+                HSSFFont grayFont = (HSSFFont)hssfworkbook.CreateFont();
                 // The grey font is also used through dateStyleNoPower to grey out every statistics
                 // row whose feature is not available on a device.
-                nobatteryFont.Color = HSSFColor.Grey50Percent.Index;
+                grayFont.Color = HSSFColor.Grey50Percent.Index;
 
                 //标题字体格式----The font format of headlines
                 HSSFFont titleFont = (HSSFFont)hssfworkbook.CreateFont();
@@ -154,7 +154,7 @@ namespace LanroVel.Report
                 HSSFCellStyle dateStyleNoPower = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 dateStyleNoPower.DataFormat = ddFormat.GetFormat(Default.DateTimeFormat);
                 dateStyleNoPower.Alignment = HorizontalAlignment.Left;
-                dateStyleNoPower.SetFont(nobatteryFont);
+                dateStyleNoPower.SetFont(grayFont);
 
                 HSSFCellStyle dateStyleRed = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 dateStyleRed.DataFormat = ddFormat.GetFormat(Default.DateTimeFormat);
@@ -164,7 +164,7 @@ namespace LanroVel.Report
                 HSSFCellStyle dateStyleNoBattery = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 dateStyleNoBattery.DataFormat = ddFormat.GetFormat(Default.DateTimeFormat);
                 dateStyleNoBattery.Alignment = HorizontalAlignment.Left;
-                dateStyleNoBattery.SetFont(nopowerFont);
+                dateStyleNoBattery.SetFont(blueFont);
 
                 HSSFCellStyle dateStyleBlack = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 dateStyleBlack.DataFormat = ddFormat.GetFormat(Default.DateTimeFormat);
@@ -179,7 +179,7 @@ namespace LanroVel.Report
                 HSSFCellStyle styleDataNoPower = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 styleDataNoPower.Alignment = HorizontalAlignment.Left;
                 styleDataNoPower.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
-                styleDataNoPower.SetFont(nobatteryFont);
+                styleDataNoPower.SetFont(grayFont);
 
                 HSSFCellStyle styleDataRed = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 styleDataRed.Alignment = HorizontalAlignment.Left;
@@ -189,7 +189,7 @@ namespace LanroVel.Report
                 HSSFCellStyle styleDataNoBattery = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 styleDataNoBattery.Alignment = HorizontalAlignment.Left;
                 styleDataNoBattery.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
-                styleDataNoBattery.SetFont(nopowerFont);
+                styleDataNoBattery.SetFont(blueFont);
 
                 HSSFCellStyle styleDataBlack = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 styleDataBlack.Alignment = HorizontalAlignment.Left;
@@ -207,7 +207,7 @@ namespace LanroVel.Report
                 HSSFCellStyle styleDataNoBatteryLast = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 styleDataNoBatteryLast.Alignment = HorizontalAlignment.Left;
                 styleDataNoBatteryLast.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
-                styleDataNoBatteryLast.SetFont(nopowerFont);
+                styleDataNoBatteryLast.SetFont(blueFont);
 
                 HSSFCellStyle styleDataBlackLast = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 styleDataBlackLast.Alignment = HorizontalAlignment.Left;
@@ -553,43 +553,43 @@ namespace LanroVel.Report
                     }
                 }
 
-                HSSFRow rowLuminationDescription = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                rowLuminationDescription.HeightInPoints = 25;
+                HSSFRow rowTravelHeading = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                rowTravelHeading.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    rowLuminationDescription.CreateCell(i * 2).SetCellValue(T._("行程描述"));
-                    rowLuminationDescription.GetCell(i * 2).CellStyle = subtitleStyle;
+                    rowTravelHeading.CreateCell(i * 2).SetCellValue(T._("行程描述"));
+                    rowTravelHeading.GetCell(i * 2).CellStyle = subtitleStyle;
                     sheet1.AddMergedRegion(new Region(report_one_row, i * 2, report_one_row, i * 2 + 1));
                 }
 
-                HSSFRow rowLumination = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                rowLumination.HeightInPoints = 25;
+                HSSFRow rowTravelNum = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                rowTravelNum.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
                     if (report.Parameters[i].TravelNumAvailable)
                     {
-                        rowLumination.CreateCell(i * 2).SetCellValue(T._("行程编码"));
-                        rowLumination.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].TravelNum);
-                        rowLumination.GetCell(i * 2).CellStyle = fontStyle;
-                        rowLumination.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        rowTravelNum.CreateCell(i * 2).SetCellValue(T._("行程编码"));
+                        rowTravelNum.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].TravelNum);
+                        rowTravelNum.GetCell(i * 2).CellStyle = fontStyle;
+                        rowTravelNum.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        rowLumination.CreateCell(i * 2).SetCellValue(T._("行程编码"));
-                        rowLumination.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        rowLumination.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        rowLumination.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        rowTravelNum.CreateCell(i * 2).SetCellValue(T._("行程编码"));
+                        rowTravelNum.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        rowTravelNum.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        rowTravelNum.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                 }
 
-                HSSFRow rowLumination2 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                rowLumination2.HeightInPoints = 25;
+                HSSFRow rowTravelDesc = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                rowTravelDesc.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    rowLumination2.CreateCell(i * 2).SetCellValue(T._("行程描述"));
-                    rowLumination2.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].TravelDesc);
-                    rowLumination2.GetCell(i * 2).CellStyle = fontStyle;
-                    rowLumination2.GetCell(1 + i * 2).CellStyle = fontStyle;
+                    rowTravelDesc.CreateCell(i * 2).SetCellValue(T._("行程描述"));
+                    rowTravelDesc.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].TravelDesc);
+                    rowTravelDesc.GetCell(i * 2).CellStyle = fontStyle;
+                    rowTravelDesc.GetCell(1 + i * 2).CellStyle = fontStyle;
                 }
 
                 HSSFRow row_19 = (HSSFRow)sheet1.CreateRow(++report_one_row);
@@ -606,9 +606,9 @@ namespace LanroVel.Report
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
                     row_20.CreateCell(i * 2).SetCellValue(T._("最大值"));
-                    // sTime is shared across the loop, so it is reset for each device. Otherwise
+                    // statText is shared across the loop, so it is reset for each device. Otherwise
                     // one device's text would run into the next device's text.
-                    sTime = string.Empty;
+                    statText = string.Empty;
                     // The cell holds the sensor 1 text, plus "/" and the sensor 2 text only when
                     // the device has sensor 2 alarms. For example, "25.3" and "60.0" give
                     // "25.3/60.0" followed by Sensor2Unit. A sensor that IsUnsedSensor1 or
@@ -616,26 +616,26 @@ namespace LanroVel.Report
                     // "N/A/60.0…".
                     if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].MaxTemValue))
                     {
-                        sTime = Default.NotApplicable;
+                        statText = Default.NotApplicable;
                     }
                     else
                     {
-                        sTime += report.Parameters[i].MaxTemDSC;
+                        statText += report.Parameters[i].MaxTemDSC;
                     }
                     if (report.Parameters[i].Sensor2AlarmAviable)
                     {
                         if (Public.IsUnsedSensor2(report.Parameters[i], report.Parameters[i].MaxHumiValue))
                         {
-                            sTime = sTime + "/" + Default.NotApplicable;
+                            statText = statText + "/" + Default.NotApplicable;
                         }
                         else
                         {
-                            sTime = sTime + "/" + report.Parameters[i].MaxHumiDSC + Public.Sensor2Unit;
+                            statText = statText + "/" + report.Parameters[i].MaxHumiDSC + Public.Sensor2Unit;
                         }
                            
                     }
                     
-                    row_20.CreateCell(1 + i * 2).SetCellValue(sTime);
+                    row_20.CreateCell(1 + i * 2).SetCellValue(statText);
                     row_20.GetCell(i * 2).CellStyle = fontStyle;
                     row_20.GetCell(1 + i * 2).CellStyle = fontStyle;
                 }
@@ -645,28 +645,28 @@ namespace LanroVel.Report
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
                     row_21.CreateCell(i * 2).SetCellValue(T._("最小值"));
-                    sTime = string.Empty;
+                    statText = string.Empty;
                     if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].MinTemValue))
                     {
-                        sTime = Default.NotApplicable;
+                        statText = Default.NotApplicable;
                     }
                     else
                     {
-                        sTime += report.Parameters[i].MinTemDSC;
+                        statText += report.Parameters[i].MinTemDSC;
                     }
                     if (report.Parameters[i].Sensor2AlarmAviable)
                     {
                         if (Public.IsUnsedSensor2(report.Parameters[i], report.Parameters[i].MinHumiValue))
                         {
-                            sTime = sTime + "/" + Default.NotApplicable;
+                            statText = statText + "/" + Default.NotApplicable;
                         }
                         else
                         {
-                            sTime = sTime + "/" + report.Parameters[i].MinHumiDSC + Public.Sensor2Unit;
+                            statText = statText + "/" + report.Parameters[i].MinHumiDSC + Public.Sensor2Unit;
                         }
                     }
                     
-                    row_21.CreateCell(1 + i * 2).SetCellValue(sTime);
+                    row_21.CreateCell(1 + i * 2).SetCellValue(statText);
                     row_21.GetCell(i * 2).CellStyle = fontStyle;
                     row_21.GetCell(1 + i * 2).CellStyle = fontStyle;
                 }
@@ -676,28 +676,28 @@ namespace LanroVel.Report
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
                     row_23.CreateCell(i * 2).SetCellValue(T._("平均值"));
-                    sTime = string.Empty;
+                    statText = string.Empty;
                     if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].AverageTemValue))
                     {
-                        sTime = Default.NotApplicable;
+                        statText = Default.NotApplicable;
                     }
                     else
                     {
-                        sTime += report.Parameters[i].AverageTemDSC;
+                        statText += report.Parameters[i].AverageTemDSC;
                     }
                     if (report.Parameters[i].Sensor2AlarmAviable)
                     {
                         if (Public.IsUnsedSensor2(report.Parameters[i], report.Parameters[i].AverageHumiValue))
                         {
-                            sTime = sTime + "/" + Default.NotApplicable;
+                            statText = statText + "/" + Default.NotApplicable;
                         }
                         else
                         {
-                            sTime = sTime + "/" + report.Parameters[i].AverageHumiDSC + Public.Sensor2Unit;
+                            statText = statText + "/" + report.Parameters[i].AverageHumiDSC + Public.Sensor2Unit;
                         }
                     }
                 
-                    row_23.CreateCell(1 + i * 2).SetCellValue(sTime);
+                    row_23.CreateCell(1 + i * 2).SetCellValue(statText);
                     row_23.GetCell(i * 2).CellStyle = fontStyle;
                     row_23.GetCell(1 + i * 2).CellStyle = fontStyle;
                 }
@@ -867,85 +867,85 @@ namespace LanroVel.Report
                 // and 3. AlarmModeTempValue 0 means no limits, so every level is N/A. A value of 1
                 // shows only level 1, so levels 2 and 3 are N/A. Any other value shows all three
                 // levels. Limits use Default.OneDecimalPoint followed by the unit.
-                HSSFRow row_low_high3 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                row_low_high3.HeightInPoints = 25;
+                HSSFRow row_limit_high_3 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_limit_high_3.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
                     if (report.Parameters[i].DeviceProtocolMode == 0)
                     {
-                        row_low_high3.CreateCell(i * 2).SetCellValue(T._("高于3:") + "(" + Public.Sensor1Name + ")");
+                        row_limit_high_3.CreateCell(i * 2).SetCellValue(T._("高于3:") + "(" + Public.Sensor1Name + ")");
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            row_low_high3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_limit_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else if (report.Parameters[i].AlarmModeTempValue == 1)
                         {
-                            row_low_high3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_limit_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].UpperLimitTempValue[2]))
                             {
-                                row_low_high3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_limit_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                row_low_high3.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].UpperLimitTempValue[2].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                                row_limit_high_3.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].UpperLimitTempValue[2].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
                             }
                         }
-                        row_low_high3.GetCell(i * 2).CellStyle = fontStyle;
-                        row_low_high3.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_limit_high_3.GetCell(i * 2).CellStyle = fontStyle;
+                        row_limit_high_3.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        row_low_high3.CreateCell(i * 2).SetCellValue(T._("高于3:") + "(" + Public.Sensor1Name + ")");
-                        row_low_high3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        row_low_high3.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        row_low_high3.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_limit_high_3.CreateCell(i * 2).SetCellValue(T._("高于3:") + "(" + Public.Sensor1Name + ")");
+                        row_limit_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_limit_high_3.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_limit_high_3.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                 }
 
-                HSSFRow row_low_high2 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                row_low_high2.HeightInPoints = 25;
+                HSSFRow row_limit_high_2 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_limit_high_2.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
                     if (report.Parameters[i].DeviceProtocolMode == 0)
                     {
-                        row_low_high2.CreateCell(i * 2).SetCellValue(T._("高于2:") + "(" + Public.Sensor1Name + ")");
+                        row_limit_high_2.CreateCell(i * 2).SetCellValue(T._("高于2:") + "(" + Public.Sensor1Name + ")");
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            row_low_high2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_limit_high_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else if (report.Parameters[i].AlarmModeTempValue == 1)
                         {
-                            row_low_high2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_limit_high_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].UpperLimitTempValue[1]))
                             {
-                                row_low_high2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_limit_high_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                row_low_high2.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].UpperLimitTempValue[1].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                                row_limit_high_2.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].UpperLimitTempValue[1].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
                             }
                         }
                         
-                        row_low_high2.GetCell(i * 2).CellStyle = fontStyle;
-                        row_low_high2.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_limit_high_2.GetCell(i * 2).CellStyle = fontStyle;
+                        row_limit_high_2.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        row_low_high2.CreateCell(i * 2).SetCellValue(T._("高于2:") + "(" + Public.Sensor1Name + ")");
-                        row_low_high2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        row_low_high2.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        row_low_high2.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_limit_high_2.CreateCell(i * 2).SetCellValue(T._("高于2:") + "(" + Public.Sensor1Name + ")");
+                        row_limit_high_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_limit_high_2.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_limit_high_2.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                 }
 
-                HSSFRow row_low_high1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                row_low_high1.HeightInPoints = 25;
+                HSSFRow row_limit_high_1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_limit_high_1.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
                     if (report.Parameters[i].DeviceProtocolMode == 0)
@@ -953,38 +953,38 @@ namespace LanroVel.Report
                         // Unlike levels 2 and 3, level 1 is also shown when DeviceProtocolMode is
                         // not 0. In that case only the IsUnsedSensor1 check applies and the alarm
                         // mode is not checked.
-                        row_low_high1.CreateCell(i * 2).SetCellValue(T._("高于1:") + "(" + Public.Sensor1Name + ")");
+                        row_limit_high_1.CreateCell(i * 2).SetCellValue(T._("高于1:") + "(" + Public.Sensor1Name + ")");
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            row_low_high1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_limit_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].UpperLimitTempValue[0]))
                             {
-                                row_low_high1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_limit_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                row_low_high1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                                row_limit_high_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
                             }
                         }
-                        row_low_high1.GetCell(i * 2).CellStyle = fontStyle;
-                        row_low_high1.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_limit_high_1.GetCell(i * 2).CellStyle = fontStyle;
+                        row_limit_high_1.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        row_low_high1.CreateCell(i * 2).SetCellValue(T._("高于1:") + "(" + Public.Sensor1Name + ")");
+                        row_limit_high_1.CreateCell(i * 2).SetCellValue(T._("高于1:") + "(" + Public.Sensor1Name + ")");
                         if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].UpperLimitTempValue[0]))
                         {
-                            row_low_high1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_limit_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
-                            row_low_high1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                            row_limit_high_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
                         }
-                        row_low_high1.GetCell(i * 2).CellStyle = fontStyle;
-                        row_low_high1.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_limit_high_1.GetCell(i * 2).CellStyle = fontStyle;
+                        row_limit_high_1.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                 }
 
@@ -1008,149 +1008,149 @@ namespace LanroVel.Report
                     row_good.GetCell(1 + i * 2).CellStyle = fontStyle;
                 }
 
-                HSSFRow row_low_low1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                row_low_low1.HeightInPoints = 25;
+                HSSFRow row_limit_low_1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_limit_low_1.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
                     if (report.Parameters[i].DeviceProtocolMode == 0)
                     {
-                        row_low_low1.CreateCell(i * 2).SetCellValue(T._("低于1:") + "(" + Public.Sensor1Name + ")");
+                        row_limit_low_1.CreateCell(i * 2).SetCellValue(T._("低于1:") + "(" + Public.Sensor1Name + ")");
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            row_low_low1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_limit_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].LowerLimitTempValue[0]))
                             {
-                                row_low_low1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_limit_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                row_low_low1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                                row_limit_low_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
                             }
 
                         }
-                        row_low_low1.GetCell(i * 2).CellStyle = fontStyle;
-                        row_low_low1.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_limit_low_1.GetCell(i * 2).CellStyle = fontStyle;
+                        row_limit_low_1.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        row_low_low1.CreateCell(i * 2).SetCellValue(T._("低于1:") + "(" + Public.Sensor1Name + ")");
+                        row_limit_low_1.CreateCell(i * 2).SetCellValue(T._("低于1:") + "(" + Public.Sensor1Name + ")");
                         if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].LowerLimitTempValue[0]))
                         {
-                            row_low_low1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_limit_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
-                            row_low_low1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                            row_limit_low_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
                         }
-                        row_low_low1.GetCell(i * 2).CellStyle = fontStyle;
-                        row_low_low1.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_limit_low_1.GetCell(i * 2).CellStyle = fontStyle;
+                        row_limit_low_1.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                 }
 
-                HSSFRow row_low_low2 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                row_low_low2.HeightInPoints = 25;
+                HSSFRow row_limit_low_2 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_limit_low_2.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
                     if (report.Parameters[i].DeviceProtocolMode == 0)
                     {
-                        row_low_low2.CreateCell(i * 2).SetCellValue(T._("低于2:") + "(" + Public.Sensor1Name + ")");
+                        row_limit_low_2.CreateCell(i * 2).SetCellValue(T._("低于2:") + "(" + Public.Sensor1Name + ")");
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            row_low_low2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_limit_low_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].LowerLimitTempValue[1]))
                             {
-                                row_low_low2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_limit_low_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                row_low_low2.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].LowerLimitTempValue[1].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                                row_limit_low_2.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].LowerLimitTempValue[1].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
                             }
                         }
                         
-                        row_low_low2.GetCell(i * 2).CellStyle = fontStyle;
-                        row_low_low2.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_limit_low_2.GetCell(i * 2).CellStyle = fontStyle;
+                        row_limit_low_2.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        row_low_low2.CreateCell(i * 2).SetCellValue(T._("低于2:") + "(" + Public.Sensor1Name + ")");
-                        row_low_low2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        row_low_low2.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        row_low_low2.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_limit_low_2.CreateCell(i * 2).SetCellValue(T._("低于2:") + "(" + Public.Sensor1Name + ")");
+                        row_limit_low_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_limit_low_2.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_limit_low_2.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                 }
 
                 //湿度
-                HSSFRow RowRepeathigh1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                RowRepeathigh1.HeightInPoints = 25;
+                HSSFRow row_limit_humi_high_1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_limit_humi_high_1.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
                     // The humidity rows are gated by Sensor2AlarmAviable instead of the protocol
                     // mode. Their label cell is created before the branch, so the else branch only
                     // needs to add the value cell.
-                    RowRepeathigh1.CreateCell(i * 2).SetCellValue(T._("高于1:") + "(" + Public.Sensor2Name + ")");
+                    row_limit_humi_high_1.CreateCell(i * 2).SetCellValue(T._("高于1:") + "(" + Public.Sensor2Name + ")");
                     if (report.Parameters[i].Sensor2AlarmAviable)
                     {
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            RowRepeathigh1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_limit_humi_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor2(report.Parameters[i], report.Parameters[i].UpperLimitHumiValue[0]))
                             {
-                                RowRepeathigh1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_limit_humi_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                RowRepeathigh1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].UpperLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
+                                row_limit_humi_high_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].UpperLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
                             }
                         }
-                        RowRepeathigh1.GetCell(i * 2).CellStyle = fontStyle;
-                        RowRepeathigh1.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_limit_humi_high_1.GetCell(i * 2).CellStyle = fontStyle;
+                        row_limit_humi_high_1.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        RowRepeathigh1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        RowRepeathigh1.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        RowRepeathigh1.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_limit_humi_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_limit_humi_high_1.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_limit_humi_high_1.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                 }
-                HSSFRow RowRepeathigh2 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                RowRepeathigh2.HeightInPoints = 25;
+                HSSFRow row_limit_humi_low_1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_limit_humi_low_1.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    RowRepeathigh2.CreateCell(i * 2).SetCellValue(T._("低于1:") + "(" + Public.Sensor2Name + ")");
+                    row_limit_humi_low_1.CreateCell(i * 2).SetCellValue(T._("低于1:") + "(" + Public.Sensor2Name + ")");
                     if (report.Parameters[i].Sensor2AlarmAviable)
                     {
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            RowRepeathigh2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_limit_humi_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor2(report.Parameters[i], report.Parameters[i].LowerLimitHumiValue[0]))
                             {
-                                RowRepeathigh2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_limit_humi_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                RowRepeathigh2.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].LowerLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
+                                row_limit_humi_low_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].LowerLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
                             }
                         }
-                        RowRepeathigh2.GetCell(i * 2).CellStyle = fontStyle;
-                        RowRepeathigh2.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_limit_humi_low_1.GetCell(i * 2).CellStyle = fontStyle;
+                        row_limit_humi_low_1.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        RowRepeathigh2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        RowRepeathigh2.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        RowRepeathigh2.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_limit_humi_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_limit_humi_low_1.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_limit_humi_low_1.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                 }
 
@@ -1428,40 +1428,40 @@ namespace LanroVel.Report
 
                 // The duration rows follow the same level rules. Level 1 and the ideal zone still
                 // show their totals when DeviceProtocolMode is not 0, in the normal style.
-                HSSFRow rowDuration = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                rowDuration.HeightInPoints = 25;
+                HSSFRow row_duration_high_3 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_duration_high_3.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    rowDuration.CreateCell(i * 2).SetCellValue(T._("高于3:") + "(" + Public.Sensor1Name + ")");
+                    row_duration_high_3.CreateCell(i * 2).SetCellValue(T._("高于3:") + "(" + Public.Sensor1Name + ")");
                     if (report.Parameters[i].DeviceProtocolMode == 0)
                     {
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            rowDuration.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_duration_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else if (report.Parameters[i].AlarmModeTempValue == 1)
                         {
-                            rowDuration.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_duration_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].UpperLimitTempValue[2]))
                             {
-                                rowDuration.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_duration_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                rowDuration.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].TotalTimeUpTempDesc[2]);
+                                row_duration_high_3.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].TotalTimeUpTempDesc[2]);
                             }
                         }
-                        rowDuration.GetCell(i * 2).CellStyle = fontStyle;
-                        rowDuration.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_duration_high_3.GetCell(i * 2).CellStyle = fontStyle;
+                        row_duration_high_3.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        rowDuration.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        rowDuration.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        rowDuration.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_duration_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_duration_high_3.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_duration_high_3.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                 }
 
@@ -1634,76 +1634,76 @@ namespace LanroVel.Report
                         row_duration_low_2.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                 }
-                HSSFRow RowRepeathigh3 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                RowRepeathigh3.HeightInPoints = 25;
+                HSSFRow row_duration_humi_high_1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_duration_humi_high_1.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    RowRepeathigh3.CreateCell(i * 2).SetCellValue(T._("高于1:") + "(" + Public.Sensor2Name + ")");
+                    row_duration_humi_high_1.CreateCell(i * 2).SetCellValue(T._("高于1:") + "(" + Public.Sensor2Name + ")");
                     if (report.Parameters[i].Sensor2AlarmAviable)
                     {
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            RowRepeathigh3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_duration_humi_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else if (report.Parameters[i].AlarmModeTempValue == 1)
                         {
-                            RowRepeathigh3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_duration_humi_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor2(report.Parameters[i], report.Parameters[i].UpperLimitHumiValue[0]))
                             {
-                                RowRepeathigh3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_duration_humi_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                RowRepeathigh3.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].TotalTimeUpHumiDesc[0]);
+                                row_duration_humi_high_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].TotalTimeUpHumiDesc[0]);
                             }
                         }
-                        RowRepeathigh3.GetCell(i * 2).CellStyle = fontStyle;
-                        RowRepeathigh3.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_duration_humi_high_1.GetCell(i * 2).CellStyle = fontStyle;
+                        row_duration_humi_high_1.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        RowRepeathigh3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        RowRepeathigh3.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        RowRepeathigh3.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_duration_humi_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_duration_humi_high_1.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_duration_humi_high_1.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                 }
-                HSSFRow RowRepeathigh4 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                RowRepeathigh4.HeightInPoints = 25;
+                HSSFRow row_duration_humi_low_1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_duration_humi_low_1.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    RowRepeathigh4.CreateCell(i * 2).SetCellValue(T._("低于1:") + "(" + Public.Sensor2Name + ")");
+                    row_duration_humi_low_1.CreateCell(i * 2).SetCellValue(T._("低于1:") + "(" + Public.Sensor2Name + ")");
                     if (report.Parameters[i].Sensor2AlarmAviable)
                     {
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            RowRepeathigh4.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_duration_humi_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else if (report.Parameters[i].AlarmModeTempValue == 1)
                         {
-                            RowRepeathigh4.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_duration_humi_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor2(report.Parameters[i], report.Parameters[i].LowerLimitHumiValue[0]))
                             {
-                                RowRepeathigh4.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_duration_humi_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                RowRepeathigh4.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].TotalTimeDownHumiDesc[0]);
+                                row_duration_humi_low_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].TotalTimeDownHumiDesc[0]);
                             }
                         }
-                        RowRepeathigh4.GetCell(i * 2).CellStyle = fontStyle;
-                        RowRepeathigh4.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_duration_humi_low_1.GetCell(i * 2).CellStyle = fontStyle;
+                        row_duration_humi_low_1.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        RowRepeathigh4.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        RowRepeathigh4.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        RowRepeathigh4.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_duration_humi_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_duration_humi_low_1.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_duration_humi_low_1.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                 }
 
@@ -1969,241 +1969,241 @@ namespace LanroVel.Report
                 }
 
                 // The status rows use the same rules again, reading the AlarmStatus*Desc texts.
-                HSSFRow row_count_high_3 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                row_count_high_3.HeightInPoints = 25;
+                HSSFRow row_status_high_3 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_status_high_3.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    row_count_high_3.CreateCell(i * 2).SetCellValue(T._("高于3:") + "(" + Public.Sensor1Name + ")");
+                    row_status_high_3.CreateCell(i * 2).SetCellValue(T._("高于3:") + "(" + Public.Sensor1Name + ")");
                     if (report.Parameters[i].DeviceProtocolMode == 0)
                     {
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            row_count_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_status_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else if (report.Parameters[i].AlarmModeTempValue == 1)
                         {
-                            row_count_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_status_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].UpperLimitTempValue[2]))
                             {
-                                row_count_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_status_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                row_count_high_3.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusUpTempDesc[2]);
+                                row_status_high_3.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusUpTempDesc[2]);
                             }
                         }
-                        row_count_high_3.GetCell(i * 2).CellStyle = fontStyle;
-                        row_count_high_3.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_status_high_3.GetCell(i * 2).CellStyle = fontStyle;
+                        row_status_high_3.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        row_count_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        row_count_high_3.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        row_count_high_3.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_status_high_3.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_status_high_3.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_status_high_3.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                     
                 }
 
-                HSSFRow row_count_high_2 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                row_count_high_2.HeightInPoints = 25;
+                HSSFRow row_status_high_2 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_status_high_2.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    row_count_high_2.CreateCell(i * 2).SetCellValue(T._("高于2:") + "(" + Public.Sensor1Name + ")");
+                    row_status_high_2.CreateCell(i * 2).SetCellValue(T._("高于2:") + "(" + Public.Sensor1Name + ")");
                     if (report.Parameters[i].DeviceProtocolMode == 0)
                     {
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            row_count_high_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_status_high_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else if (report.Parameters[i].AlarmModeTempValue == 1)
                         {
-                            row_count_high_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_status_high_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].UpperLimitTempValue[1]))
                             {
-                                row_count_high_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_status_high_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                row_count_high_2.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusUpTempDesc[1]);
+                                row_status_high_2.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusUpTempDesc[1]);
                             }
                         }
-                        row_count_high_2.GetCell(i * 2).CellStyle = fontStyle;
-                        row_count_high_2.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_status_high_2.GetCell(i * 2).CellStyle = fontStyle;
+                        row_status_high_2.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        row_count_high_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        row_count_high_2.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        row_count_high_2.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_status_high_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_status_high_2.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_status_high_2.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                     
                 }
 
-                HSSFRow row_count_high_1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                row_count_high_1.HeightInPoints = 25;
+                HSSFRow row_status_high_1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_status_high_1.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    row_count_high_1.CreateCell(i * 2).SetCellValue(T._("高于1:") + "(" + Public.Sensor1Name + ")");
+                    row_status_high_1.CreateCell(i * 2).SetCellValue(T._("高于1:") + "(" + Public.Sensor1Name + ")");
                     if (report.Parameters[i].AlarmModeTempValue == 0)
                     {
-                        row_count_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_status_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                     }
                     else
                     {
                         if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].UpperLimitTempValue[0]))
                         {
-                            row_count_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_status_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
-                            row_count_high_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusUpTempDesc[0]);
+                            row_status_high_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusUpTempDesc[0]);
                         }
                     }
-                    row_count_high_1.GetCell(i * 2).CellStyle = fontStyle;
-                    row_count_high_1.GetCell(1 + i * 2).CellStyle = fontStyle;
+                    row_status_high_1.GetCell(i * 2).CellStyle = fontStyle;
+                    row_status_high_1.GetCell(1 + i * 2).CellStyle = fontStyle;
                 }
 
-                HSSFRow row_count_low_1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                row_count_low_1.HeightInPoints = 25;
+                HSSFRow row_status_low_1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_status_low_1.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    row_count_low_1.CreateCell(i * 2).SetCellValue(T._("低于1:") + "(" + Public.Sensor1Name + ")");
+                    row_status_low_1.CreateCell(i * 2).SetCellValue(T._("低于1:") + "(" + Public.Sensor1Name + ")");
                     if (report.Parameters[i].AlarmModeTempValue == 0)
                     {
-                        row_count_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_status_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                     }
                     else
                     {
                         if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].LowerLimitTempValue[0]))
                         {
-                            row_count_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_status_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
-                            row_count_low_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusDownTempDesc[0]);
+                            row_status_low_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusDownTempDesc[0]);
                         }
                         
                     }
-                    row_count_low_1.GetCell(i * 2).CellStyle = fontStyle;
-                    row_count_low_1.GetCell(1 + i * 2).CellStyle = fontStyle;
+                    row_status_low_1.GetCell(i * 2).CellStyle = fontStyle;
+                    row_status_low_1.GetCell(1 + i * 2).CellStyle = fontStyle;
                 }
 
-                HSSFRow row_count_low_2 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                row_count_low_2.HeightInPoints = 25;
+                HSSFRow row_status_low_2 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_status_low_2.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    row_count_low_2.CreateCell(i * 2).SetCellValue(T._("低于2:") + "(" + Public.Sensor1Name + ")");
+                    row_status_low_2.CreateCell(i * 2).SetCellValue(T._("低于2:") + "(" + Public.Sensor1Name + ")");
                     if (report.Parameters[i].DeviceProtocolMode == 0)
                     {
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            row_count_low_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_status_low_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else if (report.Parameters[i].AlarmModeTempValue == 1)
                         {
-                            row_count_low_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_status_low_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor1(report.Parameters[i], report.Parameters[i].LowerLimitTempValue[1]))
                             {
-                                row_count_low_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_status_low_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                row_count_low_2.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusDownTempDesc[1]);
+                                row_status_low_2.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusDownTempDesc[1]);
                             }
                             
                         }
-                        row_count_low_2.GetCell(i * 2).CellStyle = fontStyle;
-                        row_count_low_2.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_status_low_2.GetCell(i * 2).CellStyle = fontStyle;
+                        row_status_low_2.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        row_count_low_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        row_count_low_2.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        row_count_low_2.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_status_low_2.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_status_low_2.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_status_low_2.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                     
                 }
 
-                HSSFRow row_count_high_4 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                row_count_high_4.HeightInPoints = 25;
+                HSSFRow row_status_humi_high_1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_status_humi_high_1.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    row_count_high_4.CreateCell(i * 2).SetCellValue(T._("高于1:") + "(" + Public.Sensor2Name + ")");
+                    row_status_humi_high_1.CreateCell(i * 2).SetCellValue(T._("高于1:") + "(" + Public.Sensor2Name + ")");
                     if (report.Parameters[i].Sensor2AlarmAviable)
                     {
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            row_count_high_4.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_status_humi_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else if (report.Parameters[i].AlarmModeTempValue == 1)
                         {
-                            row_count_high_4.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_status_humi_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor2(report.Parameters[i], report.Parameters[i].UpperLimitHumiValue[0]))
                             {
-                                row_count_high_4.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_status_humi_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                row_count_high_4.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusUpHumiDesc[0]);
+                                row_status_humi_high_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusUpHumiDesc[0]);
                             }
                         }
-                        row_count_high_4.GetCell(i * 2).CellStyle = fontStyle;
-                        row_count_high_4.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_status_humi_high_1.GetCell(i * 2).CellStyle = fontStyle;
+                        row_status_humi_high_1.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        row_count_high_4.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        row_count_high_4.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        row_count_high_4.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_status_humi_high_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_status_humi_high_1.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_status_humi_high_1.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                 }
-                HSSFRow row_count_low_4 = (HSSFRow)sheet1.CreateRow(++report_one_row);
-                row_count_low_4.HeightInPoints = 25;
+                HSSFRow row_status_humi_low_1 = (HSSFRow)sheet1.CreateRow(++report_one_row);
+                row_status_humi_low_1.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    row_count_low_4.CreateCell(i * 2).SetCellValue(T._("低于1:") + "(" + Public.Sensor2Name + ")");
+                    row_status_humi_low_1.CreateCell(i * 2).SetCellValue(T._("低于1:") + "(" + Public.Sensor2Name + ")");
                     if (report.Parameters[i].Sensor2AlarmAviable)
                     {
                         if (report.Parameters[i].AlarmModeTempValue == 0)
                         {
-                            row_count_low_4.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_status_humi_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else if (report.Parameters[i].AlarmModeTempValue == 1)
                         {
-                            row_count_low_4.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                            row_status_humi_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                         }
                         else
                         {
                             if (Public.IsUnsedSensor2(report.Parameters[i], report.Parameters[i].LowerLimitHumiValue[0]))
                             {
-                                row_count_low_4.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                                row_status_humi_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
                             }
                             else
                             {
-                                row_count_low_4.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusDownHumiDesc[0]);
+                                row_status_humi_low_1.CreateCell(1 + i * 2).SetCellValue(report.Parameters[i].AlarmStatusDownHumiDesc[0]);
                             }
                             
                         }
-                        row_count_low_4.GetCell(i * 2).CellStyle = fontStyle;
-                        row_count_low_4.GetCell(1 + i * 2).CellStyle = fontStyle;
+                        row_status_humi_low_1.GetCell(i * 2).CellStyle = fontStyle;
+                        row_status_humi_low_1.GetCell(1 + i * 2).CellStyle = fontStyle;
                     }
                     else
                     {
-                        row_count_low_4.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
-                        row_count_low_4.GetCell(i * 2).CellStyle = dateStyleNoPower;
-                        row_count_low_4.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
+                        row_status_humi_low_1.CreateCell(1 + i * 2).SetCellValue(Default.NotApplicable);
+                        row_status_humi_low_1.GetCell(i * 2).CellStyle = dateStyleNoPower;
+                        row_status_humi_low_1.GetCell(1 + i * 2).CellStyle = dateStyleNoPower;
                     }
                     
                 }
@@ -2222,143 +2222,140 @@ namespace LanroVel.Report
                     sheet2.SetColumnWidth(col, 15000 / 4);
                 }
 
-                HSSFRow sheet2_1 = (HSSFRow)sheet2.CreateRow(++data_one_row);
-                sheet2_1.HeightInPoints = 25;
+                HSSFRow dataDeviceHeadingRow = (HSSFRow)sheet2.CreateRow(++data_one_row);
+                dataDeviceHeadingRow.HeightInPoints = 25;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    // Each device block on the data sheet is listNumber columns wide, where
-                    // listNumber is the data column count plus one for the index column, and it
+                    // Each device block on the data sheet is blockColumnCount columns wide, where
+                    // blockColumnCount is the data column count plus one for the index column, and it
                     // starts after the blocks before it. For example, with widths 5 and 4 the
                     // second device starts at column 5 and the third at column 9.
-                    int listNumber = Helper.CalculateDataTableColumn(report.Parameters[i]) + 1;
+                    int blockColumnCount = Helper.CalculateDataTableColumn(report.Parameters[i]) + 1;
                     int start = Helper.MultipleRecordColumnStart(report.Parameters, i);
-                    sheet2_1.CreateCell(start).SetCellValue(T._("设备型号") + (i + 1) + ": " + report.Parameters[i].SerialNum + report.Parameters[i].TravelNum);
-                    sheet2_1.GetCell(start).CellStyle = subtitleStyle;
+                    dataDeviceHeadingRow.CreateCell(start).SetCellValue(T._("设备型号") + (i + 1) + ": " + report.Parameters[i].SerialNum + report.Parameters[i].TravelNum);
+                    dataDeviceHeadingRow.GetCell(start).CellStyle = subtitleStyle;
                     // The heading merges the device's whole block, from start to
-                    // start+listNumber-1.
-                    sheet2.AddMergedRegion(new Region(data_one_row, start, data_one_row, start + (listNumber - 1)));
+                    // start+blockColumnCount-1.
+                    sheet2.AddMergedRegion(new Region(data_one_row, start, data_one_row, start + (blockColumnCount - 1)));
                 }
 
-                HSSFRow sheet2_2 = (HSSFRow)sheet2.CreateRow(++data_one_row); ;
+                HSSFRow dataColumnHeadingRow = (HSSFRow)sheet2.CreateRow(++data_one_row);
                 //单元格格式
-                HSSFCellStyle cellstyle3 = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
-                HSSFFont cellFont3 = (HSSFFont)hssfworkbook.CreateFont();
-                cellFont3.FontHeightInPoints = 10;
-                cellFont3.Boldweight = (short)FontBoldWeight.Bold;
-                cellstyle3.SetFont(cellFont3);
-                cellstyle3.Alignment = HorizontalAlignment.Left;
+                HSSFCellStyle columnHeadingStyle = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
+                HSSFFont columnHeadingFont = (HSSFFont)hssfworkbook.CreateFont();
+                columnHeadingFont.FontHeightInPoints = 10;
+                columnHeadingFont.Boldweight = (short)FontBoldWeight.Bold;
+                columnHeadingStyle.SetFont(columnHeadingFont);
+                columnHeadingStyle.Alignment = HorizontalAlignment.Left;
                 for (int i = 0; i < report.Parameters.Count; i++)
                 {
-                    bool b = false;
-                    int listNumber = Helper.CalculateDataTableColumn(report.Parameters[i]) + 1;
+                    bool hasIllumination = false;
+                    int blockColumnCount = Helper.CalculateDataTableColumn(report.Parameters[i]) + 1;
                     int start = Helper.MultipleRecordColumnStart(report.Parameters, i);
-                    string sensor1 = Public.Sensor1Name;
-                    string sensor2 = Public.Sensor2Name;
 
                     // The property is checked by name before it is read, because not every
-                    // parameter type has IlluminationAviable. When it is absent, b stays false.
+                    // parameter type has IlluminationAviable. When it is absent, hasIllumination stays false.
                     if (Public.ContainProperty(report.Parameters[i], "IlluminationAviable"))
                     {
                         if (report.Parameters[i].IlluminationAviable)
                         {
-                            b = true;
+                            hasIllumination = true;
                         }
                     }
                     // The header layout depends on the block width. Width 4 gets index, time,
                     // sensor 1, sensor 2 and a blank cell. Width 3 gets sensor 1 and sensor 2
                     // columns when illumination is off, or sensor 1 and a blank cell when it is
                     // on. Width 2 gets index, time and sensor 1.
-                    if (listNumber == 4)
+                    if (blockColumnCount == 4)
                     {
-                        sheet2_2.CreateCell(start).SetCellValue(T._("序号"));
-                        sheet2_2.CreateCell(1 + start).SetCellValue(T._("时间"));
-                        sheet2_2.CreateCell(2 + start).SetCellValue(sensor1);
-                        sheet2_2.CreateCell(3 + start).SetCellValue(sensor2);
-                        sheet2_2.CreateCell(4 + start).SetCellValue(string.Empty);
-                        sheet2_2.GetCell(start).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(1 + start).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(2 + start).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(3 + start).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(4 + start).CellStyle = cellstyle3;
+                        dataColumnHeadingRow.CreateCell(start).SetCellValue(T._("序号"));
+                        dataColumnHeadingRow.CreateCell(1 + start).SetCellValue(T._("时间"));
+                        dataColumnHeadingRow.CreateCell(2 + start).SetCellValue(Public.Sensor1Name);
+                        dataColumnHeadingRow.CreateCell(3 + start).SetCellValue(Public.Sensor2Name);
+                        dataColumnHeadingRow.CreateCell(4 + start).SetCellValue(string.Empty);
+                        dataColumnHeadingRow.GetCell(start).CellStyle = columnHeadingStyle;
+                        dataColumnHeadingRow.GetCell(1 + start).CellStyle = columnHeadingStyle;
+                        dataColumnHeadingRow.GetCell(2 + start).CellStyle = columnHeadingStyle;
+                        dataColumnHeadingRow.GetCell(3 + start).CellStyle = columnHeadingStyle;
+                        dataColumnHeadingRow.GetCell(4 + start).CellStyle = columnHeadingStyle;
                     }
-                    else if (listNumber == 3 && !b)
+                    else if (blockColumnCount == 3 && !hasIllumination)
                     {
-                        sheet2_2.CreateCell(start).SetCellValue(T._("序号"));
-                        sheet2_2.CreateCell(1 + start).SetCellValue(T._("时间"));
-                        sheet2_2.CreateCell(2 + start).SetCellValue(sensor1);
-                        sheet2_2.CreateCell(3 + start).SetCellValue(sensor2);
-                        sheet2_2.GetCell(start).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(1 + start).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(2 + start).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(3 + start).CellStyle = cellstyle3;
+                        dataColumnHeadingRow.CreateCell(start).SetCellValue(T._("序号"));
+                        dataColumnHeadingRow.CreateCell(1 + start).SetCellValue(T._("时间"));
+                        dataColumnHeadingRow.CreateCell(2 + start).SetCellValue(Public.Sensor1Name);
+                        dataColumnHeadingRow.CreateCell(3 + start).SetCellValue(Public.Sensor2Name);
+                        dataColumnHeadingRow.GetCell(start).CellStyle = columnHeadingStyle;
+                        dataColumnHeadingRow.GetCell(1 + start).CellStyle = columnHeadingStyle;
+                        dataColumnHeadingRow.GetCell(2 + start).CellStyle = columnHeadingStyle;
+                        dataColumnHeadingRow.GetCell(3 + start).CellStyle = columnHeadingStyle;
                     }
-                    else if (listNumber == 3 && b)
+                    else if (blockColumnCount == 3 && hasIllumination)
                     {
-                        sheet2_2.CreateCell(start).SetCellValue(T._("序号"));
-                        sheet2_2.CreateCell(1 + start).SetCellValue(T._("时间"));
-                        sheet2_2.CreateCell(2 + start).SetCellValue(sensor1);
-                        sheet2_2.CreateCell(3 + start).SetCellValue(string.Empty);
-                        sheet2_2.GetCell(start).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(1 + start).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(2 + start).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(3 + start).CellStyle = cellstyle3;
+                        dataColumnHeadingRow.CreateCell(start).SetCellValue(T._("序号"));
+                        dataColumnHeadingRow.CreateCell(1 + start).SetCellValue(T._("时间"));
+                        dataColumnHeadingRow.CreateCell(2 + start).SetCellValue(Public.Sensor1Name);
+                        dataColumnHeadingRow.CreateCell(3 + start).SetCellValue(string.Empty);
+                        dataColumnHeadingRow.GetCell(start).CellStyle = columnHeadingStyle;
+                        dataColumnHeadingRow.GetCell(1 + start).CellStyle = columnHeadingStyle;
+                        dataColumnHeadingRow.GetCell(2 + start).CellStyle = columnHeadingStyle;
+                        dataColumnHeadingRow.GetCell(3 + start).CellStyle = columnHeadingStyle;
                     }
-                    else if (listNumber == 2)
+                    else if (blockColumnCount == 2)
                     {
-                        sheet2_2.CreateCell(start).SetCellValue(T._("序号"));
-                        sheet2_2.CreateCell(1 + start).SetCellValue(T._("时间"));
-                        sheet2_2.CreateCell(2 + start).SetCellValue(sensor1);
-                        sheet2_2.GetCell(start).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(1 + start).CellStyle = cellstyle3;
-                        sheet2_2.GetCell(2 + start).CellStyle = cellstyle3;
+                        dataColumnHeadingRow.CreateCell(start).SetCellValue(T._("序号"));
+                        dataColumnHeadingRow.CreateCell(1 + start).SetCellValue(T._("时间"));
+                        dataColumnHeadingRow.CreateCell(2 + start).SetCellValue(Public.Sensor1Name);
+                        dataColumnHeadingRow.GetCell(start).CellStyle = columnHeadingStyle;
+                        dataColumnHeadingRow.GetCell(1 + start).CellStyle = columnHeadingStyle;
+                        dataColumnHeadingRow.GetCell(2 + start).CellStyle = columnHeadingStyle;
                     }
 
                 }
 
-                HSSFCellStyle cellRedStyle = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
+                HSSFCellStyle blankCellStyle = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 HSSFCellStyle cellUnspecifiedStyle = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
 
                 // Records start in the row after the column headings, which is row 3.
                 data_one_row = data_one_row + 1;
 
-                // numMax is the largest record count among the devices and sets how many data rows
-                // are written. numZongxing is the total across all devices and is what progress is
+                // maxRowCount is the largest record count among the devices and sets how many data rows
+                // are written. totalRowCount is the total across all devices and is what progress is
                 // measured against.
-                int numMax = Helper.MultipleRecordMaxRows(report.Parameters);
-                int numZongxing = Helper.MultipleRecordTotalRows(report.Parameters);
+                int maxRowCount = Helper.MultipleRecordMaxRows(report.Parameters);
+                int totalRowCount = Helper.MultipleRecordTotalRows(report.Parameters);
                 // With no records on any device, the data sheet keeps only its headings, and the
                 // file is still written.
-                if (numMax > 0)
+                if (maxRowCount > 0)
                 {
-                    for (int k = 0; k < numMax; k++)
+                    for (int k = 0; k < maxRowCount; k++)
                     {  //多列记录是单列记录行数的记录总和，其次修改进度值用行数去计算
                         // Progress is reported once per output row, before that row is built. A
                         // false return from ReportProgress means the user cancelled; the method
                         // returns false right away and never saves the file.
-                        int progress = Helper.MultipleRecordProgress(k, numMax, numZongxing);
-                        if (!ReportProgress(progress, numZongxing))
+                        if (!ReportProgress(Helper.MultipleRecordProgress(k, maxRowCount, totalRowCount), totalRowCount))
                         {
                             return false;
                         }
-                        HSSFRow row38 = (HSSFRow)sheet2.CreateRow(data_one_row + k);
+                        HSSFRow dataRow = (HSSFRow)sheet2.CreateRow(data_one_row + k);
                         for (int i = 0; i < report.Parameters.Count; i++)
                         {
-                            int listNumber = Helper.CalculateDataTableColumn(report.Parameters[i]) + 1;
+                            int blockColumnCount = Helper.CalculateDataTableColumn(report.Parameters[i]) + 1;
                             int start = Helper.MultipleRecordColumnStart(report.Parameters, i);
-                            // Devices with fewer records than numMax get blank cells in the
+                            // Devices with fewer records than maxRowCount get blank cells in the
                             // remaining rows, so their block stays empty while longer devices
                             // continue.
                             if (report.Parameters[i].RecordDT.Rows.Count > k)
                             {
-                                DataTableRowExcel(report.Parameters[i], sheet1, data_one_row, report.Parameters[i].RecordDT.Rows[k], styleDataNoPower, dateStyleNoPower, styleDataRed, dateStyleRed, styleDataBlack, dateStyleBlack, styleDataNoBattery, dateStyleNoBattery, styleData, dateStyle, ref row38, start);
+                                DataTableRowExcel(report.Parameters[i], sheet1, data_one_row, report.Parameters[i].RecordDT.Rows[k], styleDataNoPower, dateStyleNoPower, styleDataRed, dateStyleRed, styleDataBlack, dateStyleBlack, styleDataNoBattery, dateStyleNoBattery, styleData, dateStyle, ref dataRow, start);
                             }
                             else
                             {
-                                for (int j = 0; j < listNumber; j++)
+                                for (int j = 0; j < blockColumnCount; j++)
                                 {
-                                    HSSFCell cell = (HSSFCell)row38.CreateCell(start + j);
+                                    HSSFCell cell = (HSSFCell)dataRow.CreateCell(start + j);
                                     cell.SetCellValue(string.Empty);
-                                    cell.CellStyle = cellRedStyle;
+                                    cell.CellStyle = blankCellStyle;
                                 }
                             }
                         }
