@@ -31,7 +31,7 @@ namespace LanroVel.Report
             int cellIndex = 0;
 
             // 单元格个数
-            int cellnum = 6;
+            int cellnum = Define.ExcelColumnNumber;
 
             var hssfworkbook = new HSSFWorkbook();
 
@@ -522,7 +522,7 @@ namespace LanroVel.Report
                             // direct (float) unbox throws if Value2 is null or DBNull or is stored
                             // as another type; the catch then resets the row to the normal black
                             // style.
-                            if ((System.Object)cellStyleStatue == CELL_T_N && (float)item["Value2"] != -9999f)
+                            if (cellStyleStatue == CELL_T_N && (float)item["Value2"] != -9999f)
                             {
                                 //报警
                                 if ((float)item["Value2"] >= parameters.UpperLimitHumiValue[0])
@@ -650,8 +650,8 @@ namespace LanroVel.Report
                 if (signInfos.Count > 0)
                 {
                     // 签注表
-                    var signwork = hssfworkbook.CreateSheet(T._("签注信息")) as HSSFSheet;
-                    SignTableExcel(signwork, cellStyleStatue, signInfos);
+                    var signSheet = hssfworkbook.CreateSheet(T._("签注信息")) as HSSFSheet;
+                    SignTableExcel(signSheet, cellStyleStatue, signInfos);
                 }
 
                 // 如果有延长记录模式不需要审计命令
@@ -661,8 +661,8 @@ namespace LanroVel.Report
                     if (logs.Count > 0)
                     {
                         // 审计表
-                        var logwork = hssfworkbook.CreateSheet(T._("审计信息")) as HSSFSheet;
-                        RecentLogsTableEXCEL(logwork, cellStyleStatue, logs);
+                        var logSheet = hssfworkbook.CreateSheet(T._("审计信息")) as HSSFSheet;
+                        RecentLogsTableEXCEL(logSheet, cellStyleStatue, logs);
                     }
                 }
             }

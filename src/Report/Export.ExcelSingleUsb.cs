@@ -31,7 +31,7 @@ namespace LanroVel.Report
             {
                 Parameters curParam = report.Parameters[0];
 
-                int currentRecordsNumber = 0;
+                int cellIndex = 0;
                 int index = 0;
                 int column = 5;
 
@@ -45,12 +45,12 @@ namespace LanroVel.Report
                 // column title row also share the first sheet, so fewer than 65535 readings fit
                 // there; when they push the readings past it, the second sheet is made at the
                 // switch below.
-                if (curParam.RecordDT.Rows.Count >= 65535)
+                if (curParam.RecordDT.Rows.Count >= Define.ExcelPageRowNumber)
                 {
                     sheetName = T._("数据表") + "_1";
                     sheet = workbook.CreateSheet(sheetName) as HSSFSheet;
                     sheet2 = workbook.CreateSheet(T._("数据表") + "_2") as HSSFSheet;
-                    for (int k = 0; k < 6; ++k)
+                    for (int k = 0; k < Define.ExcelColumnNumber; ++k)
                     {
                         sheet2.SetColumnWidth(k, 6400);
                     }
@@ -61,7 +61,7 @@ namespace LanroVel.Report
                     sheet = workbook.CreateSheet(sheetName) as HSSFSheet;
                 // The widths 6400 are in 1/256 of a character, so each of the six columns is about
                 // 25 characters wide.
-                for (int k = 0; k < 6; ++k)
+                for (int k = 0; k < Define.ExcelColumnNumber; ++k)
                 {
                     sheet.SetColumnWidth(k, 6400);
                 }
@@ -79,7 +79,7 @@ namespace LanroVel.Report
                 HSSFCellStyle titleCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 HSSFFont titleFont = workbook.CreateFont() as HSSFFont;
                 titleFont.FontHeightInPoints = 20;
-                titleFont.Boldweight = 400;
+                titleFont.Boldweight = (short)FontBoldWeight.Normal;
                 titleFont.Color = HSSFColor.Blue.Index;
                 titleCellStyle.SetFont(titleFont);
                 titleCellStyle.Alignment = HorizontalAlignment.Center;
@@ -128,10 +128,10 @@ namespace LanroVel.Report
                 dateGreenUsbCellStyle.Alignment = HorizontalAlignment.Center;
                 dateGreenUsbCellStyle.SetFont(font36Green);
 
-                HSSFCellStyle dateHasBlackUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
-                dateHasBlackUsbCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
-                dateHasBlackUsbCellStyle.Alignment = HorizontalAlignment.Center;
-                dateHasBlackUsbCellStyle.SetFont(font36Gray);
+                HSSFCellStyle dateGrayUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
+                dateGrayUsbCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
+                dateGrayUsbCellStyle.Alignment = HorizontalAlignment.Center;
+                dateGrayUsbCellStyle.SetFont(font36Gray);
 
                 HSSFCellStyle dateRedUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 dateRedUsbCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
@@ -153,10 +153,10 @@ namespace LanroVel.Report
                 greenUsbCellStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
                 greenUsbCellStyle.SetFont(font36Green);
 
-                HSSFCellStyle hasBlackUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
-                hasBlackUsbCellStyle.Alignment = HorizontalAlignment.Center;
-                hasBlackUsbCellStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
-                hasBlackUsbCellStyle.SetFont(font36Gray);
+                HSSFCellStyle grayUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
+                grayUsbCellStyle.Alignment = HorizontalAlignment.Center;
+                grayUsbCellStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
+                grayUsbCellStyle.SetFont(font36Gray);
 
                 HSSFCellStyle redUsbCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 redUsbCellStyle.Alignment = HorizontalAlignment.Center;
@@ -230,57 +230,57 @@ namespace LanroVel.Report
                 Helper.CreateExcelRow(sheet, string.Empty, headCellStyle, 5, ref index);
 
                 Helper.CreateExcelRow(sheet, T._("设备信息"), headCellStyle, column, ref index);
-                Helper.AppendCellValue(sheet, T._("设备型号"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.ModelDesc, infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("设备型号"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.ModelDesc, infoCellStyle, column, ref index, ref cellIndex);
                 // Empty cells are padding. They keep each label and value pair aligned in the
                 // five-column grid, so removing one shifts every field after it.
-                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("传感器类型"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, Helper.GetSensorType(curParam, 0), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("序列号"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.SerialNum, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("固件版本号"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.FirmwareVersionDesc, infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("传感器类型"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, Helper.GetSensorType(curParam, 0), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("序列号"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.SerialNum, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("固件版本号"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.FirmwareVersionDesc, infoCellStyle, column, ref index, ref cellIndex);
 
 
                 Helper.CreateExcelRow(sheet, T._("行程信息"), headCellStyle, column, ref index);
                 // Trip fields use a width of 2, so each label sits with its value on a row of its
                 // own instead of sharing the five-column grid.
-                Helper.AppendCellValue(sheet, T._("行程编码"), infoCellStyle, 2, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.TravelNum, infoCellStyle, 2, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("行程描述"), infoCellStyle, 2, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.TravelDesc, infoCellStyle, 2, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("行程编码"), infoCellStyle, 2, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.TravelNum, infoCellStyle, 2, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("行程描述"), infoCellStyle, 2, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.TravelDesc, infoCellStyle, 2, ref index, ref cellIndex);
 
 
                 Helper.CreateExcelRow(sheet, T._("配置信息"), headCellStyle, column, ref index);
 
-                Helper.AppendCellValue(sheet, T._("启动模式"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.StartModelDesc, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("启动模式"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.StartModelDesc, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref cellIndex);
 
-                Helper.AppendCellValue(sheet, T._("记录间隔"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.IntervalDesc, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("启动延时"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.DelayTimeDSC, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("记录间隔"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.IntervalDesc, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("启动延时"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.DelayTimeDSC, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref cellIndex);
 
-                Helper.AppendCellValue(sheet, T._("多重启动"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.RepeatedlyStartDesc, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("时区"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.TimeZoneDesc, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref currentRecordsNumber);
-
-
-                Helper.AppendCellValue(sheet, T._("停止模式"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.StopModeSetDesc, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("光照"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.IlluminationDesc, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("多重启动"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.RepeatedlyStartDesc, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("时区"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.TimeZoneDesc, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref cellIndex);
 
 
-                Helper.AppendCellValue(sheet, T._("超限后间隔缩短"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.IntervalShortenedDesc, infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("停止模式"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.StopModeSetDesc, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("光照"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.IlluminationDesc, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref cellIndex);
+
+
+                Helper.AppendCellValue(sheet, T._("超限后间隔缩短"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.IntervalShortenedDesc, infoCellStyle, column, ref index, ref cellIndex);
 
                 Helper.CreateExcelRow(sheet, T._("标记时间"), headCellStyle, column, ref index);
                 // Mark times are capped at column * 2, which is 10 entries. With a width of 5 that
@@ -288,67 +288,67 @@ namespace LanroVel.Report
                 var marks = Helper.GetMarkRecordList(curParam, 12).Take(column * 2).ToList();
                 foreach (var item in marks)
                 {
-                    Helper.AppendCellValue(sheet, item, greenUsbCellStyle, column, ref index, ref currentRecordsNumber);
+                    Helper.AppendCellValue(sheet, item, greenUsbCellStyle, column, ref index, ref cellIndex);
                 }
 
-                Helper.AppendCellValue(sheet, T._("报警阈值"), headCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("报警延迟"), headCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("超限时长"), headCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("超限次数"), headCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("报警状态"), headCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("报警阈值"), headCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("报警延迟"), headCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("超限时长"), headCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("超限次数"), headCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("报警状态"), headCellStyle, column, ref index, ref cellIndex);
                 // Each alarm entry has its own font, so each gets a new cell style. The .xls
                 // format limits the number of cell styles a workbook can hold, so a large number
                 // of alarm entries raises that count.
                 var report_alarms = Helper.GetExcelReportAlarms(curParam, font36Black, font36Red, font36Blue, 0);
                 foreach (var item in report_alarms)
                 {
-                    var carStyle = workbook.CreateCellStyle() as HSSFCellStyle;
-                    carStyle.Alignment = HorizontalAlignment.Left;
-                    carStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
-                    carStyle.SetFont(item.Font);
+                    var alarmCellStyle = workbook.CreateCellStyle() as HSSFCellStyle;
+                    alarmCellStyle.Alignment = HorizontalAlignment.Left;
+                    alarmCellStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
+                    alarmCellStyle.SetFont(item.Font);
                     // The five values are written in the same order as the five header cells
                     // above: threshold, delay, time over limit, count and status.
-                    Helper.AppendCellValue(sheet, item.Value, carStyle, column, ref index, ref currentRecordsNumber);
-                    Helper.AppendCellValue(sheet, item.Delay, carStyle, column, ref index, ref currentRecordsNumber);
-                    Helper.AppendCellValue(sheet, item.TotalTime, carStyle, column, ref index, ref currentRecordsNumber);
-                    Helper.AppendCellValue(sheet, item.Times, carStyle, column, ref index, ref currentRecordsNumber);
-                    Helper.AppendCellValue(sheet, item.Statue, carStyle, column, ref index, ref currentRecordsNumber);
+                    Helper.AppendCellValue(sheet, item.Value, alarmCellStyle, column, ref index, ref cellIndex);
+                    Helper.AppendCellValue(sheet, item.Delay, alarmCellStyle, column, ref index, ref cellIndex);
+                    Helper.AppendCellValue(sheet, item.TotalTime, alarmCellStyle, column, ref index, ref cellIndex);
+                    Helper.AppendCellValue(sheet, item.Times, alarmCellStyle, column, ref index, ref cellIndex);
+                    Helper.AppendCellValue(sheet, item.Statue, alarmCellStyle, column, ref index, ref cellIndex);
                 }
 
                 Helper.CreateExcelRow(sheet, T._("统计信息"), headCellStyle, column, ref index);
-                Helper.AppendCellValue(sheet, T._("最大值"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, Helper.GetMaximumValueString(curParam), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("首条记录时间"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.FirstRecordTimeDSC, infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("最大值"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, Helper.GetMaximumValueString(curParam), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("首条记录时间"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.FirstRecordTimeDSC, infoCellStyle, column, ref index, ref cellIndex);
 
-                Helper.AppendCellValue(sheet, T._("最小值"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, Helper.GetMinimumValueString(curParam), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("末条记录时间"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.LastRecordTIimeDSC, infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("最小值"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, Helper.GetMinimumValueString(curParam), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("末条记录时间"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.LastRecordTIimeDSC, infoCellStyle, column, ref index, ref cellIndex);
 
-                Helper.AppendCellValue(sheet, T._("平均值"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, Helper.GetAaverageValueString(curParam), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, T._("记录时长"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.ElapsedTimeDesc, infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("平均值"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, Helper.GetAaverageValueString(curParam), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, T._("记录时长"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.ElapsedTimeDesc, infoCellStyle, column, ref index, ref cellIndex);
 
-                Helper.AppendCellValue(sheet, T._("平均动力学温度"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, Helper.GetMKTString(curParam), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("平均动力学温度"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, Helper.GetMKTString(curParam), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref cellIndex);
 
-                Helper.AppendCellValue(sheet, T._("数据点数"), infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.RecordsNumber.ToString(), infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("数据点数"), infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.RecordsNumber.ToString(), infoCellStyle, column, ref index, ref cellIndex);
 
                 // The alarm times for both sensors are always written, even when the second sensor
                 // column is left out of the readings table below.
-                Helper.AppendCellValue(sheet, T._("报警时间") + "(" + Public.Sensor1Name + ")", infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.FirstTiggeredTempDSC, infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("报警时间") + "(" + Public.Sensor1Name + ")", infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.FirstTiggeredTempDSC, infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, string.Empty, infoCellStyle, column, ref index, ref cellIndex);
 
-                Helper.AppendCellValue(sheet, T._("报警时间") + "(" + Public.Sensor2Name + ")", infoCellStyle, column, ref index, ref currentRecordsNumber);
-                Helper.AppendCellValue(sheet, curParam.FirstTiggeredHumiDSC, infoCellStyle, column, ref index, ref currentRecordsNumber);
+                Helper.AppendCellValue(sheet, T._("报警时间") + "(" + Public.Sensor2Name + ")", infoCellStyle, column, ref index, ref cellIndex);
+                Helper.AppendCellValue(sheet, curParam.FirstTiggeredHumiDSC, infoCellStyle, column, ref index, ref cellIndex);
 
                 // A blank row separates the statistics from the readings table. The table's title
                 // row goes at the index this leaves.
@@ -359,7 +359,7 @@ namespace LanroVel.Report
                 HSSFCellStyle titleRowStyle = workbook.CreateCellStyle() as HSSFCellStyle;
                 HSSFFont titleRowFont = workbook.CreateFont() as HSSFFont;
                 titleRowFont.FontHeightInPoints = 10;
-                titleRowFont.Boldweight = 700;
+                titleRowFont.Boldweight = (short)FontBoldWeight.Bold;
                 titleRowStyle.SetFont(titleRowFont);
                 titleRowStyle.Alignment = HorizontalAlignment.Center;
                 dataTitleRow.CreateCell(0).SetCellValue(T._("序号"));
@@ -374,7 +374,7 @@ namespace LanroVel.Report
                 // DataTableRowExcel writes.
                 if (curParam.Sensor2AlarmAviable)
                 {
-                    if (!(curParam.ModelValue == 53256 && curParam.SensorTypeTempDesc == T._("内置")))
+                    if (!(curParam.ModelValue == Number.MODEL_TEMPERATURE && curParam.SensorTypeTempDesc == T._("内置")))
                     {
                         dataTitleRow.CreateCell(3).SetCellValue(Public.Sensor2Name + Public.Sensor2Unit);
                         dataTitleRow.GetCell(3).CellStyle = titleRowStyle;
@@ -393,18 +393,18 @@ namespace LanroVel.Report
                     HSSFRow dataRow = null;
                     // Once the first sheet's last used row reaches 65535, every later reading goes
                     // to sheet2.
-                    if (sheet.LastRowNum >= 65535) //超过65535行数据的切换到第二个excel中
+                    if (sheet.LastRowNum >= Define.ExcelPageRowNumber) //超过65535行数据的切换到第二个excel中
                     {
                         // The switch happens once index has run past the first sheet's last row
                         // (65535). Index then restarts at 0 on sheet2, where a copy of the title
                         // row is written before the data continues.
-                        if (index > 65535)
+                        if (index > Define.ExcelPageRowNumber)
                         {
                             index = 0;
                             if (sheet2 == null)
                             {
                                 sheet2 = workbook.CreateSheet(T._("数据表") + "_2") as HSSFSheet;
-                                for (int k = 0; k < 6; ++k)
+                                for (int k = 0; k < Define.ExcelColumnNumber; ++k)
                                 {
                                     sheet2.SetColumnWidth(k, 6400);
                                 }
@@ -414,7 +414,7 @@ namespace LanroVel.Report
                             HSSFCellStyle titleRowStyle1 = workbook.CreateCellStyle() as HSSFCellStyle;
                             HSSFFont titleRowFont1 = workbook.CreateFont() as HSSFFont;
                             titleRowFont1.FontHeightInPoints = 10;
-                            titleRowFont1.Boldweight = 700;
+                            titleRowFont1.Boldweight = (short)FontBoldWeight.Bold;
                             titleRowStyle1.SetFont(titleRowFont1);
                             titleRowStyle1.Alignment = HorizontalAlignment.Center;
                             dataTitleRow1.CreateCell(0).SetCellValue(T._("序号"));
@@ -425,7 +425,7 @@ namespace LanroVel.Report
                             dataTitleRow1.GetCell(2).CellStyle = titleRowStyle1;
                             if (curParam.Sensor2AlarmAviable)
                             {
-                                if (!(curParam.ModelValue == 53256 && curParam.SensorTypeTempDesc == T._("内置")))
+                                if (!(curParam.ModelValue == Number.MODEL_TEMPERATURE && curParam.SensorTypeTempDesc == T._("内置")))
                                 {
                                     dataTitleRow1.CreateCell(3).SetCellValue(Public.Sensor2Name + Public.Sensor2Unit);
                                     dataTitleRow1.GetCell(3).CellStyle = titleRowStyle1;
@@ -434,8 +434,8 @@ namespace LanroVel.Report
                             index++;
                         }
                         dataRow = sheet2.CreateRow(index) as HSSFRow;
-                        DataTableRowExcel(curParam, sheet2, index, row, hasBlackUsbCellStyle,
-                            dateHasBlackUsbCellStyle, redUsbCellStyle, dateRedUsbCellStyle,
+                        DataTableRowExcel(curParam, sheet2, index, row, grayUsbCellStyle,
+                            dateGrayUsbCellStyle, redUsbCellStyle, dateRedUsbCellStyle,
                             blackUsbCellStyle, dateBlackUsbCellStyle, blueUsbCellStyle,
                             dateBlueUsbCellStyle, greenUsbCellStyle, dateGreenUsbCellStyle,
                             ref dataRow, 0);
@@ -443,8 +443,8 @@ namespace LanroVel.Report
                     else
                     {
                         dataRow = sheet.CreateRow(index) as HSSFRow;
-                        DataTableRowExcel(curParam, sheet, index, row, hasBlackUsbCellStyle,
-                            dateHasBlackUsbCellStyle, redUsbCellStyle, dateRedUsbCellStyle,
+                        DataTableRowExcel(curParam, sheet, index, row, grayUsbCellStyle,
+                            dateGrayUsbCellStyle, redUsbCellStyle, dateRedUsbCellStyle,
                             blackUsbCellStyle, dateBlackUsbCellStyle, blueUsbCellStyle,
                             dateBlueUsbCellStyle, greenUsbCellStyle, dateGreenUsbCellStyle,
                             ref dataRow, 0);
@@ -465,10 +465,10 @@ namespace LanroVel.Report
                 // The chart sheet is created after the readings, so it follows them in tab order.
                 // The image at report.PicPath is embedded as a JPEG, and a missing file ends the
                 // export through the catch.
-                HSSFSheet dataSheet = workbook.CreateSheet(T._("曲线图")) as HSSFSheet;
+                HSSFSheet chartSheet = workbook.CreateSheet(T._("曲线图")) as HSSFSheet;
                 byte[] bytes = File.ReadAllBytes(report.PicPath);
                 int pictureIdx1 = workbook.AddPicture(bytes, PictureType.JPEG);
-                HSSFPatriarch patriarch1 = dataSheet.CreateDrawingPatriarch() as HSSFPatriarch;
+                HSSFPatriarch patriarch1 = chartSheet.CreateDrawingPatriarch() as HSSFPatriarch;
                 // The anchor starts at cell A1. Resize() then sets the picture to its own size, so
                 // the end cell given here does not decide the final extent.
                 HSSFClientAnchor anchor1 = new HSSFClientAnchor(0, 0, 1023, 0, 0, 0, 1, 3);

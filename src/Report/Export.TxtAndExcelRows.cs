@@ -54,7 +54,7 @@ namespace LanroVel.Report
                 txt.AppendLine(T._("标记时间") + ":" + Helper.GetMarkRecordList4Txt(p));
                 txt.AppendLine();
 
-                bool hasValue2 = p.Sensor2AlarmAviable && !(p.ModelValue == 53256 && p.SensorTypeTempDesc == T._("内置"));
+                bool hasValue2 = p.Sensor2AlarmAviable && !(p.ModelValue == Number.MODEL_TEMPERATURE && p.SensorTypeTempDesc == T._("内置"));
                 txt.Append(T._("序号") + tab + T._("时间") + tab + Public.Sensor1Name + Public.Sensor1Unit);
                 txt.AppendLine(hasValue2 ? tab + Public.Sensor2Name + Public.Sensor2Unit : string.Empty);
 
@@ -134,7 +134,7 @@ namespace LanroVel.Report
             bool isPause = Convert.ToBoolean(row["Pause"]);
             bool hasValue1 = row.Table.Columns.Contains("Value1");
             bool hasValue2 = p.Sensor2AlarmAviable && row.Table.Columns.Contains("Value2")
-                && !(p.ModelValue == 53256 && p.SensorTypeTempDesc == T._("内置"));
+                && !(p.ModelValue == Number.MODEL_TEMPERATURE && p.SensorTypeTempDesc == T._("内置"));
 
             HSSFCellStyle style = blackStyle, dateStyle = blackDateStyle;
             if (isMark)

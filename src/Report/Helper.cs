@@ -191,8 +191,7 @@ namespace LanroVel.Report
         public static string GetCfgCodeDesc(Parameters p)
         {
             // A null or empty description is shown as the not-applicable text.
-            string cfgCode = string.IsNullOrEmpty(p.CfgCodeDesc) ? Consts.Default.NotApplicable : p.CfgCodeDesc;
-            return cfgCode;
+            return string.IsNullOrEmpty(p.CfgCodeDesc) ? Consts.Default.NotApplicable : p.CfgCodeDesc;
         }
 
         public static string GetKeyToneAllowDesc(Parameters p)
@@ -251,7 +250,7 @@ namespace LanroVel.Report
         /// </summary>
         public static List<string> GetMarkRecordList(Parameters p, int totalCount = 12)
         {
-            string printSeparator = " ";
+            string blankEntry = " ";
             List<string> markRecordList = new List<string>();
             if (p.MarkRecord.Count > 0)
             {
@@ -259,12 +258,11 @@ namespace LanroVel.Report
                 {
                     // "RH" is stripped in the PDF list only. The text variant passes the raw
                     // record to GetMarkRecord.
-                    string markRecord = GetMarkRecord(p, p.MarkRecord[i].Replace("RH", ""));
-                    markRecordList.Add(markRecord);
+                    markRecordList.Add(GetMarkRecord(p, p.MarkRecord[i].Replace("RH", "")));
                 }
                 for (int i = 0; i < totalCount - p.MarkRecord.Count; i++)
                 {
-                    markRecordList.Add(printSeparator);
+                    markRecordList.Add(blankEntry);
                 }
             }
             else
@@ -272,7 +270,7 @@ namespace LanroVel.Report
                 markRecordList.Add(T._("N/A"));
                 for (int i = 1; i < totalCount; i++)
                 {
-                    markRecordList.Add(printSeparator);
+                    markRecordList.Add(blankEntry);
                 }
             }
             return markRecordList;
@@ -289,8 +287,7 @@ namespace LanroVel.Report
             {
                 for (int i = 0; i < p.MarkRecord.Count; i++)
                 {
-                    string markRecord = GetMarkRecord(p, p.MarkRecord[i]);
-                    markRecordList += "\r\n" + markRecord;
+                    markRecordList += "\r\n" + GetMarkRecord(p, p.MarkRecord[i]);
                 }
             }
             else
@@ -310,7 +307,7 @@ namespace LanroVel.Report
             string strValue = markRecord;
             try
             {
-                if (p.ModelValue == (int)Consts.Number.MODEL_TEMPERATURE)
+                if (p.ModelValue == Consts.Number.MODEL_TEMPERATURE)
                 {
                     //内置传感器时，只保留°C及之前的内容
                     if (p.SensorTypeTempDesc == T._("内置"))
@@ -523,7 +520,7 @@ namespace LanroVel.Report
             }
             // Temperature model: the built-in sensor gets date, time and one value (3). Other
             // sensor types get a fourth column. Illumination adds one more.
-            if (loggerPar.ModelValue == (int)Consts.Number.MODEL_TEMPERATURE)
+            if (loggerPar.ModelValue == Consts.Number.MODEL_TEMPERATURE)
             {
                 if (loggerPar.SensorTypeTempDesc == T._("内置"))
                 {
@@ -574,7 +571,7 @@ namespace LanroVel.Report
                 // (2).
                 columnNameList.Add(string.Empty);
 
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < Define.PdfColumnNumber; i++)
                 {
                     columnWidth.AddRange(new List<int>() { 5, 5, 4, 4, 2 });
                 }
@@ -589,7 +586,7 @@ namespace LanroVel.Report
                 columnNameList.Add(Consts.Public.Sensor1Unit);
                 columnNameList.Add(Consts.Public.Sensor2Unit);
 
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < Define.PdfColumnNumber; i++)
                 {
                     columnWidth.AddRange(new List<int>() { 5, 5, 5, 5 });
                 }
@@ -604,7 +601,7 @@ namespace LanroVel.Report
                 columnNameList.Add(Consts.Public.Sensor1Unit);
                 columnNameList.Add(string.Empty);
 
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < Define.PdfColumnNumber; i++)
                 {
                     columnWidth.AddRange(new List<int>() { 5, 5, 5, 5 });
                 }
@@ -618,7 +615,7 @@ namespace LanroVel.Report
                 columnNameList.Add(T._("时间"));
                 columnNameList.Add(Consts.Public.Sensor1Unit);
 
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < Define.PdfColumnNumber; i++)
                 {
                     columnWidth.AddRange(new List<int>() { 6, 6, 8 });
                 }
@@ -738,8 +735,7 @@ namespace LanroVel.Report
             bool display = false;
             int[] rw = new int[15];
             List<string> columnNameList = new List<string>();
-            int count = CalculateDataTableColumn(loggerPar, ref columnNameList, ref rw, ref display);
-            return count;
+            return CalculateDataTableColumn(loggerPar, ref columnNameList, ref rw, ref display);
         }
 
         /// <summary>
@@ -856,11 +852,10 @@ namespace LanroVel.Report
                     parag.Add(new Chunk(T._("H3: "), curFontNormalTitle));
                     parag.Add(new Chunk(T._("高于"), curFonteNormalTitle));
                     parag.Add(new Chunk(new string(' ', spaceCount) + p.UpperLimitTempValue[2].ToString(Consts.Default.OneDecimalPoint) + Consts.Public.Sensor1Unit, curFont));
-                    Paragraph content = parag;
 
                     pdfReportAlarms.Add(new PdfReportAlarmItem()
                     {
-                        Value = content,
+                        Value = parag,
 
                         Delay = new Paragraph(GetShortTimeDHMS(p.AlarmDelayUpperTempDesc[2]), curFont),
                         Type = new Paragraph(AlarmDescFormate(p.AlarmTypeUpperTempDesc[2]), curFonteNormal),
@@ -881,11 +876,10 @@ namespace LanroVel.Report
                     parag.Add(new Chunk(T._("H2: "), curFontNormalTitle));
                     parag.Add(new Chunk(T._("高于"), curFonteNormalTitle));
                     parag.Add(new Chunk(new string(' ', spaceCount) + p.UpperLimitTempValue[1].ToString(Consts.Default.OneDecimalPoint) + Consts.Public.Sensor1Unit, curFont));
-                    Paragraph content = parag;
 
                     pdfReportAlarms.Add(new PdfReportAlarmItem()
                     {
-                        Value = content,
+                        Value = parag,
                         Delay = new Paragraph(GetShortTimeDHMS(p.AlarmDelayUpperTempDesc[1]), curFont),
                         Type = new Paragraph(AlarmDescFormate(p.AlarmTypeUpperTempDesc[1]), curFonteNormal),
                         TotalTime = new Paragraph(GetShortTimeDHMS(p.TotalTimeUpTempDesc[1]), curFont),
@@ -905,11 +899,10 @@ namespace LanroVel.Report
                     parag.Add(new Chunk(T._("H1: "), curFontNormalTitle));
                     parag.Add(new Chunk(T._("高于"), curFonteNormalTitle));
                     parag.Add(new Chunk(new string(' ', spaceCount) + p.UpperLimitTempValue[0].ToString(Consts.Default.OneDecimalPoint) + Consts.Public.Sensor1Unit, curFont));
-                    Paragraph content = parag;
 
                     PdfReportAlarmItem alarmitem = new PdfReportAlarmItem()
                     {
-                        Value = content,
+                        Value = parag,
                         Statue = new Paragraph(bNormal ? sOk : sAlarm, curFont)
                     };
                     // Delay, type, total time and event count are filled only for type 0. Other
@@ -957,11 +950,9 @@ namespace LanroVel.Report
                     parag.Add(new Chunk(T._("低于"), curFonteNormalTitle));
                     parag.Add(new Chunk(new string(' ', spaceCount) + p.LowerLimitTempValue[0].ToString(Consts.Default.OneDecimalPoint) + Consts.Public.Sensor1Unit, curFont));
 
-                    Paragraph content = parag;
-
                     PdfReportAlarmItem alarmitem = new PdfReportAlarmItem()
                     {
-                        Value = content,
+                        Value = parag,
                         Statue = new Paragraph(bNormal ? sOk : sAlarm, curFont)
                     };
                     if (type == 0)
@@ -988,11 +979,9 @@ namespace LanroVel.Report
                     parag.Add(new Chunk(T._("低于"), curFonteNormalTitle));
                     parag.Add(new Chunk(new string(' ', spaceCount) + p.LowerLimitTempValue[1].ToString(Consts.Default.OneDecimalPoint) + Consts.Public.Sensor1Unit, curFont));
 
-                    Paragraph content = parag;
-
                     PdfReportAlarmItem alarmitem = new PdfReportAlarmItem()
                     {
-                        Value = content,
+                        Value = parag,
                         Statue = new Paragraph(bNormal ? sOk : sAlarm, curFont)
                     };
                     if (type == 0)
@@ -1025,7 +1014,7 @@ namespace LanroVel.Report
                     }
                     // The temperature model with the built-in sensor has no second-sensor alarm
                     // rows, even when sensor 2 is allowed to alarm.
-                    if (!(p.ModelValue == (int)Consts.Number.MODEL_TEMPERATURE && p.SensorTypeTempDesc == T._("内置")))
+                    if (!(p.ModelValue == Consts.Number.MODEL_TEMPERATURE && p.SensorTypeTempDesc == T._("内置")))
                     {
                         #region 湿度上限
                         if (Consts.Public.IsUnsedSensor2(p, p.UpperLimitHumiValue[0]))
@@ -1044,11 +1033,9 @@ namespace LanroVel.Report
                             parag.Add(new Chunk(T._("高于"), curFonteNormalTitle));
                             parag.Add(new Chunk(new string(' ', spaceCount) + p.UpperLimitHumiValue[0].ToString(Consts.Default.OneDecimalPoint) + Consts.Public.Sensor2Unit, curFont));
 
-                            Paragraph content = parag;
-
                             PdfReportAlarmItem alarmitem = new PdfReportAlarmItem()
                             {
-                                Value = content,
+                                Value = parag,
                                 Statue = new Paragraph(bNormal ? sOk : sAlarm, curFont)
                             };
                             if (type == 0)
@@ -1106,11 +1093,9 @@ namespace LanroVel.Report
                             parag.Add(new Chunk(T._("低于"), curFonteNormalTitle));
                             parag.Add(new Chunk(new string(' ', spaceCount) + p.LowerLimitHumiValue[0].ToString(Consts.Default.OneDecimalPoint) + Consts.Public.Sensor2Unit, curFont));
 
-                            Paragraph content = parag;
-
                             PdfReportAlarmItem alarmitem = new PdfReportAlarmItem()
                             {
-                                Value = content,
+                                Value = parag,
                                 Statue = new Paragraph(bNormal ? sOk : sAlarm, curFont)
                             };
                             if (type == 0)
@@ -1309,7 +1294,7 @@ namespace LanroVel.Report
                     {
                         isHum = Consts.Public.Sensor2Unit.StartsWith("%");
                     }
-                    if (!(p.ModelValue == (int)Consts.Number.MODEL_TEMPERATURE && p.SensorTypeTempDesc == T._("内置")))
+                    if (!(p.ModelValue == Consts.Number.MODEL_TEMPERATURE && p.SensorTypeTempDesc == T._("内置")))
                     {
                         #region 湿度上限
                         if (Consts.Public.IsUnsedSensor2(p, p.UpperLimitHumiValue[0]))
@@ -1512,7 +1497,7 @@ namespace LanroVel.Report
                 {
                     //湿度2行
 
-                    if (p.ModelValue == (int)Consts.Number.MODEL_TEMPERATURE && p.SensorTypeTempDesc == T._("内置"))
+                    if (p.ModelValue == Consts.Number.MODEL_TEMPERATURE && p.SensorTypeTempDesc == T._("内置"))
                     {
                         //内置传感器时，不输出湿度报警项目
                     }
@@ -1817,18 +1802,18 @@ namespace LanroVel.Report
         /// <returns></returns>
         public static int MultipleRecordMaxRows(List<Parameters> parameters)
         {
-            int iTempMax = 0;
+            int maxRows = 0;
             if (parameters.Count > 0)
             {
                 for (int i = 0; i < parameters.Count; i++)
                 {
-                    if (iTempMax < parameters[i].RecordDT.Rows.Count)
+                    if (maxRows < parameters[i].RecordDT.Rows.Count)
                     {
-                        iTempMax = parameters[i].RecordDT.Rows.Count;
+                        maxRows = parameters[i].RecordDT.Rows.Count;
                     }
                 }
             }
-            return iTempMax;
+            return maxRows;
         }
         /// <summary>
         /// 多台记录仪的记录数量的和
@@ -1836,15 +1821,15 @@ namespace LanroVel.Report
         /// <returns></returns>
         public static int MultipleRecordTotalRows(List<Parameters> parameters)
         {
-            int iTempTotal = 0;
+            int totalRows = 0;
             if (parameters.Count > 0)
             {
                 for (int i = 0; i < parameters.Count; i++)
                 {
-                    iTempTotal += parameters[i].RecordDT.Rows.Count;
+                    totalRows += parameters[i].RecordDT.Rows.Count;
                 }
             }
-            return iTempTotal;
+            return totalRows;
         }
 
         /// <summary>
@@ -1855,8 +1840,7 @@ namespace LanroVel.Report
         public static int MultipleRecordProgress(int num, int maxRowCount, int totalRowCount)
         {
             // The long cast keeps the product from overflowing.
-            int progress = Convert.ToInt32((long)num * totalRowCount / maxRowCount);
-            return progress;
+            return Convert.ToInt32((long)num * totalRowCount / maxRowCount);
         }
     }
 }
