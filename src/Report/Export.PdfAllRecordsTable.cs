@@ -20,7 +20,6 @@ namespace LanroVel.Report
             Font _fontLower = FontFactory.GetFont("Arial", 5, Font.BOLD, BaseColor.Blue);    //超下限
             Font _fontConfirm = FontFactory.GetFont("Arial", 5, Font.BOLD, new BaseColor(0x22, 0x8b, 0x22));    //人工确认
             Font _fontOther = FontFactory.GetFont("Arial", 5, Font.BOLD, BaseColor.Gray);     //其他
-            Font timeFont = _fontTime;
 
             bool isLight = false;
             int[] arrColumnSize = { 10, 5, 5, 10, 5, 5, 10, 5, 5, 10, 5, 5, 10, 5, 5 };
@@ -31,7 +30,7 @@ namespace LanroVel.Report
             // The table has five repeats of the per-record columns. dataTableColumns comes from
             // Helper.CalculateDataTableColumn, which also edits tableTitle, arrColumnSize and
             // isLight by ref.
-            PdfPTable tableGrid = new PdfPTable(dataTableColumns * 5);
+            PdfPTable tableGrid = new PdfPTable(dataTableColumns * Define.PdfColumnNumber);
             // SetWidths needs exactly one entry per column, so arrColumnSize must end up with
             // dataTableColumns * 5 entries after the helper call.
             tableGrid.SetWidths(arrColumnSize);
@@ -40,13 +39,13 @@ namespace LanroVel.Report
             tableGrid.DefaultCell.Padding = 0;
 
             // Header
-            for (int k = 0; k < 5; k++)
+            for (int k = 0; k < Define.PdfColumnNumber; k++)
             {
                 for (int i = 0; i < tableTitle.Count; i++)
                 {
                     // The first two titles are date and time, and they use the font passed in by
                     // the caller.
-                    Font font = i < 2 ? timeFont : _fontNormal;
+                    Font font = i < 2 ? _fontTime : _fontNormal;
                     var cell = new PdfPCell(new Paragraph(tableTitle[i], font));
                     cell.Padding = 0.5f;
                     cell.HorizontalAlignment = Element.ALIGN_CENTER;
@@ -76,18 +75,18 @@ namespace LanroVel.Report
             int progress_max = p.RecordDT.Rows.Count;
 
             // 数据按照百行一组分页处理
-            for (int i = 0; i < p.RecordDT.Rows.Count; i += 500)
+            for (int i = 0; i < p.RecordDT.Rows.Count; i += Define.PdfColumnNumber * Define.PdfPageRowNumber)
             {
                 // Each outer step covers 500 records laid out as five column groups of 100 rows.
                 // Row j of group k shows record i + j + 100*(k-1), so with i = 500, j = 3 and k =
                 // 2 it is record 603.
-                for (int j = 0; j <= 99; j++)
+                for (int j = 0; j < Define.PdfPageRowNumber; j++)
                 {
                     #region 单行数据显示
                     // Cells are added left to right, so the inner loop over groups has to sit
                     // inside the row loop. Each pass through k adds exactly dataTableColumns
                     // cells, which keeps every table row at dataTableColumns * 5 cells.
-                    for (int k = 1; k <= 5; k++)
+                    for (int k = 1; k <= Define.PdfColumnNumber; k++)
                     {
                         progress_value++;
                         // The count climbs once per slot, including blank ones, so it can go past
@@ -95,7 +94,7 @@ namespace LanroVel.Report
                         Console.WriteLine(string.Format("{0:yyyy-MM-dd HH:mm:ss.fff}  ReportProgress: {1} / {2}", DateTime.Now, progress_value, progress_max));
                         // When n runs past the last record, the else branch adds blank cells, so
                         // every 500-record block always fills all 100 rows and all five groups.
-                        int n = i + j + (100 * (k - 1));//批量数据时的多个探头的数据取舍逻辑
+                        int n = i + j + (Define.PdfPageRowNumber * (k - 1));//批量数据时的多个探头的数据取舍逻辑
 
                         if (n < p.RecordDT.Rows.Count)
                         {
@@ -304,7 +303,7 @@ namespace LanroVel.Report
                                 }
                                 else// WFT探头，无湿度数据。
                                 {
-                                    cell = new PdfPCell(new Paragraph("   ", fontColor));//问题74
+                                    cell = new PdfPCell(new Paragraph("   ", fontColor));
                                 }
                                 // Unlike the other data cells, this cell sets no FixedHeight.
                                 cell.Padding = 0.5f;
@@ -352,7 +351,7 @@ namespace LanroVel.Report
                                     {
                                         cell = new PdfPCell(new Paragraph("  " + humidity.ToString(Default.OneDecimalPoint), fontColor));
                                     }
-                                    else//序列号32的签一代产品中，如果是单温度的探头，“数据”显示中（PDF文件）湿度值显示为空，此处新代码已修改。之前版本漏掉条件判断。
+                                    else//序列号32的签一代产品中，如果是单温度的探头，“数据”显示中（PDF文件）湿度值显示为空，此处新代码已修改。
                                     {
                                         cell = new PdfPCell(new Paragraph("   " + string.Empty, fontColor));
                                     }

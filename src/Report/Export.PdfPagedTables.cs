@@ -40,13 +40,12 @@ namespace LanroVel.Report
 
         private PdfPTable DataTablePDF(Models.Parameters p, iTextSharp.text.Font _fontTime, int pagingIndex, bool isOnlyAlarmData)
         {
-            iTextSharp.text.Font fontTime1 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, iTextSharp.text.BaseColor.Black);
-            iTextSharp.text.Font fontTime2 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, iTextSharp.text.BaseColor.Red);
-            iTextSharp.text.Font fontTime3 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, iTextSharp.text.BaseColor.Blue);
-            iTextSharp.text.Font fontTime4 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, new iTextSharp.text.BaseColor(34, 139, 34));
-            iTextSharp.text.Font fontTime5 = iTextSharp.text.FontFactory.GetFont("Arial", 5, 0, iTextSharp.text.BaseColor.Gray);
-            iTextSharp.text.Font fontTime6 = _fontTime;
-            bool isEn = (T.CurrLang == "zh" || T.CurrLang == "zh-TW") || T.CurrLang == "ja" ? true : false;
+            iTextSharp.text.Font fontNormal = iTextSharp.text.FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
+            iTextSharp.text.Font fontUpper = iTextSharp.text.FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Red);
+            iTextSharp.text.Font fontLower = iTextSharp.text.FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Blue);
+            iTextSharp.text.Font fontConfirm = iTextSharp.text.FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(34, 139, 34));
+            iTextSharp.text.Font fontOther = iTextSharp.text.FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Gray);
+            bool isCjk = (T.CurrLang == "zh" || T.CurrLang == "zh-TW") || T.CurrLang == "ja";
             var isIlluminationColumnExist = false;
             float[] tableWidths = new float[] { 10, 5, 5, 10, 5, 5, 10, 5, 5, 10, 5, 5, 10, 5, 5 };
             List<string> dataTableHeadTitles = new List<string>() { T._("时间"), Public.Sensor1Unit, Public.Sensor2Unit };
@@ -54,7 +53,7 @@ namespace LanroVel.Report
             // illumination flag. Everything below branches on the values it returns, so call it
             // before creating the table.
             int columnCount = Helper.CalculateDataTableColumn(p, ref dataTableHeadTitles, ref tableWidths, ref isIlluminationColumnExist);
-            var pdfPTable = new PdfPTable(columnCount * 5);
+            var pdfPTable = new PdfPTable(columnCount * Define.PdfColumnNumber);
             // SetWidths needs exactly columnCount * 5 entries. The widths the helper returns must
             // match the column count it returns.
             pdfPTable.SetWidths(tableWidths);
@@ -63,24 +62,24 @@ namespace LanroVel.Report
             PdfPCell pdfP;
             float BorderWidth = 1.2f;
             //设置标题行去除表格边框线
-            for (int y = 1; y <= columnCount * 5; y++)
+            for (int y = 1; y <= columnCount * Define.PdfColumnNumber; y++)
             {
                 // Header cells repeat the titles once per block. y % columnCount == 1 is a block's
                 // first column (time, left border) and 0 is its last column (right border). With
                 // columnCount 3, y=4 maps to title 0 and y=6 to title 2.
                 if (y % columnCount == 1)
                 {
-                    pdfP = new PdfPCell(new Paragraph(dataTableHeadTitles[0], fontTime6)) { Padding = 0.5f, HorizontalAlignment = Element.ALIGN_CENTER, FixedHeight = 7.7f, Border = PdfPCell.TOP_BORDER | PdfPCell.BOTTOM_BORDER | PdfPCell.LEFT_BORDER, BorderWidth = BorderWidth };
+                    pdfP = new PdfPCell(new Paragraph(dataTableHeadTitles[0], _fontTime)) { Padding = 0.5f, HorizontalAlignment = Element.ALIGN_CENTER, FixedHeight = 7.7f, Border = PdfPCell.TOP_BORDER | PdfPCell.BOTTOM_BORDER | PdfPCell.LEFT_BORDER, BorderWidth = BorderWidth };
                 }
                 else if (y % columnCount == 0)
                 {
-                    pdfP = new PdfPCell(new Paragraph(dataTableHeadTitles[columnCount - 1], fontTime1)) { Padding = 0.5f, HorizontalAlignment = Element.ALIGN_CENTER, FixedHeight = 7.7f, Border = PdfPCell.TOP_BORDER | PdfPCell.BOTTOM_BORDER | PdfPCell.RIGHT_BORDER, BorderWidth = BorderWidth };
+                    pdfP = new PdfPCell(new Paragraph(dataTableHeadTitles[columnCount - 1], fontNormal)) { Padding = 0.5f, HorizontalAlignment = Element.ALIGN_CENTER, FixedHeight = 7.7f, Border = PdfPCell.TOP_BORDER | PdfPCell.BOTTOM_BORDER | PdfPCell.RIGHT_BORDER, BorderWidth = BorderWidth };
                 }
                 else
                 {
                     // dataTableHeadTitles must hold at least columnCount entries, or this index
                     // throws.
-                    pdfP = new PdfPCell(new Paragraph(dataTableHeadTitles[(y % columnCount) - 1], fontTime1)) { Padding = 0.5f, HorizontalAlignment = Element.ALIGN_CENTER, FixedHeight = 7.7f, Border = PdfPCell.TOP_BORDER | PdfPCell.BOTTOM_BORDER, BorderWidth = BorderWidth };
+                    pdfP = new PdfPCell(new Paragraph(dataTableHeadTitles[(y % columnCount) - 1], fontNormal)) { Padding = 0.5f, HorizontalAlignment = Element.ALIGN_CENTER, FixedHeight = 7.7f, Border = PdfPCell.TOP_BORDER | PdfPCell.BOTTOM_BORDER, BorderWidth = BorderWidth };
                 }
                 pdfPTable.AddCell(pdfP);
             }
@@ -98,12 +97,12 @@ namespace LanroVel.Report
             // Each pass renders one page of up to MaxPDFRecordCount records starting at
             // pagingIndex. TotalPDFShowCount counts the records already laid out, not the rows
             // that actually exist.
-            for (int jsy = pagingIndex; jsy < dt.Rows.Count; jsy = jsy + MaxPDFRecordCount, TotalPDFShowCount = TotalPDFShowCount + MaxPDFRecordCount)
+            for (int pageStart = pagingIndex; pageStart < dt.Rows.Count; pageStart = pageStart + MaxPDFRecordCount, TotalPDFShowCount = TotalPDFShowCount + MaxPDFRecordCount)
             {
                 // The check runs before the page is built, so pages start at totals 0, 500, …,
                 // 100000. That caps output at 201 pages (100500 record slots) however large the
                 // table is.
-                if (TotalPDFShowCount > 100000)
+                if (TotalPDFShowCount > Define.MaxReortDataCount)
                 {
                     break;
                 }
@@ -112,35 +111,36 @@ namespace LanroVel.Report
                 // columnCount cells each, which exactly fills the columnCount * 5 table columns.
                 // Every branch below must therefore add exactly columnCount cells, or all later
                 // rows shift sideways.
-                for (int j = 0; j <= (MaxPDFRecordCount / 5) - 1; j++)
-                    for (int k = 1; k <= 5; k++)
+                for (int j = 0; j <= (MaxPDFRecordCount / Define.PdfColumnNumber) - 1; j++)
+                    for (int k = 1; k <= Define.PdfColumnNumber; k++)
                     {
                         // Cells are placed column-major: the page holds five side-by-side blocks
-                        // of 100 rows each, and block k takes rows jsy+100*(k-1) onward. For
-                        // example, jsy=500, j=3, k=2 gives index 603. The literal 100 must stay
-                        // equal to MaxPDFRecordCount / 5, or rows get skipped or printed twice.
-                        int index = jsy + j + 100 * (k - 1);
+                        // of 100 rows each, and block k takes rows pageStart+100*(k-1) onward.
+                        // For example, pageStart=500, j=3, k=2 gives index 603. PdfPageRowNumber
+                        // must stay equal to MaxPDFRecordCount / PdfColumnNumber, or rows get
+                        // skipped or printed twice.
+                        int index = pageStart + j + Define.PdfPageRowNumber * (k - 1);
                         // Past the last record, the else branch pads with blank cells so the
                         // five-block grid keeps its shape on a short last page.
                         if (index < dt.Rows.Count)
                         {
                             DataRow dr = dt.Rows[index];
 
-                            iTextSharp.text.Font fontTime1Cell = fontTime1;
-                            iTextSharp.text.Font fontTime2Cell = fontTime1;
+                            iTextSharp.text.Font value1Font = fontNormal;
+                            iTextSharp.text.Font value2Font = fontNormal;
                             // The illumination marker always uses the red font, regardless of
                             // alarm state.
-                            iTextSharp.text.Font illuminationFontCell = fontTime2;
+                            iTextSharp.text.Font illuminationFontCell = fontUpper;
                             // Colour precedence for the first value: Mark (green) wins over Pause
                             // (grey), which wins over the value-based alarm colours. Value-based
                             // colouring is applied only when Sensor1AlarmAviable is true.
                             if ((bool)dr["Mark"])
                             {
-                                fontTime1Cell = fontTime4;
+                                value1Font = fontConfirm;
                             }
                             else if ((bool)dr["Pause"])
                             {
-                                fontTime1Cell = fontTime5;
+                                value1Font = fontOther;
                             }
                             else if (!(p.Sensor1AlarmAviable == false))
                             {
@@ -151,15 +151,15 @@ namespace LanroVel.Report
                                 {
                                     if ((float)dr["Value1"] == -1000 || (float)dr["Value1"] == -1001)
                                     {
-                                        fontTime1Cell = fontTime5;
+                                        value1Font = fontOther;
                                     }
                                     else if ((float)dr["Value1"] == -1002)
                                     {
-                                        fontTime1Cell = fontTime5;
+                                        value1Font = fontOther;
                                     }
                                     else if ((float)dr["Value1"] == -1003)
                                     {
-                                        fontTime1Cell = fontTime1;
+                                        value1Font = fontNormal;
                                     }
                                     else
                                     {
@@ -169,7 +169,7 @@ namespace LanroVel.Report
                                         // the same translation.
                                         if (p.AlarmModeTempDesc == T._("无报警"))
                                         {
-                                            fontTime1Cell = fontTime1;
+                                            value1Font = fontNormal;
                                         }
                                         else
                                         {
@@ -179,15 +179,15 @@ namespace LanroVel.Report
                                             // arrays is used.
                                             if ((float)dr["Value1"] > p.UpperLimitTempValue[0])
                                             {
-                                                fontTime1Cell = fontTime2;
+                                                value1Font = fontUpper;
                                             }
                                             else if ((float)dr["Value1"] < p.LowerLimitTempValue[0])
                                             {
-                                                fontTime1Cell = fontTime3;
+                                                value1Font = fontLower;
                                             }
                                             else
                                             {
-                                                fontTime1Cell = fontTime1;
+                                                value1Font = fontNormal;
                                             }
                                         }
                                     }
@@ -208,62 +208,62 @@ namespace LanroVel.Report
                                     {
                                         if ((bool)dr["Mark"])
                                         {
-                                            fontTime2Cell = fontTime4;
+                                            value2Font = fontConfirm;
                                         }
                                         else if ((bool)dr["Pause"])
                                         {
-                                            fontTime2Cell = fontTime5;
+                                            value2Font = fontOther;
                                         }
                                         else if ((float)dr["Value2"] == -1000 || (float)dr["Value2"] == -1001)
                                         {
-                                            fontTime2Cell = fontTime5;
+                                            value2Font = fontOther;
                                         }
                                         else if ((float)dr["Value2"] == -1002)
                                         {
-                                            fontTime2Cell = fontTime5;
+                                            value2Font = fontOther;
                                         }
                                         else if ((float)dr["Value2"] == -1003)
                                         {
-                                            fontTime2Cell = fontTime1;
+                                            value2Font = fontNormal;
                                         }
                                         else if (p.AlarmModeTempDesc == T._("无报警"))
                                         {
-                                            fontTime2Cell = fontTime1;
+                                            value2Font = fontNormal;
                                         }
                                         else
                                         {
                                             if ((float)dr["Value2"] > p.UpperLimitHumiValue[0])
                                             {
-                                                fontTime2Cell = fontTime2;
+                                                value2Font = fontUpper;
                                             }
                                             else if ((float)dr["Value2"] < p.LowerLimitHumiValue[0])
                                             {
-                                                fontTime2Cell = fontTime3;
+                                                value2Font = fontLower;
                                             }
                                             else
                                             {
-                                                fontTime2Cell = fontTime1;
+                                                value2Font = fontNormal;
                                             }
                                         }
                                     }
                                 }
                                 catch (Exception)
                                 {
-                                    fontTime2Cell = fontTime1;
+                                    value2Font = fontNormal;
                                 }
                             }
 
                             // One font is shared by the time and first value cells. A non-default
                             // first-value colour wins; otherwise the second value's colour is
                             // used, so a second-sensor alarm still tints the time.
-                            iTextSharp.text.Font tempFontTime = fontTime1;
-                            if (fontTime1Cell != fontTime1)
+                            iTextSharp.text.Font tempFontTime = fontNormal;
+                            if (value1Font != fontNormal)
                             {
-                                tempFontTime = fontTime1Cell;
+                                tempFontTime = value1Font;
                             }
-                            else if (fontTime2Cell != fontTime1)
+                            else if (value2Font != fontNormal)
                             {
-                                tempFontTime = fontTime2Cell;
+                                tempFontTime = value2Font;
                             }
 
 
@@ -294,7 +294,7 @@ namespace LanroVel.Report
                             {
                                 pdfP.Border = PdfPCell.TOP_BORDER | PdfPCell.LEFT_BORDER;
                             }
-                            else if (j == MaxPDFRecordCount / 5 - 1)
+                            else if (j == MaxPDFRecordCount / Define.PdfColumnNumber - 1)
                             {
                                 pdfP.Border = PdfPCell.BOTTOM_BORDER | PdfPCell.LEFT_BORDER;
                             }
@@ -313,10 +313,10 @@ namespace LanroVel.Report
                             //temp
                             if ((bool)dr["Pause"])
                             {
-                                // When isEn is true, fixed English text is printed instead of the
+                                // When isCjk is true, fixed English text is printed instead of the
                                 // translated string. Note the flag is true only for zh, zh-TW and
                                 // ja.
-                                if (isEn)
+                                if (isCjk)
                                 {
                                     pdfP = new PdfPCell(new Paragraph("Pause", tempFontTime));
                                 }
@@ -341,7 +341,7 @@ namespace LanroVel.Report
                                 }
                                 else if ((float)dr["Value1"] == -1002)
                                 {
-                                    if (isEn)
+                                    if (isCjk)
                                     {
                                         pdfP = new PdfPCell(new Paragraph("Low Voltage", tempFontTime));
                                     }
@@ -375,7 +375,7 @@ namespace LanroVel.Report
                                 }
                                 else if ((float)dr["Value2"] == -1002)
                                 {
-                                    if (isEn)
+                                    if (isCjk)
                                     {
                                         pdfP = new PdfPCell(new Paragraph("Low Voltage", tempFontTime));
                                     }
@@ -390,11 +390,6 @@ namespace LanroVel.Report
                                 }
                                 else
                                 {
-                                    string unit = Public.Sensor2Unit;
-                                    if (!string.IsNullOrEmpty(unit) && unit.StartsWith("%"))
-                                    {
-                                        unit = "%";
-                                    }
                                     pdfP = new PdfPCell(new Paragraph(Convert.ToSingle(dr["Value2"]).ToString(Default.OneDecimalPoint), tempFontTime));
                                 }
                             }
@@ -406,7 +401,7 @@ namespace LanroVel.Report
                                 {
                                     pdfP.Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER;
                                 }
-                                else if (j == MaxPDFRecordCount / 5 - 1)
+                                else if (j == MaxPDFRecordCount / Define.PdfColumnNumber - 1)
                                 {
                                     pdfP.Border = PdfPCell.BOTTOM_BORDER | PdfPCell.RIGHT_BORDER;
                                 }
@@ -421,7 +416,7 @@ namespace LanroVel.Report
                                 {
                                     pdfP.Border = PdfPCell.TOP_BORDER;
                                 }
-                                else if (j == MaxPDFRecordCount / 5 - 1)
+                                else if (j == MaxPDFRecordCount / Define.PdfColumnNumber - 1)
                                 {
                                     pdfP.Border = PdfPCell.BOTTOM_BORDER;
                                 }
@@ -448,7 +443,7 @@ namespace LanroVel.Report
                                     {
                                         if ((bool)dr["Pause"])
                                         {
-                                            if (isEn)
+                                            if (isCjk)
                                             {
                                                 pdfP = new PdfPCell(new Paragraph("Pause", tempFontTime));
                                             }
@@ -473,7 +468,7 @@ namespace LanroVel.Report
                                             }
                                             else if ((float)dr["Value2"] == -1002)
                                             {
-                                                if (isEn)
+                                                if (isCjk)
                                                 {
                                                     pdfP = new PdfPCell(new Paragraph("Low Voltage", tempFontTime));
                                                 }
@@ -488,11 +483,6 @@ namespace LanroVel.Report
                                             }
                                             else
                                             {
-                                                string unit = Public.Sensor2Unit;
-                                                if (!string.IsNullOrEmpty(unit) && unit.StartsWith("%"))
-                                                {
-                                                    unit = "%";
-                                                }
                                                 pdfP = new PdfPCell(new Paragraph(Convert.ToSingle(dr["Value2"]).ToString(Default.OneDecimalPoint), tempFontTime));
                                             }
                                         }
@@ -513,7 +503,7 @@ namespace LanroVel.Report
                                 {
                                     pdfP.Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER;
                                 }
-                                else if (j == MaxPDFRecordCount / 5 - 1)
+                                else if (j == MaxPDFRecordCount / Define.PdfColumnNumber - 1)
                                 {
                                     pdfP.Border = PdfPCell.BOTTOM_BORDER | PdfPCell.RIGHT_BORDER;
                                 }
@@ -545,7 +535,7 @@ namespace LanroVel.Report
                                 {
                                     pdfP.Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER;
                                 }
-                                else if (j == MaxPDFRecordCount / 5 - 1)
+                                else if (j == MaxPDFRecordCount / Define.PdfColumnNumber - 1)
                                 {
                                     pdfP.Border = PdfPCell.BOTTOM_BORDER | PdfPCell.RIGHT_BORDER;
                                 }
@@ -567,23 +557,23 @@ namespace LanroVel.Report
                                     {
                                         // Pause and the special codes read as in the three-column layout.
                                         float value2 = Convert.ToSingle(dr["Value2"]);
-                                        string text = (bool)dr["Pause"] ? (isEn ? "Pause" : T._("暂停"))
+                                        string text = (bool)dr["Pause"] ? (isCjk ? "Pause" : T._("暂停"))
                                             : value2 == -1003 ? "   --"
                                             : value2 == -1001 ? "   " + T._("USB")
                                             : value2 == -1000 ? "   " + T._("NC")
-                                            : value2 == -1002 ? (isEn ? "Low Voltage" : T._("低电压"))
+                                            : value2 == -1002 ? (isCjk ? "Low Voltage" : T._("低电压"))
                                             : value2 == -9999 ? " "
                                             : value2.ToString(Default.OneDecimalPoint);
-                                        pdfP = new PdfPCell(new Paragraph(text, fontTime2Cell));
+                                        pdfP = new PdfPCell(new Paragraph(text, value2Font));
                                     }
                                     else
                                     {
-                                        pdfP = new PdfPCell(new Paragraph("   " + string.Empty, fontTime2Cell));
+                                        pdfP = new PdfPCell(new Paragraph("   " + string.Empty, value2Font));
                                     }
                                 }
                                 catch (Exception)
                                 {
-                                    pdfP = new PdfPCell(new Paragraph("   " + string.Empty, fontTime2Cell));
+                                    pdfP = new PdfPCell(new Paragraph("   " + string.Empty, value2Font));
                                 }
 
                                 pdfP.Padding = Padding;
@@ -592,7 +582,7 @@ namespace LanroVel.Report
                                 {
                                     pdfP.Border = PdfPCell.TOP_BORDER;
                                 }
-                                else if (j == MaxPDFRecordCount / 5 - 1)
+                                else if (j == MaxPDFRecordCount / Define.PdfColumnNumber - 1)
                                 {
                                     pdfP.Border = PdfPCell.BOTTOM_BORDER;
                                 }
@@ -624,7 +614,7 @@ namespace LanroVel.Report
                                 {
                                     pdfP.Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER;
                                 }
-                                else if (j == MaxPDFRecordCount / 5 - 1)
+                                else if (j == MaxPDFRecordCount / Define.PdfColumnNumber - 1)
                                 {
                                     pdfP.Border = PdfPCell.BOTTOM_BORDER | PdfPCell.RIGHT_BORDER;
                                 }
@@ -644,7 +634,7 @@ namespace LanroVel.Report
                             // position l, so a part-filled page still shows closed block frames.
                             for (int l = 0; l <= columnCount - 1; l++)
                             {
-                                pdfP = new PdfPCell(new Paragraph(string.Empty, fontTime1));
+                                pdfP = new PdfPCell(new Paragraph(string.Empty, fontNormal));
                                 pdfP.BorderWidth = 1.2f;
                                 pdfP.BackgroundColor = l == 0 ? new iTextSharp.text.BaseColor(Convert.ToInt32("E6", 16), Convert.ToInt32("E6", 16), Convert.ToInt32("E6", 16)) : iTextSharp.text.BaseColor.White;
                                 pdfP.FixedHeight = FixedHeight;
@@ -664,7 +654,7 @@ namespace LanroVel.Report
                                         pdfP.Border = PdfPCell.TOP_BORDER;
                                     }
                                 }
-                                else if (j == MaxPDFRecordCount / 5 - 1)
+                                else if (j == MaxPDFRecordCount / Define.PdfColumnNumber - 1)
                                 {
                                     if (l == 0)
                                     {

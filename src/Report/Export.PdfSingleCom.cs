@@ -38,7 +38,6 @@ namespace LanroVel.Report
                 #region 定义字体
 
                 BaseFont baseFont;
-                string fontPath = "Arial";
                 try
                 {
                     // Simplified Chinese uses the SimHei file chosen above, which prefers the copy
@@ -47,19 +46,16 @@ namespace LanroVel.Report
                     if (T.CurrLang == "zh")
                     {
                         baseFont = BaseFont.CreateFont(simhei, BaseFont.IDENTITY_H, false);
-                        fontPath = simhei;
                     }
                     else if (T.CurrLang == "zh-TW")
                     {
                         simhei = FontUtil.GetFontZhTW();
                         baseFont = BaseFont.CreateFont(simhei, BaseFont.IDENTITY_H, false);
-                        fontPath = simhei;
 
                     }
                     else
                     {
                         baseFont = BaseFont.CreateFont("Arial", BaseFont.IDENTITY_H, false);
-                        fontPath = "Arial";
                     }
                 }
                 catch (Exception e1)
@@ -68,7 +64,6 @@ namespace LanroVel.Report
                     // doesn't need a font file but only covers Western characters. The cause is
                     // logged and the report still continues.
                     baseFont = BaseFont.CreateFont("Helvetica", "Cp1252", false);
-                    fontPath = "Arial";
                     logger.Debug(Actions.SYSTEM_EVENT, e1.ToString());
                 }
 
@@ -187,8 +182,8 @@ namespace LanroVel.Report
                 config.AddCell(new Paragraph(info.ButtonStopAllowDesc, light));
 
                 config.AddCell(new Paragraph(T._("记录间隔") + ":", title));
-                // IntervalValue is cast to long before formatting, so any fraction is dropped.
-                config.AddCell(new Paragraph(Helper.GetShortTimeDHMS(Public.TimeToString((long)info.IntervalValue, true)), light));
+                // The int IntervalValue widens implicitly to TimeToString's long seconds.
+                config.AddCell(new Paragraph(Helper.GetShortTimeDHMS(Public.TimeToString(info.IntervalValue, true)), light));
                 config.AddCell(new Paragraph(T._("按键提示音") + ":", title));
                 config.AddCell(new Paragraph(Helper.GetKeyToneAllowDesc(info), light));
 
@@ -248,35 +243,35 @@ namespace LanroVel.Report
                 // The point count is the number of rows in the recorded data, whatever filter the
                 // data list uses.
                 statistics.AddCell(new Paragraph(info.RecordDT.Rows.Count.ToString(), light));
-                string str1 = "";
-                string str2 = "";
+                string sensor1Suffix = "";
+                string sensor2Suffix = "";
                 // A sensor initial is added to the labels only when both sensors have alarms
                 // enabled, so the two sets of rows can be told apart. With one sensor the labels
                 // stay plain. Each sensor name must have at least one character.
                 if (info.Sensor1AlarmAviable != false && info.Sensor2AlarmAviable)
                 {
-                    str1 = "(" + Public.Sensor1Name.Substring(0, 1) + ")";
-                    str2 = "(" + Public.Sensor2Name.Substring(0, 1) + ")";
+                    sensor1Suffix = "(" + Public.Sensor1Name.Substring(0, 1) + ")";
+                    sensor2Suffix = "(" + Public.Sensor2Name.Substring(0, 1) + ")";
                 }
 
                 if (info.Sensor1AlarmAviable != false)
                 {
-                    statistics.AddCell(new Paragraph(T._("报警时间") + str1 + ": ", title));
+                    statistics.AddCell(new Paragraph(T._("报警时间") + sensor1Suffix + ": ", title));
                     statistics.AddCell(new Paragraph(info.FirstTiggeredTempDSC, light));
                     // From here each point-count cell spans two of the four columns, so two counts
                     // share a row.
                     statistics.DefaultCell.Colspan = 2;
 
                     Paragraph overLimitTemp = new Paragraph(string.Empty);
-                    overLimitTemp.Add(new Chunk(T._("超上限数据点数") + str1 + ":  ", title));
+                    overLimitTemp.Add(new Chunk(T._("超上限数据点数") + sensor1Suffix + ":  ", title));
                     overLimitTemp.Add(new Chunk(info.OverLimitPointsTemp.ToString(), light));
                     statistics.AddCell(overLimitTemp);
                     Paragraph reasonableTemp = new Paragraph(string.Empty);
-                    reasonableTemp.Add(new Chunk(T._("合理数据点数") + str1 + ":  ", title));
+                    reasonableTemp.Add(new Chunk(T._("合理数据点数") + sensor1Suffix + ":  ", title));
                     reasonableTemp.Add(new Chunk(info.ReasonablePointsTemp.ToString(), light));
                     statistics.AddCell(reasonableTemp);
                     Paragraph lowerLimitTemp = new Paragraph(string.Empty);
-                    lowerLimitTemp.Add(new Chunk(T._("超下限数据点数") + str1 + ":  ", title));
+                    lowerLimitTemp.Add(new Chunk(T._("超下限数据点数") + sensor1Suffix + ":  ", title));
                     lowerLimitTemp.Add(new Chunk(info.LowerLimitPointsTemp.ToString(), light));
                     statistics.AddCell(lowerLimitTemp);
                 }
@@ -286,21 +281,21 @@ namespace LanroVel.Report
                     // sensor 1 block left Colspan at 2.
                     statistics.DefaultCell.Colspan = 1;
 
-                    statistics.AddCell(new Paragraph(T._("报警时间") + str2 + ": ", title));
+                    statistics.AddCell(new Paragraph(T._("报警时间") + sensor2Suffix + ": ", title));
                     statistics.AddCell(new Paragraph(info.FirstTiggeredHumiDSC, light));
                     // As for sensor 1, the humidity point counts each take half a row.
                     statistics.DefaultCell.Colspan = 2;
 
                     Paragraph overLimitHumi = new Paragraph(string.Empty);
-                    overLimitHumi.Add(new Chunk(T._("超上限数据点数") + str2 + ":  ", title));
+                    overLimitHumi.Add(new Chunk(T._("超上限数据点数") + sensor2Suffix + ":  ", title));
                     overLimitHumi.Add(new Chunk(info.OverLimitPointsHumi.ToString(), light));
                     statistics.AddCell(overLimitHumi);
                     Paragraph reasonableHumi = new Paragraph(string.Empty);
-                    reasonableHumi.Add(new Chunk(T._("合理数据点数") + str2 + ":  ", title));
+                    reasonableHumi.Add(new Chunk(T._("合理数据点数") + sensor2Suffix + ":  ", title));
                     reasonableHumi.Add(new Chunk(info.ReasonablePointsHumi.ToString(), light));
                     statistics.AddCell(reasonableHumi);
                     Paragraph lowerLimitHumi = new Paragraph(string.Empty);
-                    lowerLimitHumi.Add(new Chunk(T._("超下限数据点数") + str2 + ":  ", title));
+                    lowerLimitHumi.Add(new Chunk(T._("超下限数据点数") + sensor2Suffix + ":  ", title));
                     lowerLimitHumi.Add(new Chunk(info.LowerLimitPointsHumi.ToString(), light));
                     statistics.AddCell(lowerLimitHumi);
                 }
@@ -311,12 +306,12 @@ namespace LanroVel.Report
 
                 // The chart image must already exist at PicPath. If it can't be read, the outer
                 // catch makes the export fail.
-                iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(report.PicPath);
-                PdfPTable image = new PdfPTable(1);
-                image.DefaultCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
-                image.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
-                image.AddCell(gif);
-                document.Add(image);
+                iTextSharp.text.Image curveImage = iTextSharp.text.Image.GetInstance(report.PicPath);
+                PdfPTable imageTable = new PdfPTable(1);
+                imageTable.DefaultCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
+                imageTable.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
+                imageTable.AddCell(curveImage);
+                document.Add(imageTable);
 
 
 
@@ -326,21 +321,21 @@ namespace LanroVel.Report
                  * 根据行程中数据个数生成报表
                  * 每100000条数据为一组
                  */
-                int divide = Math.DivRem(info.RecordDT.Rows.Count, 100000, out int dividend);
+                int groupCount = Math.DivRem(info.RecordDT.Rows.Count, Define.MaxReortDataCount, out int remainder);
 
                 // The last partial group of rows needs its own page. For example, 250000 rows
                 // gives 2 full groups with 50000 left over, so 3 groups. With 0 rows the loop
                 // never runs and no data-list page is added.
-                if (dividend > 0)
+                if (remainder > 0)
                 {
-                    divide++;
+                    groupCount++;
                 }
 
-                for (int i = 0; i < divide; i++)
+                for (int i = 0; i < groupCount; i++)
                 {
                     // Group i starts at row i*100000 + i*500. For example, i=1 starts at 100500
                     // and i=2 starts at 201000. DataTablePDF gets this value as its start row.
-                    int start = i * 100000 + i * 5 * 100;
+                    int start = i * Define.MaxReortDataCount + i * Define.PdfColumnNumber * Define.PdfPageRowNumber;
                     PdfPTable tableOfDataList = DataTablePDF(info,
                         timeLgith,
                         start, report.IsOnlyAlarmDataList);

@@ -239,7 +239,6 @@ namespace LanroVel.Report
             {
                 //声明字体(解决中文不能显示问题)
                 iTextSharp.text.pdf.BaseFont baseFont;
-                string BaseFontName = @"Arial";
 
                 try
                 {
@@ -247,16 +246,13 @@ namespace LanroVel.Report
                     {
                         case "zh"://中文-简体
                             baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(fontFilePath, iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED);
-                            BaseFontName = fontFilePath;
                             break;
                         case "zh-TW"://中文-繁体
                             fontFilePath = LanroVel.Utils.FontUtil.GetFontZhTW();
                             baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(fontFilePath, iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED);
-                            BaseFontName = fontFilePath;
                             break;
                         default:// 英文
                             baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(@"Arial", iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED);
-                            BaseFontName = "Arial";
                             break;
                     }
                 }
@@ -266,7 +262,6 @@ namespace LanroVel.Report
                     // Helvetica with CP1252. Chinese glyphs then will not render, but the export
                     // continues.
                     baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(iTextSharp.text.pdf.BaseFont.HELVETICA, iTextSharp.text.pdf.BaseFont.CP1252, iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED);
-                    BaseFontName = "Arial";
                     logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
                 }
 
@@ -456,14 +451,14 @@ namespace LanroVel.Report
                 //导出表格4：报警阈值(6列)
                 //----------------------------
 
-                var hpHandler = new List<string>
+                var alarmTableTitles = new List<string>
                 {
                     T._("报警阈值"), T._("报警延迟"), T._("报警类型"), T._("超限时长"), T._("超限次数"), T._("报警状态")
                 };
 
                 iTextSharp.text.pdf.PdfPTable pdfTable4 = new iTextSharp.text.pdf.PdfPTable(6);
                 pdfTable4.SetWidths(new int[] { 19, 17, 17, 17, 15, 15 });
-                Helper.SetPdfPTableTitles(pdfTable4, hpHandler, FontDesc, 0);
+                Helper.SetPdfPTableTitles(pdfTable4, alarmTableTitles, FontDesc, 0);
 
 
                 List<PdfReportAlarmItem> alarmTable = Helper.GetPdfReportAlarms(param, 0, baseFont);
@@ -522,38 +517,38 @@ namespace LanroVel.Report
                 pdfTable5.AddCell(new iTextSharp.text.Paragraph(T._("记录条数") + ": ", CellFont));
                 pdfTable5.AddCell(new iTextSharp.text.Paragraph(param.RecordsNumber.ToString(), CellValue));
 
-                string alarmdesc1 = "", alarmdesc2 = "";
+                string sensor1Suffix = "", sensor2Suffix = "";
                 // Sensor suffixes are added only when both sensors have alarms enabled. They take
                 // the first letter of each sensor name, and an empty name would throw here.
                 if (param.Sensor1AlarmAviable != false)
                 {
                     if (param.Sensor2AlarmAviable)
                     {
-                        alarmdesc1 = "(" + Consts.Public.Sensor1Name.Substring(0, 1) + ")";
-                        alarmdesc2 = "(" + Consts.Public.Sensor2Name.Substring(0, 1) + ")";
+                        sensor1Suffix = "(" + Consts.Public.Sensor1Name.Substring(0, 1) + ")";
+                        sensor2Suffix = "(" + Consts.Public.Sensor2Name.Substring(0, 1) + ")";
                     }
                 }
 
                 if (param.Sensor1AlarmAviable != false)
                 {
-                    pdfTable5.AddCell(new iTextSharp.text.Paragraph(T._("报警时间") + alarmdesc1 + ": ", CellFont));
+                    pdfTable5.AddCell(new iTextSharp.text.Paragraph(T._("报警时间") + sensor1Suffix + ": ", CellFont));
                     pdfTable5.AddCell(new iTextSharp.text.Paragraph(param.FirstTiggeredTempDSC, CellValue));
 
                     // The colspan of 2 stays set after this block. If sensor 2 is absent, any
                     // cells added later still span two columns.
                     pdfTable5.DefaultCell.Colspan = 2;
                     Paragraph overlimitTmp = new Paragraph("");
-                    overlimitTmp.Add(new Chunk(T._("超上限数据点数") + alarmdesc1 + ":  ", CellFont));
+                    overlimitTmp.Add(new Chunk(T._("超上限数据点数") + sensor1Suffix + ":  ", CellFont));
                     overlimitTmp.Add(new Chunk(param.OverLimitPointsTemp.ToString(), CellValue));
                     pdfTable5.AddCell(overlimitTmp);
 
                     Paragraph reasonTmp = new Paragraph("");
-                    reasonTmp.Add(new Chunk(T._("合理数据点数") + alarmdesc1 + ":  ", CellFont));
+                    reasonTmp.Add(new Chunk(T._("合理数据点数") + sensor1Suffix + ":  ", CellFont));
                     reasonTmp.Add(new Chunk(param.ReasonablePointsTemp.ToString(), CellValue));
                     pdfTable5.AddCell(reasonTmp);
 
                     Paragraph lowerlimitTmp = new Paragraph("");
-                    lowerlimitTmp.Add(new Chunk(T._("超下限数据点数") + alarmdesc1 + ":  ", CellFont));
+                    lowerlimitTmp.Add(new Chunk(T._("超下限数据点数") + sensor1Suffix + ":  ", CellFont));
                     lowerlimitTmp.Add(new Chunk(param.LowerLimitPointsTemp.ToString(), CellValue));
                     pdfTable5.AddCell(lowerlimitTmp);
                 }
@@ -564,22 +559,22 @@ namespace LanroVel.Report
                     // The colspan is reset to 1 first so that the alarm time label and value line
                     // up in single columns.
                     pdfTable5.DefaultCell.Colspan = 1;
-                    pdfTable5.AddCell(new iTextSharp.text.Paragraph(T._("报警时间") + alarmdesc2 + ": ", CellFont));
+                    pdfTable5.AddCell(new iTextSharp.text.Paragraph(T._("报警时间") + sensor2Suffix + ": ", CellFont));
                     pdfTable5.AddCell(new iTextSharp.text.Paragraph(param.FirstTiggeredHumiDSC, CellValue));
 
                     pdfTable5.DefaultCell.Colspan = 2;
                     Paragraph overlimitTmp = new Paragraph("");
-                    overlimitTmp.Add(new Chunk(T._("超上限数据点数") + alarmdesc2 + ":  ", CellFont));
+                    overlimitTmp.Add(new Chunk(T._("超上限数据点数") + sensor2Suffix + ":  ", CellFont));
                     overlimitTmp.Add(new Chunk(param.OverLimitPointsHumi.ToString(), CellValue));
                     pdfTable5.AddCell(overlimitTmp);
 
                     Paragraph reasonTmp = new Paragraph("");
-                    reasonTmp.Add(new Chunk(T._("合理数据点数") + alarmdesc2 + ":  ", CellFont));
+                    reasonTmp.Add(new Chunk(T._("合理数据点数") + sensor2Suffix + ":  ", CellFont));
                     reasonTmp.Add(new Chunk(param.ReasonablePointsHumi.ToString(), CellValue));
                     pdfTable5.AddCell(reasonTmp);
 
                     Paragraph lowerlimitTmp = new Paragraph("");
-                    lowerlimitTmp.Add(new Chunk(T._("超下限数据点数") + alarmdesc2 + ":  ", CellFont));
+                    lowerlimitTmp.Add(new Chunk(T._("超下限数据点数") + sensor2Suffix + ":  ", CellFont));
                     lowerlimitTmp.Add(new Chunk(param.LowerLimitPointsHumi.ToString(), CellValue));
                     pdfTable5.AddCell(lowerlimitTmp);
                 }
@@ -588,33 +583,33 @@ namespace LanroVel.Report
                 doc.Add(Helper.BlankTable(10));
 
                 //表格6：曲线图片
-                Image gif = Image.GetInstance(report.PicPath);
+                Image curveImage = Image.GetInstance(report.PicPath);
 
                 iTextSharp.text.pdf.PdfPTable pdfTable6 = new iTextSharp.text.pdf.PdfPTable(1);
                 pdfTable6.DefaultCell.Border = Rectangle.NO_BORDER;
                 pdfTable6.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
-                pdfTable6.AddCell(gif);
+                pdfTable6.AddCell(curveImage);
                 doc.Add(pdfTable6);
 
                 //表格7：记录数据
-                int number, result;
+                int chunkCount, remainder;
                 // Splits the read records into chunks of 100000 rows each and rounds up. For
-                // example, 250000 records gives number=2 with result=50000, so there are 3 chunks.
+                // example, 250000 records gives chunkCount=2 with remainder=50000, so there are 3 chunks.
                 // Zero records gives no chunk pages.
-                number = Math.DivRem(param.RecordsNumberRead, 100000, out result);
-                if (result > 0)
+                chunkCount = Math.DivRem(param.RecordsNumberRead, Define.MaxReortDataCount, out remainder);
+                if (remainder > 0)
                 {
-                    number++;
+                    chunkCount++;
                 }
 
-                for (int i = 0; i < number; i++)
+                for (int i = 0; i < chunkCount; i++)
                 {
                     // Each chunk asks DataTablePDF for a start offset of i*100000 plus i*500, so
                     // for i=2 the offset is 201000. The extra 500 per chunk grows with the chunk
                     // index.
-                    int displayed = i * 100000 + i * 5 * 100;
+                    int startIndex = i * Define.MaxReortDataCount + i * Define.PdfColumnNumber * Define.PdfPageRowNumber;
                     iTextSharp.text.pdf.PdfPTable tableData =
-                        DataTablePDF(param, ValueFont, displayed, report.IsOnlyAlarmDataList);
+                        DataTablePDF(param, ValueFont, startIndex, report.IsOnlyAlarmDataList);
                     // A null table ends the export as failed. The document is closed and the
                     // writer disposed here, because the outer catch would not release them.
                     if (tableData == null)
