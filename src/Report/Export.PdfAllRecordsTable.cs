@@ -351,7 +351,7 @@ namespace LanroVel.Report
                                     {
                                         cell = new PdfPCell(new Paragraph("  " + humidity.ToString(Default.OneDecimalPoint), fontColor));
                                     }
-                                    else//序列号32的签一代产品中，如果是单温度的探头，“数据”显示中（PDF文件）湿度值显示为空，此处新代码已修改。
+                                    else//序列号32的签一代产品中，如果是单温度的探头，“数据”显示中（PDF文件）湿度值显示为空。
                                     {
                                         cell = new PdfPCell(new Paragraph("   " + string.Empty, fontColor));
                                     }

@@ -182,7 +182,6 @@ namespace LanroVel.Report
                 config.AddCell(new Paragraph(info.ButtonStopAllowDesc, light));
 
                 config.AddCell(new Paragraph(T._("记录间隔") + ":", title));
-                // The int IntervalValue widens implicitly to TimeToString's long seconds.
                 config.AddCell(new Paragraph(Helper.GetShortTimeDHMS(Public.TimeToString(info.IntervalValue, true)), light));
                 config.AddCell(new Paragraph(T._("按键提示音") + ":", title));
                 config.AddCell(new Paragraph(Helper.GetKeyToneAllowDesc(info), light));
