@@ -263,7 +263,7 @@ namespace LanroVel.Models
         {
             switch (ModelValue)
             {
-                case 53256:
+                case Number.MODEL_TEMPERATURE:
                     return true;
             }
             return false;
@@ -651,8 +651,8 @@ namespace LanroVel.Models
         {
             get
             {
-                List<DataRow> newInfos = new List<DataRow>();
-                List<string> piecesOfInfo = new List<string>();
+                List<DataRow> alarmRows = new List<DataRow>();
+                List<string> columnNames = new List<string>();
                 // Columns are picked by which sensors alarm: Value2 is dropped when sensor 2 has
                 // no alarm and Value1 when sensor 1 has none. With neither, no columns are kept
                 // and the table comes back empty.
@@ -660,22 +660,22 @@ namespace LanroVel.Models
                 {
                     if (Sensor2AlarmAviable)
                     {
-                        piecesOfInfo = RecordDT.Columns.Cast<DataColumn>().Select(s => s.ColumnName).ToList();
+                        columnNames = RecordDT.Columns.Cast<DataColumn>().Select(s => s.ColumnName).ToList();
                     }
                     else
                     {
-                        piecesOfInfo = RecordDT.Columns.Cast<DataColumn>().Where(s => s.ColumnName != "Value2").Select(s => s.ColumnName).ToList();
+                        columnNames = RecordDT.Columns.Cast<DataColumn>().Where(s => s.ColumnName != "Value2").Select(s => s.ColumnName).ToList();
                     }
                 }
                 else
                 {
                     if (Sensor2AlarmAviable)
                     {
-                        piecesOfInfo = RecordDT.Columns.Cast<DataColumn>().Where(s => s.ColumnName != "Value1").Select(s => s.ColumnName).ToList();
+                        columnNames = RecordDT.Columns.Cast<DataColumn>().Where(s => s.ColumnName != "Value1").Select(s => s.ColumnName).ToList();
                     }
                 }
 
-                if (AlarmModeTempValue > 0 && piecesOfInfo.Count > 0)
+                if (AlarmModeTempValue > 0 && columnNames.Count > 0)
                 {
                     try
                     {
@@ -687,42 +687,42 @@ namespace LanroVel.Models
                         float lowerLimitTemp = LowerLimitTempValue[0];
                         // Only the first limit pair is used, and a limit flagged unused skips
                         // filtering for that sensor.
-                        bool changeTempInfo = !Public.IsUnsedSensor1(this, upperLimitTemp) && !Public.IsUnsedSensor1(this, lowerLimitTemp);
+                        bool filterTemp = !Public.IsUnsedSensor1(this, upperLimitTemp) && !Public.IsUnsedSensor1(this, lowerLimitTemp);
 
                         float upperLimitHumi = UpperLimitHumiValue[0];
                         float lowerLimitHumi = LowerLimitHumiValue[0];
-                        bool changeHumiInfo = Sensor2AlarmAviable && !Public.IsUnsedSensor1(this, upperLimitHumi) && !Public.IsUnsedSensor1(this, lowerLimitHumi);
+                        bool filterHumi = Sensor2AlarmAviable && !Public.IsUnsedSensor1(this, upperLimitHumi) && !Public.IsUnsedSensor1(this, lowerLimitHumi);
 
-                        newInfos = RecordDT.DefaultView.ToTable(false, piecesOfInfo.ToArray()).Rows.Cast<DataRow>().ToList();
-                        if (piecesOfInfo.Contains("Value1") && piecesOfInfo.Contains("Value2"))
+                        alarmRows = RecordDT.DefaultView.ToTable(false, columnNames.ToArray()).Rows.Cast<DataRow>().ToList();
+                        if (columnNames.Contains("Value1") && columnNames.Contains("Value2"))
                         {
-                            if (changeTempInfo)
+                            if (filterTemp)
                             {
                                 // In-range or error readings are set to -9999 rather than removed,
                                 // so a row stays if the other sensor is in alarm.
-                                newInfos.Where(s => errorValueList.Contains(Convert.ToSingle(s["Value1"])) || Convert.ToSingle(s["Value1"]) >= lowerLimitTemp && Convert.ToSingle(s["Value1"]) <= upperLimitTemp)
+                                alarmRows.Where(s => errorValueList.Contains(Convert.ToSingle(s["Value1"])) || Convert.ToSingle(s["Value1"]) >= lowerLimitTemp && Convert.ToSingle(s["Value1"]) <= upperLimitTemp)
                                     .ToList().ForEach(s => s["Value1"] = -9999f);
                             }
-                            if (changeHumiInfo)
+                            if (filterHumi)
                             {
-                                newInfos.Where(s => errorValueList.Contains(Convert.ToSingle(s["Value2"])) || Convert.ToSingle(s["Value2"]) >= lowerLimitHumi && Convert.ToSingle(s["Value2"]) <= upperLimitHumi)
+                                alarmRows.Where(s => errorValueList.Contains(Convert.ToSingle(s["Value2"])) || Convert.ToSingle(s["Value2"]) >= lowerLimitHumi && Convert.ToSingle(s["Value2"]) <= upperLimitHumi)
                                     .ToList().ForEach(s => s["Value2"] = -9999f);
                             }
                             // A row is dropped only when both values were cleared.
-                            newInfos.RemoveAll(s => Convert.ToSingle(s["Value1"]) == -9999f && Convert.ToSingle(s["Value2"]) == -9999f);
+                            alarmRows.RemoveAll(s => Convert.ToSingle(s["Value1"]) == -9999f && Convert.ToSingle(s["Value2"]) == -9999f);
                         }
-                        else if (piecesOfInfo.Contains("Value1"))
+                        else if (columnNames.Contains("Value1"))
                         {
-                            if (changeTempInfo)
+                            if (filterTemp)
                             {
-                                newInfos.RemoveAll(s => errorValueList.Contains(Convert.ToSingle(s["Value1"])) || Convert.ToSingle(s["Value1"]) >= lowerLimitTemp && Convert.ToSingle(s["Value1"]) <= upperLimitTemp);
+                                alarmRows.RemoveAll(s => errorValueList.Contains(Convert.ToSingle(s["Value1"])) || Convert.ToSingle(s["Value1"]) >= lowerLimitTemp && Convert.ToSingle(s["Value1"]) <= upperLimitTemp);
                             }
                         }
-                        else if (piecesOfInfo.Contains("Value2"))
+                        else if (columnNames.Contains("Value2"))
                         {
-                            if (changeHumiInfo)
+                            if (filterHumi)
                             {
-                                newInfos.RemoveAll(s => errorValueList.Contains(Convert.ToSingle(s["Value2"])) || Convert.ToSingle(s["Value2"]) >= lowerLimitHumi && Convert.ToSingle(s["Value2"]) <= upperLimitHumi);
+                                alarmRows.RemoveAll(s => errorValueList.Contains(Convert.ToSingle(s["Value2"])) || Convert.ToSingle(s["Value2"]) >= lowerLimitHumi && Convert.ToSingle(s["Value2"]) <= upperLimitHumi);
                             }
                         }
                     }
@@ -732,8 +732,7 @@ namespace LanroVel.Models
                     }
                 }
 
-                DataTable dt = newInfos.ToDataTable();
-                return dt;
+                return alarmRows.ToDataTable();
             }
         }
     }

@@ -19,7 +19,7 @@ namespace LanroVel.Models
                 // have at least as many entries as TotalTimeUpTempValue, or the loop throws.
                 for (int i = 0; i < TotalTimeUpTempValue.Length; i++)
                 {
-                    base.TotalTimeUpTempDesc[i] = Public.TimeToString((long)TotalTimeUpTempValue[i], false);
+                    base.TotalTimeUpTempDesc[i] = Public.TimeToString(TotalTimeUpTempValue[i], false);
                 }
                 return base.TotalTimeUpTempDesc;
             }
@@ -31,7 +31,7 @@ namespace LanroVel.Models
             {
                 for (int i = 0; i < TotalTimeDownTempValue.Length; i++)
                 {
-                    base.TotalTimeDownTempDesc[i] = Public.TimeToString((long)TotalTimeDownTempValue[i], false);
+                    base.TotalTimeDownTempDesc[i] = Public.TimeToString(TotalTimeDownTempValue[i], false);
                 }
                 return base.TotalTimeDownTempDesc;
             }
@@ -47,7 +47,7 @@ namespace LanroVel.Models
                     // FirmwareVersionDesc), the stored humidity duration is shown as zero while
                     // that channel's alarm status is 0. Other models and later firmware always
                     // show the stored duration.
-                    if (base.ModelValue == 53256 && base.FirmwareVersionValue <= 13)
+                    if (base.ModelValue == Number.MODEL_TEMPERATURE && base.FirmwareVersionValue <= 13)
                     {
                         if (AlarmStatusUpHumiValue[i] == 0)
                         {
@@ -55,12 +55,12 @@ namespace LanroVel.Models
                         }
                         else
                         {
-                            base.TotalTimeUpHumiDesc[i] = Public.TimeToString((long)TotalTimeUpHumiValue[i], false);
+                            base.TotalTimeUpHumiDesc[i] = Public.TimeToString(TotalTimeUpHumiValue[i], false);
                         }
                     }
                     else
                     {
-                        base.TotalTimeUpHumiDesc[i] = Public.TimeToString((long)TotalTimeUpHumiValue[i], false);
+                        base.TotalTimeUpHumiDesc[i] = Public.TimeToString(TotalTimeUpHumiValue[i], false);
                     }
                 }
                 return base.TotalTimeUpHumiDesc;
@@ -75,7 +75,7 @@ namespace LanroVel.Models
                 {
                     // Applies the same model and firmware rule as the upper humidity durations,
                     // keyed on the lower alarm status.
-                    if (base.ModelValue == 53256 && base.FirmwareVersionValue <= 13)
+                    if (base.ModelValue == Number.MODEL_TEMPERATURE && base.FirmwareVersionValue <= 13)
                     {
                         if (AlarmStatusDownHumiValue[i] == 0)
                         {
@@ -83,12 +83,12 @@ namespace LanroVel.Models
                         }
                         else
                         {
-                            base.TotalTimeDownHumiDesc[i] = Public.TimeToString((long)TotalTimeDownHumiValue[i], false);
+                            base.TotalTimeDownHumiDesc[i] = Public.TimeToString(TotalTimeDownHumiValue[i], false);
                         }
                     }
                     else
                     {
-                        base.TotalTimeDownHumiDesc[i] = Public.TimeToString((long)TotalTimeDownHumiValue[i], false);
+                        base.TotalTimeDownHumiDesc[i] = Public.TimeToString(TotalTimeDownHumiValue[i], false);
                     }
                 }
                 return base.TotalTimeDownHumiDesc;
@@ -101,8 +101,7 @@ namespace LanroVel.Models
             {
                 // The value is stored in tenths, so 23 gives "V2.3" and 105 gives "V10.5". The
                 // decimal separator follows the current culture.
-                string version = "V" + (FirmwareVersionValue / 10.0).ToString("0.0");
-                return version;
+                return "V" + (FirmwareVersionValue / 10.0).ToString("0.0");
             }
         }
 
@@ -127,8 +126,8 @@ namespace LanroVel.Models
         public override bool SetSerialNum(string serial)
         {
             int testInt = 0;
-            int i = 99999;
-            int detectIndex = 0;
+            int maxSerialNumber = 99999;
+            int digit = 0;
             switch (base.ModelValue)
             {
                 case 21:
@@ -149,7 +148,7 @@ namespace LanroVel.Models
                     // and is rejected by the range test. For example, a tail of "00042" gives 42
                     // and passes, while "00000" gives 0 and fails.
                     int.TryParse(serial.Substring(7, serial.Length - 7), out testInt);
-                    if (testInt < 1 || testInt > i)
+                    if (testInt < 1 || testInt > maxSerialNumber)
                     {
                         return false;
                     }
@@ -171,8 +170,8 @@ namespace LanroVel.Models
                     int.TryParse(serial.Substring(7, serial.Length - 7), out testInt);
                     // This family caps the tail at 9999 instead of 99999, so a tail such as
                     // "12345" is rejected even though it is all digits.
-                    i = 9999;
-                    if (testInt < 1 || testInt > i)
+                    maxSerialNumber = 9999;
+                    if (testInt < 1 || testInt > maxSerialNumber)
                     {
                         return false;
                     }
@@ -190,7 +189,7 @@ namespace LanroVel.Models
                     // the number for this model.
                     for (int j = 2; j <= 11; j++)
                     {
-                        if (!int.TryParse(serial.Substring(j, 1), out detectIndex))
+                        if (!int.TryParse(serial.Substring(j, 1), out digit))
                         {
                             return false;
                         }
@@ -207,7 +206,7 @@ namespace LanroVel.Models
                     }
                     for (int j = 2; j <= 11; j++)
                     {
-                        if (!int.TryParse(serial.Substring(j, 1), out detectIndex))
+                        if (!int.TryParse(serial.Substring(j, 1), out digit))
                         {
                             return false;
                         }
@@ -224,7 +223,7 @@ namespace LanroVel.Models
                     }
                     for (int j = 3; j <= 11; j++)
                     {
-                        if (!int.TryParse(serial.Substring(j, 1), out detectIndex))
+                        if (!int.TryParse(serial.Substring(j, 1), out digit))
                         {
                             return false;
                         }
@@ -241,7 +240,7 @@ namespace LanroVel.Models
                     }
                     for (int j = 3; j <= 11; j++)
                     {
-                        if (!int.TryParse(serial.Substring(j, 1), out detectIndex))
+                        if (!int.TryParse(serial.Substring(j, 1), out digit))
                         {
                             return false;
                         }
@@ -258,18 +257,18 @@ namespace LanroVel.Models
                     }
                     if (serial.Substring(0, 3) == "TM1")
                     {
-                        int i3 = 0;
+                        int parsedDigit = 0;
                         for (int j = 3; j <= serial.Length - 3; j++)
                         {
-                            if (!int.TryParse(serial.Substring(j, 1), out i3))
+                            if (!int.TryParse(serial.Substring(j, 1), out parsedDigit))
                             {
                                 return false;
                             }
                         }
-                        int i4 = 0;
-                        int.TryParse(serial.Substring(7, serial.Length - 7), out i4);
-                        i = 99999;
-                        if (i4 < 1 || i4 > i)
+                        int serialNumber = 0;
+                        int.TryParse(serial.Substring(7, serial.Length - 7), out serialNumber);
+                        maxSerialNumber = 99999;
+                        if (serialNumber < 1 || serialNumber > maxSerialNumber)
                         {
                             return false;
                         }
@@ -288,15 +287,15 @@ namespace LanroVel.Models
                     {
                         for (int j = 3; j <= serial.Length - 3; j++)
                         {
-                            int i3 = 0;
-                            if (!int.TryParse(serial.Substring(j, 1), out i3))
+                            int parsedDigit = 0;
+                            if (!int.TryParse(serial.Substring(j, 1), out parsedDigit))
                             {
                                 return false;
                             }
                         }
                         int.TryParse(serial.Substring(7, serial.Length - 7), out testInt);
-                        i = 99999;
-                        if (testInt < 1 || testInt > i)
+                        maxSerialNumber = 99999;
+                        if (testInt < 1 || testInt > maxSerialNumber)
                         {
                             return false;
                         }
@@ -316,8 +315,8 @@ namespace LanroVel.Models
                     if (serial.Substring(0, 3) == "EFL")
                     {                       
                         int.TryParse(serial.Substring(7, serial.Length - 7), out testInt);
-                        i = 99999;                        
-                        if (testInt < 1 || testInt > i)
+                        maxSerialNumber = 99999;                        
+                        if (testInt < 1 || testInt > maxSerialNumber)
                         {
                             return false;
                         }
@@ -335,8 +334,8 @@ namespace LanroVel.Models
                     if (serial.Substring(0, 3) == "EFM")
                     {
                         int.TryParse(serial.Substring(7, serial.Length - 7), out testInt);
-                        i = 99999;
-                        if (testInt < 1 || testInt > i)
+                        maxSerialNumber = 99999;
+                        if (testInt < 1 || testInt > maxSerialNumber)
                         {
                             return false;
                         }
@@ -354,8 +353,8 @@ namespace LanroVel.Models
                     if (serial.Substring(0, 3) == "EF1")
                     {
                         int.TryParse(serial.Substring(7, serial.Length - 7), out testInt);
-                        i = 99999;
-                        if (testInt < 1 || testInt > i)
+                        maxSerialNumber = 99999;
+                        if (testInt < 1 || testInt > maxSerialNumber)
                         {
                             return false;
                         }
@@ -373,8 +372,8 @@ namespace LanroVel.Models
                     if (serial.Substring(0, 3) == "EF2")
                     {
                         int.TryParse(serial.Substring(7, serial.Length - 7), out testInt);
-                        i = 99999;
-                        if (testInt < 1 || testInt > i)
+                        maxSerialNumber = 99999;
+                        if (testInt < 1 || testInt > maxSerialNumber)
                         {
                             return false;
                         }
@@ -736,7 +735,7 @@ namespace LanroVel.Models
                         return false;
                     }
                     break;
-                case 53256:
+                case Number.MODEL_TEMPERATURE:
                     if (!(serial.Length == 12))
                     {
                         return false;
@@ -1181,26 +1180,25 @@ namespace LanroVel.Models
         {
             // Only the first byte that the system's default code page produces for this character
             // is compared.
-            byte[] array = System.Text.Encoding.Default.GetBytes(serial.Substring(5, 1));
-            int intInput = array[0];
+            int charCode = System.Text.Encoding.Default.GetBytes(serial.Substring(5, 1))[0];
             int imax = 99999; 
-            if (((intInput < 49) || (intInput > 57)) && ((intInput < 65) || (intInput > 67)))
+            if (((charCode < 49) || (charCode > 57)) && ((charCode < 65) || (charCode > 67)))
             {
                 return false;
             }
             else
             {
-                int nums = 0;
-                // int.TryParse leaves nums at 0 when the text is not a number, so a non-numeric
-                // tail fails the range test below instead of throwing. A leading sign is
+                int serialNumber = 0;
+                // int.TryParse leaves serialNumber at 0 when the text is not a number, so a
+                // non-numeric tail fails the range test below instead of throwing. A leading sign is
                 // accepted, so "+0042" reads as 42 and passes; a serial with surrounding spaces
                 // is shorter than the family's twelve characters and fails.
                 if (serial.Trim() != serial)
                 {
                     return false;
                 }
-                int.TryParse(serial.Substring(7, serial.Length - 7), out nums);
-                if (nums < 1 || nums > imax)
+                int.TryParse(serial.Substring(7, serial.Length - 7), out serialNumber);
+                if (serialNumber < 1 || serialNumber > imax)
                 {
                     return false;
                 }
@@ -1475,7 +1473,7 @@ namespace LanroVel.Models
                 if (ReasonableTimeTempValue == 0)
                     base.ReasonableTimeTempDSC = Default.NotApplicable;
                 else
-                    base.ReasonableTimeTempDSC = Public.TimeToString((long)ReasonableTimeTempValue, false);
+                    base.ReasonableTimeTempDSC = Public.TimeToString(ReasonableTimeTempValue, false);
 
                 return base.ReasonableTimeTempDSC;
             }
@@ -1488,7 +1486,7 @@ namespace LanroVel.Models
                 if (ReasonableTimeHumiValue == 0)
                     base.ReasonableTimeHumiDSC = Default.NotApplicable;
                 else
-                    base.ReasonableTimeHumiDSC = Public.TimeToString((long)ReasonableTimeHumiValue, false);
+                    base.ReasonableTimeHumiDSC = Public.TimeToString(ReasonableTimeHumiValue, false);
 
                 return base.ReasonableTimeHumiDSC;
             }
@@ -1624,8 +1622,7 @@ namespace LanroVel.Models
                 // see the stored limits.
                 if (!Sensor2AlarmAviable && !this.Template)
                 {
-                    float[] unsedUpperSensor2 = { UnsedUpperSensor2, UnsedUpperSensor2, UnsedUpperSensor2 };
-                    return unsedUpperSensor2;
+                    return new float[] { UnsedUpperSensor2, UnsedUpperSensor2, UnsedUpperSensor2 };
                 }
                 return base.UpperLimitHumiValue;
             }
@@ -1639,8 +1636,7 @@ namespace LanroVel.Models
                 // UnsedLowerSensor2.
                 if (!Sensor2AlarmAviable && !this.Template)
                 {
-                    float[] unsedLowerSensor2 = { UnsedLowerSensor2, UnsedLowerSensor2, UnsedLowerSensor2 };
-                    return unsedLowerSensor2;
+                    return new float[] { UnsedLowerSensor2, UnsedLowerSensor2, UnsedLowerSensor2 };
                 }
                 return base.LowerLimitHumiValue;
             }
@@ -1684,7 +1680,7 @@ namespace LanroVel.Models
 
                 // The gel-bottle option is listed only for model 53256. List position matches
                 // SensorTypeValue: 0 is built-in, 1 is external, and 2 is external gel bottle.
-                if (ModelValue == 53256)
+                if (ModelValue == Number.MODEL_TEMPERATURE)
                 {
                     SensorTypeECollection.Add(T._("外置凝胶瓶"));
                 }

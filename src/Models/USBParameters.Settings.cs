@@ -719,14 +719,14 @@ namespace LanroVel.Models
         /// <summary>
         /// ÉèÖÃÉÏÏÂÏÞ±¨¾¯ÀàÐÍ
         /// </summary>
-        public void SetAlarmType(int[] array, int index, string Desc)
+        public void SetAlarmType(int[] alarmTypes, int index, string Desc)
         {
             // An index above 2 is ignored without any change. A negative index is not checked, and
             // the array itself must be long enough.
             if (index <= 2)
             {
                 // Any text other than the single-alarm label stores 1, which means cumulative.
-                array[index] = Desc == T._("单一") ? 0 : 1;
+                alarmTypes[index] = Desc == T._("单一") ? 0 : 1;
             }
         }
 
@@ -737,10 +737,8 @@ namespace LanroVel.Models
         {
             get
             {
-                string pdfLanguageDesc = string.Empty;
                 // Only code 0 means English; any other code is shown as Chinese.
-                pdfLanguageDesc = PdfLanguageValue == 0 ? T._("英文") : T._("中文");
-                return pdfLanguageDesc;
+                return PdfLanguageValue == 0 ? T._("英文") : T._("中文");
             }
         }
 
@@ -854,7 +852,7 @@ namespace LanroVel.Models
                         list.Add(T._("英文"));
                         list.Add(T._("中文"));
                         break;
-                    case 0xd008:
+                    case Number.MODEL_TEMPERATURE:
                         list.Add(T._("英文"));
                         list.Add(T._("中文"));
                         break;
@@ -1023,17 +1021,17 @@ namespace LanroVel.Models
                 if (IsConvertCOMToUSB())
                 {
                     string hours = "0";
-                    string minutes = "0";
+                    string tenthsOfHour = "0";
                     // DelayTimeValue counts 10-second steps, so 360 steps make one hour. This
                     // branch shows hours and tenths of an hour: 900 steps gives 900/360 = 2 and
                     // 900%360/36 = 5, displayed as "2.5".
                     hours = (DelayTimeValue / 360).ToString();
-                    minutes = (DelayTimeValue % 360 / 36).ToString();
+                    tenthsOfHour = (DelayTimeValue % 360 / 36).ToString();
 
                     // The formatted text is written into the base property before it is returned.
                     // A value assigned through the setter is therefore overwritten on the next
                     // read.
-                    base.DelayTimeDSC = hours + "." + minutes;
+                    base.DelayTimeDSC = hours + "." + tenthsOfHour;
                 }
                 else
                 {
@@ -1072,7 +1070,7 @@ namespace LanroVel.Models
                 {
                     // Each stored delay is multiplied by 10 before it is formatted. This matches
                     // the 10-second step used for the start delay: a stored 6 is passed on as 60.
-                    alarmDelayUpperTempDesc[i] = Public.TimeToString((long)(AlarmDelayUpperTempValue[i] * 10), false);
+                    alarmDelayUpperTempDesc[i] = Public.TimeToString(AlarmDelayUpperTempValue[i] * 10, false);
                 }
                 return alarmDelayUpperTempDesc;
             }
@@ -1085,7 +1083,7 @@ namespace LanroVel.Models
                 string[] alarmDelayLowerTempDesc = new string[AlarmDelayLowerTempValue.Length];
                 for (int i = 0; i < AlarmDelayLowerTempValue.Length; i++)
                 {
-                    alarmDelayLowerTempDesc[i] = Public.TimeToString((long)(AlarmDelayLowerTempValue[i] * 10), false);
+                    alarmDelayLowerTempDesc[i] = Public.TimeToString(AlarmDelayLowerTempValue[i] * 10, false);
                 }
                 return alarmDelayLowerTempDesc;
             }
@@ -1098,7 +1096,7 @@ namespace LanroVel.Models
                 string[] alarmDelayUpperHumiDesc = new string[AlarmDelayUpperHumiValue.Length];
                 for (int i = 0; i < AlarmDelayUpperHumiValue.Length; i++)
                 {
-                    alarmDelayUpperHumiDesc[i] = Public.TimeToString((long)(AlarmDelayUpperHumiValue[i] * 10), false);
+                    alarmDelayUpperHumiDesc[i] = Public.TimeToString(AlarmDelayUpperHumiValue[i] * 10, false);
                 }
                 return alarmDelayUpperHumiDesc;
             }
@@ -1111,7 +1109,7 @@ namespace LanroVel.Models
                 string[] alarmDelayLowerHumiDesc = new string[AlarmDelayLowerHumiValue.Length];
                 for (int i = 0; i < AlarmDelayLowerHumiValue.Length; i++)
                 {
-                    alarmDelayLowerHumiDesc[i] = Public.TimeToString((long)(AlarmDelayLowerHumiValue[i] * 10), false);
+                    alarmDelayLowerHumiDesc[i] = Public.TimeToString(AlarmDelayLowerHumiValue[i] * 10, false);
                 }
                 return alarmDelayLowerHumiDesc;
             }

@@ -127,7 +127,8 @@ namespace LanroVel.Models
                 return false;
             }
             // The interval is replaced by the shadow interval for shadow downloads, so alarm times
-            // use the shadow step. It must be put back at line 700 before every later return.
+            // use the shadow step. It must be put back at the end of the method before every
+            // later return.
             int lastInterval = this.IntervalValue;
             if (IsDownloaFrontShadowData)
             {
@@ -203,7 +204,8 @@ namespace LanroVel.Models
 
                         // These four sentinel readings, and paused rows, are left out of the sum,
                         // the extremes, MKT and alarm checks. They still count in
-                        // RecordsNumberRead, which is why they are subtracted at line 579.
+                        // RecordsNumberRead, which is why they are subtracted after the loop,
+                        // where the average, MKT and reasonable points are computed.
                         if (temp == -1000f || temp == -1001f ||
                              temp == -1002f || temp == -1003f || isPause)
                         {
@@ -214,8 +216,9 @@ namespace LanroVel.Models
                             sumvalue1 += System.Convert.ToDecimal(row["Value1"]);
                             // This adds the Arrhenius term for mean kinetic temperature, using
                             // 10000 as the activation-energy-over-gas-constant ratio and 273.1 as
-                            // the Celsius-to-Kelvin offset. Line 592 inverts it with the same two
-                            // constants, so change them together or the result drifts.
+                            // the Celsius-to-Kelvin offset. The MKT step after the loop inverts it
+                            // with the same two constants, so change them together or the result
+                            // drifts.
                             exponent += Math.Exp((-10000.0 / (temp + 273.1)));
                             maximum1 = Math.Max(temp, maximum1);
                             minimum1 = Math.Min(temp, minimum1);
@@ -651,8 +654,7 @@ namespace LanroVel.Models
             this.FirstRecordTimeValue = (DateTime)RecordDT.Rows[0]["Time"];
             this.LastRecordTimeValue = (DateTime)RecordDT.Rows[this.RecordsNumberRead - 1]["Time"];
 
-            TimeSpan ts = LastRecordTimeValue.Subtract(FirstRecordTimeValue);
-            ElapsedTimeDesc = Public.TimeToString(ts);
+            ElapsedTimeDesc = Public.TimeToString(LastRecordTimeValue.Subtract(FirstRecordTimeValue));
 
             //保存分段点数据
             for (int i = 0; i < 3; i++)
@@ -682,7 +684,7 @@ namespace LanroVel.Models
                 // recomputed on each pass. Every pass gives the same value.
                 DateTime fisttimeU = this.earliestTime(TriggeredTempU);
                 DateTime fisttimeD = this.earliestTime(TriggeredTempD);
-                this.FirstTiggeredTempValue = this.compareDateTime(fisttimeU, fisttimeD);
+                this.FirstTiggeredTempValue = this.earlierTime(fisttimeU, fisttimeD);
                 this.AlarmStatusUpTempValue[i] = AlarmStatusTempU[i];
                 this.AlarmStatusDownTempValue[i] = AlarmStatusTempD[i];
             }
@@ -725,7 +727,7 @@ namespace LanroVel.Models
                     this.TotalTimeDownHumiValue[i] = (AlarmTotalHumiD[i] * this.IntervalValue);
                     DateTime fisttimeU = this.earliestTime(TriggeredHumiU);
                     DateTime fisttimeD = this.earliestTime(TriggeredHumiD);
-                    this.FirstTiggeredHumiValue = this.compareDateTime(fisttimeU, fisttimeD);
+                    this.FirstTiggeredHumiValue = this.earlierTime(fisttimeU, fisttimeD);
                     this.AlarmStatusUpHumiValue[i] = AlarmStatusHumiU[i];
                     this.AlarmStatusDownHumiValue[i] = AlarmStatusHumiD[i];
                 }
@@ -802,8 +804,8 @@ namespace LanroVel.Models
                     }
                     StringBuilder markstr = new StringBuilder();
                     string valuestr = string.Empty;
-                    string falg = string.Empty;
-                    string flag2 = string.Empty;
+                    string sensor1Text = string.Empty;
+                    string sensor2Text = string.Empty;
                     DateTime value = Convert.ToDateTime(row["Time"]);
                     bool isPause = false;
                     try
@@ -819,47 +821,47 @@ namespace LanroVel.Models
                         float temp = Convert.ToSingle(row["Value1"]);
                         if (isPause)
                         {
-                            falg = T._("暂停");
+                            sensor1Text = T._("暂停");
                         }
                         else if (temp == -1010f)
                         {
-                            falg = T._("USB");
+                            sensor1Text = T._("USB");
                         }
                         else if (temp == -1000f)
                         {
-                            falg = T._("NC");
+                            sensor1Text = T._("NC");
                         }
                         else if (temp == -1110f)
                         {
-                            falg = T._("低电压");
+                            sensor1Text = T._("低电压");
                         }
                         else
                         {
-                            falg = temp.ToString() + Public.Sensor1Unit;
+                            sensor1Text = temp.ToString() + Public.Sensor1Unit;
                         }
                     }
                     if (Sensor2AlarmAviable)
                     {
-                        float flag3 = Convert.ToSingle(row["Value2"]);
-                        if (flag3 == -1010f)
+                        float value2 = Convert.ToSingle(row["Value2"]);
+                        if (value2 == -1010f)
                         {
-                            flag2 = T._("USB");
+                            sensor2Text = T._("USB");
                         }
-                        else if (flag3 == -1000f)
+                        else if (value2 == -1000f)
                         {
-                            flag2 = T._("NC");
+                            sensor2Text = T._("NC");
                         }
-                        else if (flag3 == -1110f)
+                        else if (value2 == -1110f)
                         {
-                            flag2 = T._("低电压");
+                            sensor2Text = T._("低电压");
                         }
                         else
                         {
-                            flag2 = flag3.ToString() + Public.Sensor2Unit;
+                            sensor2Text = value2.ToString() + Public.Sensor2Unit;
                         }
                     }
                     // Trim removes the space left when one sensor's part is empty.
-                    valuestr = falg + " " + flag2;
+                    valuestr = sensor1Text + " " + sensor2Text;
                     markstr.Append(num++ + ":");
                     markstr.Append(value.ToString(Default.DateTimeFormat, Default.FormatProvider) + " ");
                     markstr.Append(valuestr.Trim());
@@ -895,8 +897,8 @@ namespace LanroVel.Models
                     }
                     StringBuilder markstr = new StringBuilder();
                     string valuestr = string.Empty;
-                    string falg = string.Empty;
-                    string flag2 = string.Empty;
+                    string sensor1Text = string.Empty;
+                    string sensor2Text = string.Empty;
                     DateTime value = Convert.ToDateTime(row["Time"]);
                     bool isPause = false;
                     try
@@ -907,51 +909,51 @@ namespace LanroVel.Models
                     {
                         isPause = false;
                     }
-                    float flag3 = Convert.ToSingle(row["Value1"]);
+                    float value1 = Convert.ToSingle(row["Value1"]);
                     if (curveShowType != 2)
                     {
                         if (isPause)
                         {
-                            falg = T._("暂停");
+                            sensor1Text = T._("暂停");
                         }
-                        else if (flag3 == -1010f)
+                        else if (value1 == -1010f)
                         {
-                            falg = T._("USB");
+                            sensor1Text = T._("USB");
                         }
-                        else if (flag3 == -1000f)
+                        else if (value1 == -1000f)
                         {
-                            falg = T._("NC");
+                            sensor1Text = T._("NC");
                         }
-                        else if (flag3 == -1110f)
+                        else if (value1 == -1110f)
                         {
-                            falg = T._("低电压");
+                            sensor1Text = T._("低电压");
                         }
                         else
                         {
-                            falg = flag3.ToString() + Public.Sensor1Unit;
+                            sensor1Text = value1.ToString() + Public.Sensor1Unit;
                         }
                     }
                     if (curveShowType != 1)
                     {
-                        float flag4 = Convert.ToSingle(row["Value2"]);
-                        if (flag4 == -1010f)
+                        float value2 = Convert.ToSingle(row["Value2"]);
+                        if (value2 == -1010f)
                         {
-                            flag2 = T._("USB");
+                            sensor2Text = T._("USB");
                         }
-                        else if (flag4 == -1000f)
+                        else if (value2 == -1000f)
                         {
-                            flag2 = T._("NC");
+                            sensor2Text = T._("NC");
                         }
-                        else if (flag4 == -1110f)
+                        else if (value2 == -1110f)
                         {
-                            flag2 = T._("低电压");
+                            sensor2Text = T._("低电压");
                         }
                         else
                         {
-                            flag2 = flag4.ToString() + Public.Sensor2Unit;
+                            sensor2Text = value2.ToString() + Public.Sensor2Unit;
                         }
                     }
-                    valuestr = falg + " " + flag2;
+                    valuestr = sensor1Text + " " + sensor2Text;
                     markstr.Append(num++ + ":");
                     markstr.Append(value.ToString(Default.DateTimeFormat, Default.FormatProvider) + " ");
                     markstr.Append(valuestr.Trim());
@@ -965,7 +967,7 @@ namespace LanroVel.Models
         }
 
 
-        private void AlarmPar(DataTable DT, DataRow row, int alarmType, ref int alarmTotal, ref int alarmCumulant, int alarmDelay, ref int alramCount, ref bool CountAddAllow, ref bool firstTimeAllow, ref DateTime firstTime, ref int alarmStatus)
+        private void AlarmPar(DataTable DT, DataRow row, int alarmType, ref int alarmTotal, ref int alarmCumulant, int alarmDelay, ref int alramCount, ref bool eventCounted, ref bool firstTimeSet, ref DateTime firstTime, ref int alarmStatus)
         {
             // A sample that carries the first row's timestamp does not add to the totals or to the
             // cumulant. So an excursion starting at the very first record is counted from the
@@ -982,23 +984,23 @@ namespace LanroVel.Models
             {
                 // The delay is compared against points times interval, scaled by 10. Example:
                 // interval 60 and delay 30 give a threshold of 300, so the first-trigger time is
-                // set on the fifth counted point (5 * 60 >= 300). firstTimeAllow makes the time
+                // set on the fifth counted point (5 * 60 >= 300). firstTimeSet makes the time
                 // and status latch once per level for the whole download.
-                if (alarmCumulant * this.IntervalValue >= alarmDelay * 10 && !firstTimeAllow)
+                if (alarmCumulant * this.IntervalValue >= alarmDelay * 10 && !firstTimeSet)
                 {
                     firstTime = (DateTime)row["Time"];
                     alarmStatus = 1;
-                    firstTimeAllow = true;
+                    firstTimeSet = true;
                 }
             }
 
-            // This counts one event per excursion. CountAddAllow stays true until a later sample
+            // This counts one event per excursion. eventCounted stays true until a later sample
             // outside this band resets it in the caller, and only then can the next excursion
             // count again.
-            if (!CountAddAllow)
+            if (!eventCounted)
             {
                 alramCount += 1;
-                CountAddAllow = true;
+                eventCounted = true;
             }
         }
 
@@ -1035,7 +1037,7 @@ namespace LanroVel.Models
         /// This returns the earlier of two times, treating ZeroDateTime1 as unset. It returns
         /// ZeroDateTime1 only when both are unset.
         /// </summary>
-        private DateTime compareDateTime(DateTime DT1, DateTime DT2)
+        private DateTime earlierTime(DateTime DT1, DateTime DT2)
         {
             DateTime result;
             if (DT1 == Default.ZeroDateTime1 && DT2 == Default.ZeroDateTime1)
@@ -1078,19 +1080,15 @@ namespace LanroVel.Models
             // Hour 12 stays "+12", while 13 becomes "-11".
             if (hour > 12)
             {
-                int a = hour - 24;
-                string result = a.ToString("00");
-                utc.Append(result);
+                utc.Append((hour - 24).ToString("00"));
             }
             else
             {
-                string result = "+" + hour.ToString("00");
-                utc.Append(result);
+                utc.Append("+" + hour.ToString("00"));
             }
             utc.Append(":");
 
-            string str = min.ToString("00");
-            utc.Append(str);
+            utc.Append(min.ToString("00"));
 
             return utc.ToString();
         }
@@ -1107,13 +1105,13 @@ namespace LanroVel.Models
                 if (zone.IndexOf("UTC") != -1)
                 {
                     //c# 中字符串的索引规则，比如一个字符串为：UTC +05:30，那么U的索引为0，T的索引为1，C的索引为2，空格为3，+为4，0为5，5为6，：为7，3为8，0为9
-                    int d = Convert.ToInt32(zone.Substring(4, 3));
-                    if (d < 0)
+                    int hour = Convert.ToInt32(zone.Substring(4, 3));
+                    if (hour < 0)
                     {
-                        d += 24;
+                        hour += 24;
                     }
 
-                    return d;
+                    return hour;
                 }
                 else
                 {
@@ -1136,9 +1134,8 @@ namespace LanroVel.Models
             {
                 if (zone.IndexOf(":") != -1)
                 {
-                    int c = zone.IndexOf(":");
-                    int d = Convert.ToInt32(zone.Substring(c + 1, 2));
-                    return d;
+                    int colonIndex = zone.IndexOf(":");
+                    return Convert.ToInt32(zone.Substring(colonIndex + 1, 2));
                 }
                 else
                 {

@@ -1264,7 +1264,7 @@ namespace LanroVel.Models
                     // tone, alarm tone, alarm tone interval, shortened interval, display time and
                     // light are all on. It is the only case with the password option off, and rear
                     // shadow is off too.
-                    case 0xD008:
+                    case Number.MODEL_TEMPERATURE:
                         DeviceWorkMode = 2;
                         SensorNumberValue = 0;
                         DevicerCapacityMax = 100000;

@@ -53,8 +53,7 @@ namespace LanroVel.Models {
         {
             TimeSpan span = DateTime.Now - ChangePwdTime;
             // The warning starts in the last 3 days: with 90, once more than 87 days have passed.
-            bool result = (span.TotalDays + 3) > Default.SecurityPolicy.PasswordExpires;
-            return result;
+            return (span.TotalDays + 3) > Default.SecurityPolicy.PasswordExpires;
         }
 
         public int PwdWillExpireDays()
@@ -62,8 +61,7 @@ namespace LanroVel.Models {
             TimeSpan span = DateTime.Now - ChangePwdTime;
             // Whole elapsed days are truncated, so with 90 and 88.7 days gone this gives 2. It
             // turns negative after expiry.
-            int now = Default.SecurityPolicy.PasswordExpires - (int)span.TotalDays;
-            return now;
+            return Default.SecurityPolicy.PasswordExpires - (int)span.TotalDays;
         }
 
         public string ConcatName() {
@@ -71,13 +69,11 @@ namespace LanroVel.Models {
         }
 
         public List<UserLog> RecentLogs(int parameterID, Parameters p) {
-            var logs = Db.GetDb().GetUserLogs(Username, parameterID, p);
-            return logs;
+            return Db.GetDb().GetUserLogs(Username, parameterID, p);
         }
 
         public List<UserLog> RecentLogs(int parameterID) {
-            var logs = Db.GetDb().GetUserLogs(Username, parameterID);
-            return logs;
+            return Db.GetDb().GetUserLogs(Username, parameterID);
         }
     }
 }
