@@ -209,8 +209,7 @@ namespace LanroVel.Monitor
         {
             try
             {
-                bool NoError = cmd.GetConnection();
-                if (NoError)
+                if (cmd.GetConnection())
                 {
                     if (!deviceConnected)
                     {
@@ -332,7 +331,6 @@ namespace LanroVel.Monitor
                     });
                     task.ContinueWith(t =>
                     {
-                        double a = configSW.Elapsed.TotalSeconds;
                         // An empty serial (timeout) or a different serial both count as failure.
                         bool configSuccess = currConnectedSN != "" && lastConfigSN == currConnectedSN;
                         if (configSuccess)
@@ -605,8 +603,7 @@ namespace LanroVel.Monitor
                 {
                     return;
                 }
-                bool NoError = currCmd.GetConnection();
-                if (NoError)
+                if (currCmd.GetConnection())
                 {
 
                     currCmd.GetParameter();

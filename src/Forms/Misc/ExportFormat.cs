@@ -129,7 +129,7 @@ namespace LanroVel.Forms.Misc
                 // Public.CurveShowType is only filled in while it is still -1, so a choice made
                 // elsewhere is kept; for this model an internal sensor maps to 1, an external to
                 // 0, anything else to the sensor number.
-                if (listPar[0].ModelValue == 53256)
+                if (listPar[0].ModelValue == Number.MODEL_TEMPERATURE)
                 {
                     if (listPar[0].SensorTypeTempDesc == T._("内置"))
                     {
@@ -323,16 +323,16 @@ namespace LanroVel.Forms.Misc
 
             try
             {
-                SaveFileDialog folderBrowserDialog = new SaveFileDialog();
+                SaveFileDialog saveFileDialog = new SaveFileDialog();
                 if (exportName != String.Empty)
                 {
-                    folderBrowserDialog.FileName = exportName;
+                    saveFileDialog.FileName = exportName;
                 }
-                folderBrowserDialog.Filter = "File(*.elt)|*.elt";
+                saveFileDialog.Filter = "File(*.elt)|*.elt";
                 if (listPar.Count == 1)
                 {
 
-                    if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+                    if (saveFileDialog.ShowDialog() == DialogResult.OK)
                     {
                         // With FDA mode on, EltType acts as a one-shot guard: an archive already
                         // marked true is refused, so signatures and logs are attached at most once
@@ -365,7 +365,7 @@ namespace LanroVel.Forms.Misc
                         }
                         //单机设备
                         IFormatter formatter = new BinaryFormatter();
-                        using (System.IO.Stream stream = new FileStream(folderBrowserDialog.FileName, FileMode.Create, FileAccess.Write, FileShare.None))
+                        using (System.IO.Stream stream = new FileStream(saveFileDialog.FileName, FileMode.Create, FileAccess.Write, FileShare.None))
                         {
                             // The whole Parameters object, including RecordDT and, in compliance
                             // mode, Signs and Logs, is written as the .elt archive; every type
@@ -447,14 +447,14 @@ namespace LanroVel.Forms.Misc
 
                         this.Cursor = Cursors.WaitCursor;
 
-                        Report.Report export = new Report.Report(EReportType.TXT);
+                        Report.Report report = new Report.Report(EReportType.TXT);
                         // Assigns the list directly rather than through SetParameters as the other
                         // exports do.
-                        export.Parameters = listPar;
-                        export.FileName = dialog.FileName;
-                        export.PicPath = Report.Define.GraphFileName;
-                        export.IsOnlyAlarmDataList = rbtnAlarmDataList.Checked;
-                        DoExport(export);
+                        report.Parameters = listPar;
+                        report.FileName = dialog.FileName;
+                        report.PicPath = Report.Define.GraphFileName;
+                        report.IsOnlyAlarmDataList = rbtnAlarmDataList.Checked;
+                        DoExport(report);
 
                         this.Cursor = Cursors.Default;
                     }

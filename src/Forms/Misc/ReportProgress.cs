@@ -68,7 +68,7 @@ namespace LanroVel.Forms.Misc
             this.FileName = filename;
 
             //显示
-            FormWindowState(true);
+            ShowOrClose(true);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace LanroVel.Forms.Misc
                 LanroVel.Utils.Message.ShowError(text);
 
                 logger.Info(Actions.EXPORT_DATA, text);
-                FormWindowState(false);
+                ShowOrClose(false);
             }
         }
 
@@ -188,13 +188,13 @@ namespace LanroVel.Forms.Misc
 
                     // Float division keeps one decimal place for the label. A total of zero gives
                     // NaN or infinity instead of an exception, and the form stays open.
-                    var tmp = progress * 100f / total;
+                    var percent = progress * 100f / total;
 
                     this.pgbarDownload.Value = progress;
-                    this.lblProgress.Text = string.Format("{0}%", tmp.ToString("F1"));
+                    this.lblProgress.Text = string.Format("{0}%", percent.ToString("F1"));
 
                     // This is exactly 100 when progress equals total.
-                    if (tmp == 100)
+                    if (percent == 100)
                     {
                         // Paint the final state before the form goes away.
                         this.lblProgress.Update();
@@ -212,8 +212,8 @@ namespace LanroVel.Forms.Misc
         /// <summary>
         /// 显示 进度条 窗口
         /// </summary>
-        ///  <param name="isshow">显示窗口/关闭窗口</param>
-        private void FormWindowState(bool isshow)
+        ///  <param name="show">显示窗口/关闭窗口</param>
+        private void ShowOrClose(bool show)
         {
             try
             {
@@ -221,15 +221,15 @@ namespace LanroVel.Forms.Misc
                 {//这个代表，如果是从其它线程过来的调用，则为true 
                  //为true的话，就让他执行DWorkForBoolen这个delegate
                     DWorkForBoolen dWorkForBoolen =
-                        new DWorkForBoolen(FormWindowState);
+                        new DWorkForBoolen(ShowOrClose);
 
                     this.Invoke(dWorkForBoolen,
-                        new object[] { isshow });
+                        new object[] { show });
                 }
                 else
                 {
                     // Show is modeless, so the caller keeps running while the dialog is up.
-                    if (isshow)
+                    if (show)
                     {
                         this.Show();
                     }

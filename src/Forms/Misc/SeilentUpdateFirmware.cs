@@ -77,9 +77,9 @@ namespace LanroVel.Forms.Misc
 
                     // Integer division truncates, so 199 of 200 gives 99. A total of zero throws,
                     // and the exception is swallowed.
-                    var tmp = progress * 100 / total;
+                    var percent = progress * 100 / total;
 
-                    if (tmp == 100)
+                    if (percent == 100)
                     {
                         this.Update();
                     }

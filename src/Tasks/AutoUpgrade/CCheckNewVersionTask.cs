@@ -40,35 +40,35 @@ namespace LanroVel.Tasks.AutoUpgrade
 
                 string XPath = @"ServerUpdate/ChangeLog/";
 
-                XmlNode chlNode = xd.SelectSingleNode(XPath + T.CurrLang);
-                if (chlNode == null)
-                    chlNode = xd.SelectSingleNode(XPath + T.DefaultLang);
+                XmlNode changeLogNode = xd.SelectSingleNode(XPath + T.CurrLang);
+                if (changeLogNode == null)
+                    changeLogNode = xd.SelectSingleNode(XPath + T.DefaultLang);
 
-                string chl = chlNode != null ? chlNode.InnerText.ToString() : "";
+                string changeLog = changeLogNode != null ? changeLogNode.InnerText : "";
 
                 ServerUpdate su = new ServerUpdate() { 
-                    AppName = xd.SelectSingleNode(@"ServerUpdate/AppName").InnerText.ToString(),
-                    ReleaseVersion = xd.SelectSingleNode(@"ServerUpdate/ReleaseVersion").InnerText.ToString(),
-                    ReleaseUrl = xd.SelectSingleNode(@"ServerUpdate/ReleaseUrl").InnerText.ToString(),
-                    ChangeLog = chl
+                    AppName = xd.SelectSingleNode(@"ServerUpdate/AppName").InnerText,
+                    ReleaseVersion = xd.SelectSingleNode(@"ServerUpdate/ReleaseVersion").InnerText,
+                    ReleaseUrl = xd.SelectSingleNode(@"ServerUpdate/ReleaseUrl").InnerText,
+                    ChangeLog = changeLog
                 };
 
                 xd.Load(Path.Combine(Consts.Public.BasePath, "UpgradeFile", "Local.xml"));
-                string localVersion = xd.SelectSingleNode(@"LocalUpdate/LocalVersion").InnerText.ToString();
+                string localVersion = xd.SelectSingleNode(@"LocalUpdate/LocalVersion").InnerText;
                 if(new Version(su.ReleaseVersion) > new Version(localVersion))
                 {
-                    ECheckNewVersionResult(1, su);
+                    ECheckNewVersionResult((int)EnumVersionStatus.FoundNewVersion, su);
                 }
                 else
                 {
-                    ECheckNewVersionResult(0, su);
+                    ECheckNewVersionResult((int)EnumVersionStatus.Latest, su);
                 }
                 
             }
             catch (Exception ex)
             {
                 logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
-                ECheckNewVersionResult(-1,null);
+                ECheckNewVersionResult((int)EnumVersionStatus.Error,null);
             }
 
             w.Dispose();
