@@ -16,7 +16,7 @@ namespace LanroVel.Consts
         /// <summary>
         /// The "no time" value of the date fields.
         /// </summary>
-        public static readonly DateTime ZeroDateTime1 = new DateTime(2000, 1, 1);
+        public static readonly DateTime ZeroDateTime = new DateTime(2000, 1, 1);
         public static readonly Font EnFont = new Font("Arial", 9F);
 
         public static class SecurityPolicy

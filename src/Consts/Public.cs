@@ -55,7 +55,7 @@ namespace LanroVel.Consts
         /// <summary>
         /// Hours to the delay unit of the loggers: one unit is 10 seconds, so one hour is 360.
         /// </summary>
-        public static int GetSecondsByHourDesc(string hours)
+        public static int GetDelayUnitsByHourDesc(string hours)
         {
             return (int)(Convert.ToDecimal(hours) * 360);
         }

@@ -344,7 +344,7 @@ namespace LanroVel.Models
 
         private string TimeDSC(DateTime value)
         {
-            return value == Default.ZeroDateTime1 ? Default.NotApplicable : value.ToString(Default.DateTimeFormat);
+            return value == Default.ZeroDateTime ? Default.NotApplicable : value.ToString(Default.DateTimeFormat);
         }
 
         #region Time zone

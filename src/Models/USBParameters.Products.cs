@@ -521,7 +521,7 @@ namespace LanroVel.Models
                     case 4:
                         // State 4 resets the start time to the default zero date and reports both
                         // stop times as not started.
-                        LoggerStartTimeValue = Consts.Default.ZeroDateTime1;
+                        LoggerStartTimeValue = Consts.Default.ZeroDateTime;
                         _expectStopTime = T._("未启动");
                         RealStopTimeDesc = T._("未启动");
                         break;

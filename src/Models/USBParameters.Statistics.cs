@@ -34,16 +34,16 @@ namespace LanroVel.Models
             double exponent = 0;
             float maximum1 = -800f;
             float minimum1 = 800f;
-            DateTime firstRecordTime0 = Default.ZeroDateTime1;
-            DateTime lastRecordTime0 = Default.ZeroDateTime1;
+            DateTime firstRecordTime0 = Default.ZeroDateTime;
+            DateTime lastRecordTime0 = Default.ZeroDateTime;
 
             int unavailbeRecords = 0;
             decimal sumvalue1 = 0;
             bool bAlarmStatusCheck = false;
 
             // 首次超限时间
-            DateTime[] TriggeredTempU = new DateTime[3] { Default.ZeroDateTime1, Default.ZeroDateTime1, Default.ZeroDateTime1 };
-            DateTime[] TriggeredTempD = new DateTime[3] { Default.ZeroDateTime1, Default.ZeroDateTime1, Default.ZeroDateTime1 };
+            DateTime[] TriggeredTempU = new DateTime[3] { Default.ZeroDateTime, Default.ZeroDateTime, Default.ZeroDateTime };
+            DateTime[] TriggeredTempD = new DateTime[3] { Default.ZeroDateTime, Default.ZeroDateTime, Default.ZeroDateTime };
 
             // 超限时间累计（采样点）
             int[] AlarmCumulantTempU = new int[3];
@@ -85,8 +85,8 @@ namespace LanroVel.Models
             decimal sumvalue2 = 0;
             bool bAlarmStatusCheckHumi = false;
 
-            DateTime[] TriggeredHumiU = new DateTime[3] { Default.ZeroDateTime1, Default.ZeroDateTime1, Default.ZeroDateTime1 };
-            DateTime[] TriggeredHumiD = new DateTime[3] { Default.ZeroDateTime1, Default.ZeroDateTime1, Default.ZeroDateTime1 };
+            DateTime[] TriggeredHumiU = new DateTime[3] { Default.ZeroDateTime, Default.ZeroDateTime, Default.ZeroDateTime };
+            DateTime[] TriggeredHumiD = new DateTime[3] { Default.ZeroDateTime, Default.ZeroDateTime, Default.ZeroDateTime };
 
             int[] AlarmCumulantHumiU = new int[3];
             int[] AlarmCumulantHumiD = new int[3];
@@ -1012,10 +1012,10 @@ namespace LanroVel.Models
         private DateTime earliestTime(DateTime[] DTArray)
         {
             //存在默认值的情况，先取其中一个不为默认值的时间
-            DateTime firstTime = Default.ZeroDateTime1;
+            DateTime firstTime = Default.ZeroDateTime;
             for (int i = 0; i < DTArray.Length; i++)
             {
-                if (DTArray[i] != Default.ZeroDateTime1)
+                if (DTArray[i] != Default.ZeroDateTime)
                 {
                     firstTime = DTArray[i];
                     break;
@@ -1024,7 +1024,7 @@ namespace LanroVel.Models
 
             for (int i = 0; i < DTArray.Length; i++)
             {
-                if (DTArray[i] != Default.ZeroDateTime1 && DTArray[i] < firstTime)
+                if (DTArray[i] != Default.ZeroDateTime && DTArray[i] < firstTime)
                 {
                     firstTime = DTArray[i];
                 }
@@ -1034,21 +1034,21 @@ namespace LanroVel.Models
         }
 
         /// <summary>
-        /// This returns the earlier of two times, treating ZeroDateTime1 as unset. It returns
-        /// ZeroDateTime1 only when both are unset.
+        /// This returns the earlier of two times, treating ZeroDateTime as unset. It returns
+        /// ZeroDateTime only when both are unset.
         /// </summary>
         private DateTime earlierTime(DateTime DT1, DateTime DT2)
         {
             DateTime result;
-            if (DT1 == Default.ZeroDateTime1 && DT2 == Default.ZeroDateTime1)
+            if (DT1 == Default.ZeroDateTime && DT2 == Default.ZeroDateTime)
             {
-                result = Default.ZeroDateTime1;
+                result = Default.ZeroDateTime;
             }
-            else if (DT1 == Default.ZeroDateTime1)
+            else if (DT1 == Default.ZeroDateTime)
             {
                 result = DT2;
             }
-            else if (DT2 == Default.ZeroDateTime1)
+            else if (DT2 == Default.ZeroDateTime)
             {
                 result = DT1;
             }

@@ -100,7 +100,7 @@ namespace LanroVel.Models
                         // Only the cases containing this line set DelayTimeMaxValue. These are the
                         // cases from 0x15 through 0x1005, plus 0x3005. All other cases leave it
                         // unchanged from the previous assignment.
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // Work mode 1 with 16000 capacity, with cycling, repeated start and pause all
                     // off. This is the only case here that enables CsvAllowAvilable.
@@ -141,7 +141,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         LightAvailable = false;
                         DispalyTimeAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // SensorNumberValue 1 and work mode 2, with 32000 capacity, cycling and
                     // repeated start, but no pause and no rear shadow. 0x2033 and 0x1014 get
@@ -180,7 +180,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         DispalyTimeAvailable = false;
                         LightAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // Same as 0x33, except SensorNumberValue is 0 and the second-sensor alarm and
                     // RegulateHAvailable are turned on. 0x2133 and 0x1114 match this case exactly.
@@ -218,7 +218,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         DispalyTimeAvailable = false;
                         LightAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // Same settings as 0x33.
                     case 0x2033:
@@ -255,7 +255,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         DispalyTimeAvailable = false;
                         LightAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // Same settings as 0x133.
                     case 0x2133:
@@ -292,7 +292,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         DispalyTimeAvailable = false;
                         LightAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // Work mode 1 but with the larger 32000 capacity. Cycling, repeated start and
                     // pause are all off, and the range is 70 to -30.
@@ -330,7 +330,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         DispalyTimeAvailable = false;
                         LightAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // Same settings as 0x33.
                     case 0x1014:
@@ -367,7 +367,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         DispalyTimeAvailable = false;
                         LightAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // Same settings as 0x133.
                     case 0x1114:
@@ -404,7 +404,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         DispalyTimeAvailable = false;
                         LightAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // Both labels share one block. These are the only cases here that turn on both
                     // rear and front shadow. They fix the Unsed bounds at 400 and -400 instead of
@@ -449,7 +449,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         DispalyTimeAvailable = false;
                         LightAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // The only case with work mode 0, and the only one offering alarm modes 0 and
                     // 1. Otherwise it matches 0x13: 16000 capacity and no cycling, repeated start
@@ -488,7 +488,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         DispalyTimeAvailable = false;
                         LightAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // Work mode 1 with 16000 capacity and no cycling, repeated start or pause.
                     // Rear shadow is off, and the bounds are fixed at 300 and -300.
@@ -526,7 +526,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         DispalyTimeAvailable = false;
                         LightAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // Same feature set as 0x13, including the 12-hour delay limit.
                     case 0x1005:
@@ -562,7 +562,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         DispalyTimeAvailable = false;
                         LightAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // Work mode 1 with 16000 capacity and rear shadow on. The Unsed bounds here
                     // follow ProtocolVersion, and there is no DelayTimeMaxValue assignment.
@@ -892,7 +892,7 @@ namespace LanroVel.Models
                         IntervalShortenedAvailable = false;
                         DispalyTimeAvailable = true;
                         LightAvailable = false;
-                        DelayTimeMaxValue = Public.GetSecondsByHourDesc("12");
+                        DelayTimeMaxValue = Public.GetDelayUnitsByHourDesc("12");
                         break;
                     // Work mode 1 with cycling but no repeated start, over a range of 85 to -40.
                     // PDF language is off and illumination is on. Front shadow follows the
