@@ -267,7 +267,6 @@ namespace LanroVel.Models
                         }
                         int serialNumber = 0;
                         int.TryParse(serial.Substring(7, serial.Length - 7), out serialNumber);
-                        maxSerialNumber = 99999;
                         if (serialNumber < 1 || serialNumber > maxSerialNumber)
                         {
                             return false;
@@ -294,7 +293,6 @@ namespace LanroVel.Models
                             }
                         }
                         int.TryParse(serial.Substring(7, serial.Length - 7), out testInt);
-                        maxSerialNumber = 99999;
                         if (testInt < 1 || testInt > maxSerialNumber)
                         {
                             return false;
@@ -315,7 +313,6 @@ namespace LanroVel.Models
                     if (serial.Substring(0, 3) == "EFL")
                     {                       
                         int.TryParse(serial.Substring(7, serial.Length - 7), out testInt);
-                        maxSerialNumber = 99999;                        
                         if (testInt < 1 || testInt > maxSerialNumber)
                         {
                             return false;
@@ -334,7 +331,6 @@ namespace LanroVel.Models
                     if (serial.Substring(0, 3) == "EFM")
                     {
                         int.TryParse(serial.Substring(7, serial.Length - 7), out testInt);
-                        maxSerialNumber = 99999;
                         if (testInt < 1 || testInt > maxSerialNumber)
                         {
                             return false;
@@ -353,7 +349,6 @@ namespace LanroVel.Models
                     if (serial.Substring(0, 3) == "EF1")
                     {
                         int.TryParse(serial.Substring(7, serial.Length - 7), out testInt);
-                        maxSerialNumber = 99999;
                         if (testInt < 1 || testInt > maxSerialNumber)
                         {
                             return false;
@@ -372,7 +367,6 @@ namespace LanroVel.Models
                     if (serial.Substring(0, 3) == "EF2")
                     {
                         int.TryParse(serial.Substring(7, serial.Length - 7), out testInt);
-                        maxSerialNumber = 99999;
                         if (testInt < 1 || testInt > maxSerialNumber)
                         {
                             return false;
